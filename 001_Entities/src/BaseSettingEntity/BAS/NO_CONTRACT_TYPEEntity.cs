@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+
+namespace CostSys.Business.Entities.BAS
+{
+    public class NO_CONTRACT_TYPEEntity
+    {
+        public string TYPE_NO { get; set; }
+        public string TYPE_NAME { get; set; }
+        public string USABLE_FLAG { get; set; }
+        public string TYPE_DESC { get; set; }
+        public string OPER_NAME { get; set; }
+        public string MANAGEMENTSYSTEMID { get; set; }
+    }
+
+    public class NO_CONTRACT_TYPEList
+    {
+        public string resultCode { get; set; }
+        public string resultMsg { get; set; }
+        public List<NO_CONTRACT_TYPEEntity> resultData { get; set; }
+    }
+
+    public class NO_CONTRACT_TYPEQuery
+    {
+        public string resultCode { get; set; }
+        public string resultMsg { get; set; }
+        public string resultData { get; set; }
+    }
+}

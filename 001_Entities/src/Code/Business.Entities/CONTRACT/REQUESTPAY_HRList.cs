@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+namespace CostSys.Business.Entities.CONTRACT
+{
+    /// <summary>
+    /// 请求付款流程结果集
+    /// </summary>
+    public class REQUESTPAY_HRList
+    {
+        /// <summary>
+        /// 出参字段:调用结果判断
+        /// </summary>
+        public string resultCode
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 出参字段:返回结果描述/错误信息
+        /// </summary>
+        public string resultMsg
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// 返回数据实体
+        /// </summary>
+        public List<REQUESTPAY_HREntity> resultData
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+namespace CostSys.Business.Entities.CONTRACT
+{
+    /// <summary>
+    /// 工期确认 列表
+    /// </summary>
+
+    public class CONFIRM_FLOWList
+    {
+        /// <summary>
+        /// 操作结果代码
+        /// </summary>
+        public string resultCode { get; set; }
+        /// <summary>
+        /// 操作结果信息
+        /// </summary>
+        public string resultMsg { get; set; }
+        /// <summary>
+        /// 用户信息
+        /// </summary>
+        public List<CONFIRM_FLOWEntity> resultData { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace CostSys.Business.Entities.CONTRACT
+{
+    /// <summary>
+    /// 措施费用确认审批表 实体
+    /// </summary>
+
+    public class FEE_CONFIRM_FLOWQuery
+    {
+        /// <summary>
+        /// 操作结果代码
+        /// </summary>
+        public string resultCode { get; set; }
+        /// <summary>
+        /// 操作结果信息
+        /// </summary>
+        public string resultMsg { get; set; }
+        /// <summary>
+        /// 用户信息
+        /// </summary>
+        public int resultData { get; set; }
+    }
+}

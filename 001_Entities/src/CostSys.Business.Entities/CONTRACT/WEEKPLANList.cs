@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace CostSys.Business.Entities.CONTRACT 
+{
+    public class WEEKPLANList
+    {
+        public string resultCode { get; set; }///结果码
+        public string resultMsg { get; set; }///结果信息
+        public List<WEEKPLANEntity> resultData { get; set; }///结果集
+    }
+}

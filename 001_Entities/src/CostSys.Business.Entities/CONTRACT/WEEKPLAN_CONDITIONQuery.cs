@@ -1,0 +1,12 @@
+namespace CostSys.Business.Entities.CONTRACT
+{
+    /// <summary>
+    /// 查询资金周计划 指标 带回的结果集
+    /// </summary>
+    public class WEEKPLAN_CONDITIONQuery
+    {
+        public string resultCode { get; set; }///结果码
+        public string resultMsg { get; set; }///结果信息
+        public string resultData { get; set; }///结果集
+    }
+}

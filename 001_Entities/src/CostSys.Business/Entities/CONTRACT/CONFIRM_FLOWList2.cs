@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+namespace CostSys.Business.Entities.CONTRACT
+{
+    public class CONFIRM_FLOWList2
+    {
+        public string resultCode { get; set; }
+        public string resultMsg { get; set; }
+        public List<CONFIRM_FLOWEntity2> resultData { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CostSys.Business.Entities.CONTRACT
+{
+    public class REQUESTPAY_PAYDETAILQuery
+    {
+        public string resultCode { get; set; }
+        public string resultMsg { get; set; }
+        public int resultData { get; set; }
+    }
+}

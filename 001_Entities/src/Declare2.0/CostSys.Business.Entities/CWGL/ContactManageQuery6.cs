@@ -1,0 +1,12 @@
+namespace CostSys.Business.Entities.CONTRACT
+{
+    /// <summary>
+    /// 查询合同调整 信息 带回的结果集
+    /// </summary>
+    public class INFOQuery6
+    {
+        public string resultCode { get; set; }///结果码
+        public string resultMsg { get; set; }///结果信息
+        public int resultData { get; set; }///结果集
+    }
+}

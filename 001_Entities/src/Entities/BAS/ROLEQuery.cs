@@ -1,0 +1,33 @@
+namespace CostSys.Business.Entities.BAS
+{
+    /// <summary>
+    /// 角色数据基本
+    /// </summary>
+    public class ROLEQuery
+    {
+        /// <summary>
+        /// 响应码
+        /// </summary>
+        public string resultCode
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 响应说明
+        /// </summary>
+        public string resultMsg
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 主体数据
+        /// </summary>
+        public int resultData
+        {
+            get;
+            set;
+        }
+    }
+}

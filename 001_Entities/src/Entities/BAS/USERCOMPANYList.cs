@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+
+namespace CostSys.Business.Entities.BAS
+{
+    /// <summary>
+    /// 用户信息数据列表
+    /// </summary>
+    public class USERCOMPANYList
+    {
+        /// <summary>
+        /// 响应码
+        /// </summary>
+        public string resultCode
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 响应说明
+        /// </summary>
+        public string resultMsg
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 主体数据
+        /// </summary>
+        public List<USERCOMPANYEntity> resultData
+        {
+            get;
+            set;
+        }
+    }
+}

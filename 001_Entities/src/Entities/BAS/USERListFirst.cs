@@ -1,0 +1,33 @@
+namespace CostSys.Business.Entities.BAS
+{
+    /// <summary>
+    /// 工号数据列表
+    /// </summary>
+    public class USERListFirst
+    {
+        /// <summary>
+        /// 响应码
+        /// </summary>
+        public string resultCode
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 响应说明
+        /// </summary>
+        public string resultMsg
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 主体数据
+        /// </summary>
+        public USEREntity resultData
+        {
+            get;
+            set;
+        }
+    }
+}

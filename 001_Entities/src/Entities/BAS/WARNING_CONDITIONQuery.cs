@@ -1,0 +1,33 @@
+namespace CostSys.Business.Entities.BAS
+{
+    /// <summary>
+    /// 预警条件数据基本
+    /// </summary>
+    public class WARNING_CONDITIONQuery
+    {
+        /// <summary>
+        /// 响应码
+        /// </summary>
+        public string resultCode
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 响应说明
+        /// </summary>
+        public string resultMsg
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 主体数据
+        /// </summary>
+        public string resultData
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+
+namespace CostSys.Business.Entities.BAS
+{
+    /// <summary>
+    /// 预警条件明细数据列表
+    /// </summary>
+    public class WARNING_CONDITION_DETAILList
+    {
+        /// <summary>
+        /// 响应码
+        /// </summary>
+        public string resultCode
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 响应说明
+        /// </summary>
+        public string resultMsg
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 主体数据
+        /// </summary>
+        public List<WARNING_CONDITION_DETAILEntity> resultData
+        {
+            get;
+            set;
+        }
+    }
+}

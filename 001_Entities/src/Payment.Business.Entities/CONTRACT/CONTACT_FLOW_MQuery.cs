@@ -1,0 +1,21 @@
+namespace CostSys.Business.Entities.CONTRACT
+{
+    /// <summary>
+    /// 联系单表
+    /// </summary>
+    public class CONTACT_FLOW_MQuery
+    {
+        /// <summary>
+        /// 操作结果代码
+        /// </summary>
+        public string resultCode { get; set; }
+        /// <summary>
+        /// 操作结果信息
+        /// </summary>
+        public string resultMsg { get; set; }
+        /// <summary>
+        /// 用户信息
+        /// </summary>
+        public int resultData { get; set; }
+    }
+}

@@ -1,0 +1,76 @@
+namespace CostSys.Business.Entities.CONTRACT
+{
+    public class INFOEntity
+    {
+        public string C_GUID { get; set; }
+        public int CONTRACT_ID { get; set; }
+        public string CONTRACT_DISPLAY_ID { get; set; }
+        public string CONTRACT_DESCRIPTION { get; set; }
+        public int OBJ_ID { get; set; }
+        public int COMPANY_ID { get; set; }
+        public string CONTRACT_NAME { get; set; }
+        public string CONTRACT_TYPE { get; set; }
+        public string PARTNERB_UNIT { get; set; }
+        public string PARTNERB_PERSON { get; set; }
+        public string PARTNERC_UNIT { get; set; }
+        public string PARTNERC_PERSON { get; set; }
+        public string CONTRACT_NATURE { get; set; }
+        public string ISMAIN { get; set; }
+        public int MAIN_CONTRACT_ID { get; set; }
+        public string NO_CONTRACT_FLAG { get; set; }
+        public double CONTRACT_SUM { get; set; }
+        public double NOCOST_SUM { get; set; }
+        public double SUPPLY_SUM { get; set; }
+        public double USABLE_SUM { get; set; }
+        public string CONTRACT_DATE { get; set; }
+        public string PLAN_DESC { get; set; }
+        public string K2_FLAG { get; set; }
+        public string K2_TIME { get; set; }
+        public string REMARK { get; set; }
+        public int OPER_ID { get; set; }
+        public string OPER_TIME { get; set; }
+        public string PARTNERA_UNIT { get; set; }
+        public string PARTNERA_PERSON { get; set; }
+        public string CONTRACT_SUB_TYPE { get; set; }
+        public string PLAN_PAYFEE_DATE { get; set; }
+        public int MID_ACCOUNT_ID { get; set; }
+        public string GH_FLAG { get; set; }
+        public string CROSS_FLAG { get; set; }
+        public string EXECUTE_FLAG { get; set; }
+        public string PARTNERB_CARD_NO { get; set; }
+        public string PARTNERC_CARD_NO { get; set; }
+        public string MAIN_CONTRACT_DISPLAY_ID { get; set; }
+        public int CONTRACT_PAGES { get; set; }
+        public string BANK_ACCOUNTB { get; set; }
+        public string BANK_ACCOUNTC { get; set; }
+        public string OPER_NAME { get; set; }
+        public string NOPAY_FLAG { get; set; }
+        public string EFT_FLAG { get; set; }
+        public string REFUND_FLAG { get; set; }
+        public string CREATE_K2_FLAG { get; set; }
+        public string PAYMENT_TYPE { get; set; }
+        public string CHANGE_FLAG { get; set; }
+        public string ISPURCHASE { get; set; }
+        public string PURCHASE_ID { get; set; }
+        public string ISFRAME { get; set; }
+        public string TEMP_FLAG { get; set; }
+        public string PURCHASE_FLAG { get; set; }
+        public string DEPT { get; set; }
+        public string LINKUSER { get; set; }
+        public string LINKPHONE { get; set; }
+        public string PERIOD { get; set; }
+        public string BEGINDATE { get; set; }
+        public string ENDDATE { get; set; }
+        public string WARNNING_FLAG { get; set; }
+        public string AMORTIZATION_FLAG { get; set; }
+        public string TAX { get; set; }
+        public string BILL_TYPE { get; set; }
+        public double DEPOSIT { get; set; }
+        public string PURCHASE_TYPE { get; set; }
+        public string COST_ATTR { get; set; }
+        public string ZC_PROCESSID { get; set; }
+        public double ZC_SETTLEMENT_FEE { get; set; }
+        public string ZC_FLAG { get; set; }
+        public string ZC_REMARK { get; set; }
+    }
+}

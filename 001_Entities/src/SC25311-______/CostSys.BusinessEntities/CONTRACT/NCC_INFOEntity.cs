@@ -1,0 +1,7 @@
+namespace CostSys.Business.Entities.CONTRACT
+{
+    public class NCC_INFOEntity
+    {
+        public INFOEntity ncc_CONTRACT { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace CostSys.BusinessService.NCService {
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://valvitra.pub.intf.nc/INCWebReceiver", ConfigurationName="NCService.INCWebReceiverPortType")]
+    public interface INCWebReceiverPortType
+    {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="urn:SRMMainService", ReplyAction="urn:SRMMainServiceResponse")]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        CostSys.BusinessService.NCService.SRMMainServiceResponse SRMMainService(CostSys.BusinessService.NCService.SRMMainServiceRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="urn:SRMMainService", ReplyAction="urn:SRMMainServiceResponse")]
+        System.Threading.Tasks.Task<CostSys.BusinessService.NCService.SRMMainServiceResponse> SRMMainServiceAsync(CostSys.BusinessService.NCService.SRMMainServiceRequest request);
+    }
+}

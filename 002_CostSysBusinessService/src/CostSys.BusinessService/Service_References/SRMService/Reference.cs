@@ -1,0 +1,17 @@
+namespace CostSys.BusinessService.SRMService {
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://valvitra.pub.intf.nc/INCReceiverSRMintf", ConfigurationName="SRMService.INCReceiverSRMintfPortType")]
+    public interface INCReceiverSRMintfPortType
+    {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="urn:SRMMainService", ReplyAction="urn:SRMMainServiceResponse")]
+        [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
+        CostSys.BusinessService.SRMService.SRMMainServiceResponse SRMMainService(CostSys.BusinessService.SRMService.SRMMainServiceRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="urn:SRMMainService", ReplyAction="urn:SRMMainServiceResponse")]
+        System.Threading.Tasks.Task<CostSys.BusinessService.SRMService.SRMMainServiceResponse> SRMMainServiceAsync(CostSys.BusinessService.SRMService.SRMMainServiceRequest request);
+    }
+}

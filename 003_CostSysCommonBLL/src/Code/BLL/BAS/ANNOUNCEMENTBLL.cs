@@ -1,0 +1,89 @@
+namespace CostSys.Common.BLL.BAS
+{
+    using CostSys.Business.Entities.BAS;
+    using CostSys.Common.DAL.BAS;
+    using CostSys.DataAccess.Entities.BAS;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    public class ANNOUNCEMENTBLL
+    {
+        private ANNOUNCEMENTEntity DataAccessToBussiness(ANNOUNCEMENT model)
+        {
+            ANNOUNCEMENTEntity entity = new ANNOUNCEMENTEntity();
+            entity.ANNOUNCEMENT_ID = model.ANNOUNCEMENT_ID;
+            entity.ANNOUNCEMENT_TITLE = model.ANNOUNCEMENT_TITLE;
+            entity.ANNOUNCEMENT_CONTENT = model.ANNOUNCEMENT_CONTENT;
+            entity.ANNOUNCEMENT_TIME = model.ANNOUNCEMENT_TIME;
+            entity.OPER_ID = model.OPER_ID;
+            entity.OPER_TIME = model.OPER_TIME;
+            entity.DELETE_FLAG = model.DELETE_FLAG;
+            entity.STATUS = model.STATUS;
+            entity.IMG_SRC = model.IMG_SRC;
+            return entity;
+        }
+
+        private ANNOUNCEMENT BussinessToDataAccess(ANNOUNCEMENTEntity entity)
+        {
+            ANNOUNCEMENT announcement = new ANNOUNCEMENT();
+            announcement.ANNOUNCEMENT_ID = entity.ANNOUNCEMENT_ID;
+            announcement.ANNOUNCEMENT_TITLE = entity.ANNOUNCEMENT_TITLE;
+            announcement.ANNOUNCEMENT_CONTENT = entity.ANNOUNCEMENT_CONTENT;
+            announcement.ANNOUNCEMENT_TIME = entity.ANNOUNCEMENT_TIME;
+            announcement.OPER_ID = entity.OPER_ID;
+            announcement.OPER_TIME = entity.OPER_TIME;
+            announcement.DELETE_FLAG = entity.DELETE_FLAG;
+            announcement.STATUS = entity.STATUS;
+            announcement.IMG_SRC = entity.IMG_SRC;
+            return announcement;
+        }
+
+        public int CreateANNOUNCEMENT(ANNOUNCEMENTEntity announcementEntity)
+        {
+            ANNOUNCEMENTDAL nntdal = new ANNOUNCEMENTDAL();
+            announcementEntity.ANNOUNCEMENT_ID = nntdal.GetSequence();
+            return nntdal.CreateANNOUNCEMENT(this.BussinessToDataAccess(announcementEntity));
+        }
+
+        public List<ANNOUNCEMENTEntity> GetAllANNOUNCEMENTList()
+        {
+            ANNOUNCEMENTDAL nntdal = new ANNOUNCEMENTDAL();
+            var announcementList = nntdal.GetAllANNOUNCEMENTList();
+            if (announcementList != null)
+            {
+                return announcementList.Select(DataAccessToBussiness).ToList();
+            }
+            return null;
+        }
+
+        public ANNOUNCEMENTEntity GetANNOUNCEMENTByID(int id)
+        {
+            ANNOUNCEMENTDAL nntdal = new ANNOUNCEMENTDAL();
+            var announcement = nntdal.GetANNOUNCEMENTByID(id);
+            if (announcement != null)
+            {
+                return this.DataAccessToBussiness(announcement);
+            }
+            return null;
+        }
+
+        public int RemoveANNOUNCEMENT(List<string> idList)
+        {
+            return new ANNOUNCEMENTDAL().RemoveANNOUNCEMENT(idList);
+        }
+
+        public int UpdateANNOUNCEMENT(ANNOUNCEMENTEntity announcement)
+        {
+            ANNOUNCEMENTDAL nntdal = new ANNOUNCEMENTDAL();
+            int row = 0;
+           
+            if (announcement.ANNOUNCEMENT_ID == 0)
+            {
+                announcement.ANNOUNCEMENT_ID = nntdal.GetSequence();
+                row += nntdal.CreateANNOUNCEMENT(this.BussinessToDataAccess(announcement));
+            }
+            row += nntdal.UpdateANNOUNCEMENT(this.BussinessToDataAccess(announcement));
+            return row;
+        }
+    }
+}

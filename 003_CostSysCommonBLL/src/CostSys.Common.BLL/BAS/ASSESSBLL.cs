@@ -1,0 +1,115 @@
+namespace CostSys.Common.BLL.BAS
+{
+    using CostSys.Business.Entities.BAS;
+    using CostSys.Common.DAL.BAS;
+    using CostSys.Common.Utility.Funtion;
+    using CostSys.DataAccess.Entities.BAS;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Linq;
+
+    public class ASSESSBLL
+    {
+        private ASSESSEntity DataAccessToBussiness(ASSESS assess)
+        {
+            ASSESSEntity entity = new ASSESSEntity();
+            entity.ASSESS_ID = assess.ASSESS_ID;
+            entity.ASSESS_DISPLAY_ID = assess.ASSESS_DISPLAY_ID;
+            entity.ASSESS_NAME = assess.ASSESS_NAME;
+            entity.ASSESS_PAR_ID = assess.ASSESS_PAR_ID;
+            entity.OPER_ID = assess.OPER_ID;
+            entity.OPER_TIME = assess.OPER_TIME;
+            return entity;
+        }
+
+        private ASSESS BussinessToDataAccess(ASSESSEntity entity)
+        {
+            ASSESS assess = new ASSESS();
+            assess.ASSESS_ID = entity.ASSESS_ID;
+            assess.ASSESS_DISPLAY_ID = entity.ASSESS_DISPLAY_ID;
+            assess.ASSESS_NAME = entity.ASSESS_NAME;
+            assess.ASSESS_PAR_ID = entity.ASSESS_PAR_ID;
+            assess.OPER_ID = entity.OPER_ID;
+            assess.OPER_TIME = entity.OPER_TIME;
+            return assess;
+        }
+
+        public List<ASSESSEntity> GetAllASSESSList()
+        {
+            ASSESSDAL nntdal = new ASSESSDAL();
+            var assessList = nntdal.GetAllASSESSList();
+            if (assessList != null)
+            {
+                return assessList.Select(DataAccessToBussiness).ToList();
+            }
+            return null;
+        }
+
+        public ASSESSEntity GetASSESSByID(int assess_id)
+        {
+            ASSESSDAL nntdal = new ASSESSDAL();
+            var assess = nntdal.GetASSESSByID(assess_id);
+            if (assess != null)
+            {
+                return this.DataAccessToBussiness(nntdal.GetASSESSByID(assess_id));
+            }
+            return null;
+        }
+
+        public ASSESSEntity GetASSESSByID(string assess_display_id)
+        {
+            ASSESSDAL nntdal = new ASSESSDAL();
+            var assess = nntdal.GetASSESSByDID(assess_display_id);
+            if (assess != null)
+            {
+                return this.DataAccessToBussiness(nntdal.GetASSESSByDID(assess_display_id));
+            }
+            return null;
+        }
+
+        public int RemoveASSESS(List<string> assess_idList)
+        {
+            ASSESSDAL nntdal = new ASSESSDAL();
+            string[] idList = assess_idList.ToArray();
+            int row = 0;
+            for (int i = 0; i < idList.Length; i++)
+            {
+                row = nntdal.RemoveASSESS(assess_idList);
+            }
+            return row;
+        }
+
+        public int UpdateASSESS(ASSESSEntity assessEntity, out int id)
+        {
+            ASSESSDAL nntdal = new ASSESSDAL();
+            if (assessEntity.ASSESS_ID == 0)
+            {
+                assessEntity.ASSESS_ID = new ASSESSDAL().GetSequence();
+                id = assessEntity.ASSESS_ID;
+                return nntdal.CreateASSESS(this.BussinessToDataAccess(assessEntity));
+            }
+            else
+            {
+                id = assessEntity.ASSESS_ID;
+                return nntdal.UpdateASSESS(this.BussinessToDataAccess(assessEntity));
+            }
+        }
+
+
+        public int ImportAssess(List<IMPORTASSESSEntity> list)
+        {
+            return new ASSESSDAL().ImportAssess(list);
+        }
+
+
+        public List<IMPORTASSESSEntity> ExportAssess()
+        {
+            ASSESSDAL nntdal = new ASSESSDAL();
+            if (nntdal.ExportAssess() != null)
+            {
+                return CommonFunction.DataTableToEntity<IMPORTASSESSEntity>(nntdal.ExportAssess());
+            }
+            return null;
+        }
+    }
+}

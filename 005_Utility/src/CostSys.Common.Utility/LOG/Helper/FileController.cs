@@ -1,0 +1,5 @@
+namespace CostSys.Common.Utility.LOG.Helper
+{
+        public delegate void FileUpdate(object state);
+    
+}

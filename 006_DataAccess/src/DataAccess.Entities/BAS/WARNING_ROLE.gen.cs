@@ -1,0 +1,71 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+
+using Smark.Data;
+using Smark.Data.Mappings;
+// ReSharper disable InconsistentNaming
+// ReSharper disable RedundantNameQualifier
+// ReSharper disable ConvertPropertyToExpressionBody 
+
+namespace CostSys.DataAccess.Entities.BAS
+{
+	[Serializable()]
+	public partial class WARNING_ROLE : global::Smark.Data.Mappings.DataObject, global::CostSys.DataAccess.Entities.BAS.IWARNING_ROLE
+	{
+		public virtual int ROLE_ID
+		{
+			get { return this.mROLE_ID; }
+			set
+			{
+				this.mROLE_ID = value;
+				EntityState.FieldChange("ROLE_ID");
+			}
+		}
+		public virtual string ROLE_NAME
+		{
+			get { return this.mROLE_NAME; }
+			set
+			{
+				this.mROLE_NAME = value;
+				EntityState.FieldChange("ROLE_NAME");
+			}
+		}
+		public virtual string DELETE_FLAG
+		{
+			get { return this.mDELETE_FLAG; }
+			set
+			{
+				this.mDELETE_FLAG = value;
+				EntityState.FieldChange("DELETE_FLAG");
+			}
+		}
+		public virtual int OPER_ID
+		{
+			get { return this.mOPER_ID; }
+			set
+			{
+				this.mOPER_ID = value;
+				EntityState.FieldChange("OPER_ID");
+			}
+		}
+		public virtual string OPER_TIME
+		{
+			get { return this.mOPER_TIME; }
+			set
+			{
+				this.mOPER_TIME = value;
+				EntityState.FieldChange("OPER_TIME");
+			}
+		}
+
+        static WARNING_ROLE()
+        {
+            role_id = new FieldInfo("WARNING_ROLE", "ROLE_ID");
+            role_name = new FieldInfo("WARNING_ROLE", "ROLE_NAME");
+            delete_flag = new FieldInfo("WARNING_ROLE", "DELETE_FLAG");
+            oper_id = new FieldInfo("WARNING_ROLE", "OPER_ID");
+            oper_time = new FieldInfo("WARNING_ROLE", "OPER_TIME");
+        }
+	}
+}

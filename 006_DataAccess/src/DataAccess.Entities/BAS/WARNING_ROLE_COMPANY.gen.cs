@@ -1,0 +1,81 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+
+using Smark.Data;
+using Smark.Data.Mappings;
+// ReSharper disable InconsistentNaming
+// ReSharper disable RedundantNameQualifier
+// ReSharper disable ConvertPropertyToExpressionBody 
+
+namespace CostSys.DataAccess.Entities.BAS
+{
+	[Serializable()]
+	public partial class WARNING_ROLE_COMPANY : global::Smark.Data.Mappings.DataObject, global::CostSys.DataAccess.Entities.BAS.IWARNING_ROLE_COMPANY
+	{
+		public virtual int ID
+		{
+			get { return this.mID; }
+			set
+			{
+				this.mID = value;
+				EntityState.FieldChange("ID");
+			}
+		}
+		public virtual int ROLE_ID
+		{
+			get { return this.mROLE_ID; }
+			set
+			{
+				this.mROLE_ID = value;
+				EntityState.FieldChange("ROLE_ID");
+			}
+		}
+		public virtual int COMPANY_ID
+		{
+			get { return this.mCOMPANY_ID; }
+			set
+			{
+				this.mCOMPANY_ID = value;
+				EntityState.FieldChange("COMPANY_ID");
+			}
+		}
+		public virtual string DELETE_FLAG
+		{
+			get { return this.mDELETE_FLAG; }
+			set
+			{
+				this.mDELETE_FLAG = value;
+				EntityState.FieldChange("DELETE_FLAG");
+			}
+		}
+		public virtual int OPER_ID
+		{
+			get { return this.mOPER_ID; }
+			set
+			{
+				this.mOPER_ID = value;
+				EntityState.FieldChange("OPER_ID");
+			}
+		}
+		public virtual string OPER_TIME
+		{
+			get { return this.mOPER_TIME; }
+			set
+			{
+				this.mOPER_TIME = value;
+				EntityState.FieldChange("OPER_TIME");
+			}
+		}
+
+	    static WARNING_ROLE_COMPANY()
+	    {
+	        id = new FieldInfo("WARNING_ROLE_COMPANY", "ID");
+	        role_id = new FieldInfo("WARNING_ROLE_COMPANY", "ROLE_ID");
+	        company_id = new FieldInfo("WARNING_ROLE_COMPANY", "COMPANY_ID");
+	        delete_flag = new FieldInfo("WARNING_ROLE_COMPANY", "DELETE_FLAG");
+	        oper_id = new FieldInfo("WARNING_ROLE_COMPANY", "OPER_ID");
+	        oper_time = new FieldInfo("WARNING_ROLE_COMPANY", "OPER_TIME");
+	    }
+	}
+}

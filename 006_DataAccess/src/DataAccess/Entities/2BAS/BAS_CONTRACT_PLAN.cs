@@ -1,0 +1,12 @@
+namespace CostSys.DataAccess.Entities.BAS
+{
+    public interface ICONTRACT_PLAN
+    {
+         int PLAN_ID  { get ; set ; }
+         string DELETE_FLAG  { get ; set ; }
+         string PLAN_NAME  { get ; set ; }
+         string PLAN_DISPLAY_ID  { get ; set ; }
+         int OPER_ID  { get ; set ; }
+         string OPER_TIME  { get ; set ; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace CostSys.DataAccess.Entities.BAS
+{
+    public interface ICONTROL_TYPE
+    {
+         string TYPE_NO  { get ; set ; }
+         string TYPE_NAME  { get ; set ; }
+         string USABLE_FLAG  { get ; set ; }
+         string MANAGEMENTSYSTEMID  { get ; set ; }
+    }
+}

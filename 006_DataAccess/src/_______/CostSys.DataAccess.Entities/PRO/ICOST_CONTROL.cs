@@ -1,0 +1,68 @@
+using Smark.Data.Mappings;
+
+namespace CostSys.DataAccess.Entities.PRO
+{
+#region DataObject
+
+	public partial interface ICOST_CONTROL
+	{
+		int ID
+		{
+			get;
+			set;
+		}
+		string DELETE_FLAG
+		{
+			get;
+			set;
+		}
+		int OBJ_ID
+		{
+			get;
+			set;
+		}
+		int ACCOUNT_ID
+		{
+			get;
+			set;
+		}
+		string K2_FLAG
+		{
+			get;
+			set;
+		}
+		string K2_TIME
+		{
+			get;
+			set;
+		}
+		int OPER_ID
+		{
+			get;
+			set;
+		}
+		string OPER_TIME
+		{
+			get;
+			set;
+		}
+		int CONTROL_ID
+		{
+			get;
+			set;
+		}
+		string CONTROL_FLAG
+		{
+			get;
+			set;
+		}
+		string CONTROL_TYPE
+		{
+			get;
+			set;
+		}
+	}
+
+#endregion
+
+}
