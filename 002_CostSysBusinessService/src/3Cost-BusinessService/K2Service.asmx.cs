@@ -17,6 +17,7 @@ using System.Text;
 using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
+using COST_CONTRACT_PLANBLL = CostSys.Common.BLL.PRO.COST_CONTRACT_PLANBLL;
 
 namespace CostSys.BusinessService
 {

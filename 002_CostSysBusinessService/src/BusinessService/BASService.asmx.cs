@@ -1,5 +1,4 @@
 using CostSys.Business.Entities.BAS;
-using CostSys.Common.Utility.Configuration;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Common.Utility.Helper;
 using Newtonsoft.Json;

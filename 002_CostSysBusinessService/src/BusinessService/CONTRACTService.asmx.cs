@@ -8,7 +8,6 @@ using System.Web.Services.Protocols;
 using CostSys.Business.Entities;
 using CostSys.Common.Utility;
 using CostSys.Common.Utility.Funtion;
-using CostSys.Common.Utility.Extension;
 using CostSys.Common.Utility.Helper;
 using CostSys.Common.BLL;
 using CostSys.Business.Entities.CONTRACT;

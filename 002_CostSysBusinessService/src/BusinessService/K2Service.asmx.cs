@@ -22,6 +22,8 @@ using System.Text;
 using System.Web.Services;
 using System.Xml;
 using CostSys.Business.Entities.BAS;
+using PLANBLL = CostSys.Common.BLL.CONTRACT.PLANBLL;
+using costDocument = CostSys.Business.Entities.XB.costDocument;
 
 namespace CostSys.BusinessService
 {
@@ -64,7 +66,7 @@ namespace CostSys.BusinessService
                         //根据主合同判断是否需要创建施工计划
                         COST_TARGETEntity target_entity = bll.GetCOST_TARGETByID(int.Parse(info.pkid));
                         string ret = string.Empty;
-                        new COST_PLANBLL().CreateCost_planByOID(target_entity.OBJ_ID, target_entity.OPER_ID, out ret);
+                        new COST_PLANBLL().CreateCost_planByOID(target_entity.OBJ_ID, target_entity.OPER_ID, ref ret);
 
                         break;
                     case "IFS_K2_Cost_03":

@@ -17,9 +17,6 @@ namespace CostSys.BusinessService
     /// <summary>
     /// CONTRACTService 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
     public partial class CONTRACTService : System.Web.Services.WebService
     {
         #region CHANGE_DETAIL

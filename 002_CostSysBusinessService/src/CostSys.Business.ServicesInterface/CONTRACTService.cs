@@ -5,14 +5,14 @@ using System.Web;
 using System.Web.Services;
 using CostSys.Business.Entities.BAS;
 using Newtonsoft.Json.Linq;
-using CostSys.Common.BLL.Funtion;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Common.Utility.Helper;
 using CostSys.Business.Entities.CONTRACT;
-using CostSys.Business.Entities.PUSH;
 using CostSys.Common.BLL.CONTRACT;
 using CostSys.Business.Entities.PRO;
 using CostSys.Common.BLL.PRO;
+using PLANQuery = CostSys.Business.Entities.CONTRACT.PLANQuery;
+using PLANEntity = CostSys.Business.Entities.CONTRACT.PLANEntity;
 
 namespace CostSys.BusinessService
 {

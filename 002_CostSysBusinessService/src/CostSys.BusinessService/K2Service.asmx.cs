@@ -18,6 +18,7 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Services;
+using PLANBLL = CostSys.Common.BLL.CONTRACT.PLANBLL;
 
 namespace CostSys.BusinessService
 {

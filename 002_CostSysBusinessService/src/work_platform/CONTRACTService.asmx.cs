@@ -13,17 +13,12 @@ using CostSys.Common.BLL.CONTRACT;
 using Newtonsoft.Json;
 using System.Web.UI;
 
-using CostSys.Common.BLL.CONTRACT.Wrapper;
 using CostSys.Common.Utility;
-using CostSys.BusinessService.CostFK;
 
 using System.Text;
 
 using System.Security.Cryptography;
-using CostSys.BusinessService.CostService;
-using CostSys.Common.BLL.Common;
 
-using CostSys.BusinessService.MessageBDPService;
 using System.Data;
 
 

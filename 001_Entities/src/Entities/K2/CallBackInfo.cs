@@ -9,5 +9,8 @@ namespace CostSys.Business.Entities.K2
         public string K2_Flag { get; set; }
         public string K2_Time { get; set; }
         public string MESSAGE { get; set; }
+        public string STATE { get; set; }
+        public string Url { get; set; }
+        public string UserName { get; set; }
     }
 }

@@ -18,13 +18,9 @@ namespace CostSys.BusinessService
     [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [System.ComponentModel.ToolboxItem(false)]
-    public class CONTRACTService : System.Web.Services.WebService
+    public partial class CONTRACTService : System.Web.Services.WebService
     {
 
-        /// <summary>
-        /// SOAP头部
-        /// </summary>
-        public CostSoapHeader costHeader;
 
         /// <summary>
         /// 通过合同ID得到扣款列表

@@ -1,7 +1,3 @@
-using CostSys.Common.BLL.KDSFServer;
-using CostSys.Common.BLL.XHKLFLServer;
-using CostSys.Common.K2;
-using CostSys.BusinessService.Utility;
 using CostSys.Business.Entities;
 using CostSys.Common.Utility.Funtion;
 using System;
@@ -12,8 +8,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CostSys.Common.Utility.WebRequestWebResponse;
-using CostSys.Common.Utility.Serialize;
 using CostSys.Common.Utility.Helper;
 
 using CostSys.Common.BLL.CONTRACT;

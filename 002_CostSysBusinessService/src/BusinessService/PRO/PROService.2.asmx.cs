@@ -8,12 +8,15 @@ using CostSys.Business.Entities.PRO;
 using CostSys.Common.BLL.PRO;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Common.Utility.Helper;
-using CostSys.Common.Utility.Json;
 using CostSys.Common.BLL.CONTRACT;
 using CostSys.Business.Entities.CONTRACT;
 using CostSys.Business.Entities.COST;
 using CostSys.Common.BLL.COST;
 using CostSys.Business.Entities.BAS;
+using COST_CONTRACT_PLANList = CostSys.Business.Entities.PRO.COST_CONTRACT_PLANList;
+using COST_CONTRACT_PLANQuery = CostSys.Business.Entities.PRO.COST_CONTRACT_PLANQuery;
+using COST_CONTRACT_PLANEntity = CostSys.Business.Entities.PRO.COST_CONTRACT_PLANEntity;
+using PLANEntity = CostSys.Business.Entities.CONTRACT.PLANEntity;
 
 
 

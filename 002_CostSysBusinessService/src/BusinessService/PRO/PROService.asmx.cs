@@ -5,13 +5,11 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using CostSys.Common.Utility.Helper;
-using CostSys.Common.Utility.Configuration;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Business.Entities;
 using CostSys.Business.Entities.COST;
 using CostSys.Business.Entities.PRO;
 using CostSys.Common.BLL.PRO;
-using CostSys.Common.BLL.TRADE;
 using CostSys.Common.BLL.COST;
 
 namespace CostSys.BusinessService

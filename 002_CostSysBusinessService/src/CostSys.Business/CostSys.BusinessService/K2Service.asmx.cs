@@ -12,9 +12,7 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Text;
 using CostSys.BusinessService.K2CostService;
-using CostSys.Common.Utility.Funtion.K2Sign;
 using CostSys.Common.Utility;
-using CostSys.Common.Utility.Funtion.XML;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 namespace CostSys.BusinessService

@@ -1,15 +1,12 @@
 using CostSys.Business.Entities.BAS;
 using CostSys.Business.Entities.CONTRACT;
 using CostSys.Business.Entities.PRO;
-using CostSys.Business.Entities.TARGET;
 using CostSys.Business.Entities.WORKFLOW;
 using CostSys.Common.BLL.BAS;
 using CostSys.Common.BLL.CONTRACT;
 using CostSys.Common.BLL.COST;
 using CostSys.Common.BLL.MSG;
 using CostSys.Common.BLL.PRO;
-using CostSys.Common.BLL.TARGET;
-using CostSys.Common.Utility.Enums;
 using CostSys.Common.Utility.Helper;
 using CostSys.Common.Utility.Funtion;
 using System;

@@ -55,7 +55,7 @@ namespace CostSys.BusinessService
                 bool is_admit = false;
                 bool is_new = true;
                 info.GH_FLAG = "3";
-                bll_info.UpdateINFO(info, out i);
+                bll_info.UpdateINFO(info, ref i);
                 is_admit = true;
                 is_new = false;
                 if (is_admit)
@@ -64,7 +64,7 @@ namespace CostSys.BusinessService
                     if (info2 != null)
                     {
                         string msg2 = string.Empty;
-                        if (SendMessage_new(info2.OBJ_ID, contract_id, out msg2))
+                        if (SendMessage_new(info2.OBJ_ID, contract_id, ref msg2))
                         {
                             LogHelper.WriteLog(typeof(BASService), "发送合同预警:" + "传入参数contract_id=" + contract_id + "；报警信息:" + msg2);
                         }
@@ -80,7 +80,7 @@ namespace CostSys.BusinessService
                             entity_r.STATE = "2";
                             entity_r.CURR_TIME = DateTime.Now.ToString("yyyyMMddHHmmss");
                             int j = 0;
-                            bll_r.UpdateREQUEST(entity_r, out j);
+                            bll_r.UpdateREQUEST(entity_r, ref j);
                         }
                     }
                     info = bll_info.GetINFOByCID(contract_id);
@@ -258,7 +258,7 @@ namespace CostSys.BusinessService
                     bll_plan.RemovePLANByCID(contract_id, "0");
                     info.GH_FLAG = "0";
                     info.K2_FLAG = "0";
-                    bll_info.UpdateINFO(info, out i);
+                    bll_info.UpdateINFO(info, ref i);
                     REQUESTBLL bll_r = new REQUESTBLL();
                     bll_r.UpdateStateByRID(info.CONTRACT_ID, "3", "0");
                     query.resultCode = "1";
@@ -321,12 +321,12 @@ namespace CostSys.BusinessService
                     if (entity_obj.ENABLE_PLAN == "1")
                     {
                         info.GH_FLAG = "1";
-                        bll_info.UpdateFEE_CONFIRM_FLOW(info, out i);
+                        bll_info.UpdateFEE_CONFIRM_FLOW(info, ref i);
                     }
                     else
                     {
                         info.GH_FLAG = "3";
-                        bll_info.UpdateFEE_CONFIRM_FLOW(info, out i);
+                        bll_info.UpdateFEE_CONFIRM_FLOW(info, ref i);
                         is_admit = true;
                         is_new = false;
                     }
@@ -342,13 +342,13 @@ namespace CostSys.BusinessService
                         if (info.K2_FLAG == "2")
                         {
                             info.K2_FLAG = "6";
-                            bll_info.UpdateFEE_CONFIRM_FLOW(info, out i);
+                            bll_info.UpdateFEE_CONFIRM_FLOW(info, ref i);
                             info.K2_FLAG = "2";
-                            bll_info.UpdateFEE_CONFIRM_FLOW(info, out i);
+                            bll_info.UpdateFEE_CONFIRM_FLOW(info, ref i);
                         }
                         else
                         {
-                            bll_info.UpdateFEE_CONFIRM_FLOW(info, out i);
+                            bll_info.UpdateFEE_CONFIRM_FLOW(info, ref i);
                             is_admit = true;
                         }
                     }
@@ -379,7 +379,7 @@ namespace CostSys.BusinessService
                     if (info2 != null)
                     {                        
                         string msg2=string.Empty;
-                        if (SendMessage_new(info2.OBJ_ID, fee_confirm_id, out msg2))
+                        if (SendMessage_new(info2.OBJ_ID, fee_confirm_id, ref msg2))
                         {
                             LogHelper.WriteLog(typeof(BASService), "发送费用确认单预警:" + "传入参数fee_confirm_id=" + fee_confirm_id+"；报警信息:"+msg2);
                         }
@@ -398,7 +398,7 @@ namespace CostSys.BusinessService
                                 entity_r.STATE = "2";
                                 entity_r.CURR_TIME = DateTime.Now.ToString("yyyyMMddHHmmss");
                                 int j = 0;
-                                bll_r.UpdateREQUEST(entity_r, out j);
+                                bll_r.UpdateREQUEST(entity_r, ref j);
                             }
                         }
                     }
@@ -464,7 +464,7 @@ namespace CostSys.BusinessService
                 bool is_admit = false;
                 bool is_new = true;
                 info.GH_FLAG = "3";
-                bll_info.UpdateFEE_CONFIRM_FLOW(info, out i);
+                bll_info.UpdateFEE_CONFIRM_FLOW(info, ref i);
                 is_admit = true;
                 is_new = false;
 
@@ -474,7 +474,7 @@ namespace CostSys.BusinessService
                     if (info2 != null)
                     {
                         string msg2 = string.Empty;
-                        if (SendMessage_new(info2.OBJ_ID, fee_confirm_id, out msg2))
+                        if (SendMessage_new(info2.OBJ_ID, fee_confirm_id, ref msg2))
                         {
                             LogHelper.WriteLog(typeof(BASService), "发送费用确认单预警:" + "传入参数fee_confirm_id=" + fee_confirm_id + "；报警信息:" + msg2);
                         }
@@ -491,7 +491,7 @@ namespace CostSys.BusinessService
                                 entity_r.STATE = "2";
                                 entity_r.CURR_TIME = DateTime.Now.ToString("yyyyMMddHHmmss");
                                 int j = 0;
-                                bll_r.UpdateREQUEST(entity_r, out j);
+                                bll_r.UpdateREQUEST(entity_r, ref j);
                             }
                     }
                     info = bll_info.GetFEE_CONFIRM_FLOWByID(fee_confirm_id);
@@ -552,7 +552,7 @@ namespace CostSys.BusinessService
                     bll_plan.RemovePLANByCID(fee_confirm_id, "2");
                     info.GH_FLAG = "0";
                     info.K2_FLAG = "0";
-                    bll_info.UpdateFEE_CONFIRM_FLOW(info, out i);
+                    bll_info.UpdateFEE_CONFIRM_FLOW(info, ref i);
                     REQUESTBLL bll_r = new REQUESTBLL();
                     bll_r.UpdateStateByRID(info.FEE_CONFIRM_ID, "3", "0");
                     query.resultCode = "1";

@@ -5,7 +5,6 @@ using System.Text;
 using System.Web;
 using System.Web.Services;
 using CostSys.Common.Utility.Helper;
-using CostSys.Common.Utility.Page.DataTables;
 using CostSys.Business.Entities.BAS;
 using CostSys.Common.BLL.BAS;
 using CostSys.Business.Entities.XB;

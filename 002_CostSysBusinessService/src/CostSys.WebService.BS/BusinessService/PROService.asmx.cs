@@ -12,9 +12,6 @@ namespace CostSys.BusinessService
     /// <summary>
     /// PROService 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
     public partial class PROService : WebService
     {
 

@@ -27,9 +27,10 @@ using CostSys.Business.Entities.PRO;
 using CostSys.Common.BLL.CONTRACT;
 using CostSys.Business.Entities.BAS;
 using CostSys.Business.Entities.HOUSES;
-using CostSys.Business.Entities.RPT;
 using CostSys.Common.BLL.HOUSES;
 using CostSys.Business.Entities.WORKFLOW;
+using COST_CONTRACT_PLANBLL = CostSys.Common.BLL.PRO.COST_CONTRACT_PLANBLL;
+using PLANBLL = CostSys.Common.BLL.CONTRACT.PLANBLL;
 
 
 

@@ -666,7 +666,7 @@ namespace CostSys.BusinessService
                 string msg1 = "";
                 if (string.IsNullOrEmpty(query.resultMsg))
                 {
-                    bll.CreateCost_planByOID(obj_id,oper_id,out msg1);
+                    bll.CreateCost_planByOID(obj_id,oper_id,ref msg1);
                 if (string.IsNullOrEmpty(msg1))
                 {
                     query.resultCode = "1";

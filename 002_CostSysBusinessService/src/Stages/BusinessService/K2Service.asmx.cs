@@ -22,6 +22,7 @@ using CostSys.Common.BLL.CONTRACT;
 using CostSys.Business.Entities.CONTRACT;
 using CostSys.Common.BLL.MID;
 using System.Configuration;
+using PLANBLL = CostSys.Common.BLL.CONTRACT.PLANBLL;
 
 namespace CostSys.BusinessService
 {
@@ -698,7 +699,7 @@ namespace CostSys.BusinessService
                             requestEntity.STATE = "1";
                             requestEntity.CURR_TIME = DateTime.Now.ToString("yyyyMMddHHmmss");
                             int i = 0;
-                            requestBLL.UpdateREQUEST(requestEntity, out i);
+                            requestBLL.UpdateREQUEST(requestEntity, ref i);
                         }
 
                         infoBLL.ApprovalINFOByID(id, "4", "");

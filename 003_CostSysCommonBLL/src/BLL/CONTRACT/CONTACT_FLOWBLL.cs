@@ -327,7 +327,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         /// <param name="contact_flowEntity"></param>
         /// <returns></returns>
-        public int UpdateCONTACT_FLOW(CONTACT_FLOWEntity contact_flowEntity,out int id)
+        public int UpdateCONTACT_FLOW(CONTACT_FLOWEntity contact_flowEntity,ref int id)
         {
             CONTACT_FLOWDAL dal = new CONTACT_FLOWDAL();
 
@@ -530,6 +530,7 @@ namespace CostSys.Common.BLL.CONTRACT
         private void CreatePdf(CONTACT_FLOWEntity2 entity,string fileName)
         {
             //使用PdfSharp生成PDF
+            PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfFontResolver();//Linux: 字体取自 Debian 包 fonts-wqy-microhei
             // Create a new PDF document
             PdfSharp.Pdf.PdfDocument document = new PdfSharp.Pdf.PdfDocument();
 
@@ -540,8 +541,8 @@ namespace CostSys.Common.BLL.CONTRACT
             PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
 
             // Create a font
-            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("华文宋体", 16, PdfSharp.Drawing.XFontStyle.Bold);
-            PdfSharp.Drawing.XFont font1 = new PdfSharp.Drawing.XFont("华文宋体", 10, PdfSharp.Drawing.XFontStyle.Bold);
+            PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("华文宋体", 16, PdfSharp.Drawing.XFontStyleEx.Bold);
+            PdfSharp.Drawing.XFont font1 = new PdfSharp.Drawing.XFont("华文宋体", 10, PdfSharp.Drawing.XFontStyleEx.Bold);
             PdfSharp.Drawing.XFont font2 = new PdfSharp.Drawing.XFont("华文宋体", 10);
             //企业名称
             string companyName = entity.COMPANY_NAME;
@@ -772,7 +773,7 @@ namespace CostSys.Common.BLL.CONTRACT
             //获得当前文档路径
             string filePath = AppDomain.CurrentDomain.BaseDirectory;
             //设置输出PDF的路径
-            string PdfPath = Path.Combine(filePath, "PdfFile\\" + fileName);
+            string PdfPath = Path.Combine(filePath, "PdfFile", fileName);
             //保存PDF
             document.Save(PdfPath); 
         }

@@ -109,7 +109,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// 更新FEE_APPROVAL_FLOW，如果不存在则创建FEE_APPROVAL_FLOW
         /// </summary>
         /// <returns>int</returns>
-        public int UpdateFEE_APPROVAL_FLOW(FEE_APPROVAL_FLOWEntity fee_approval_flowEntity,out int id)
+        public int UpdateFEE_APPROVAL_FLOW(FEE_APPROVAL_FLOWEntity fee_approval_flowEntity,ref int id)
         {
             CostSys.Common.DAL.CONTRACT.FEE_APPROVAL_FLOWDAL provider = new CostSys.Common.DAL.CONTRACT.FEE_APPROVAL_FLOWDAL();
             //1.判断是更新还是创建

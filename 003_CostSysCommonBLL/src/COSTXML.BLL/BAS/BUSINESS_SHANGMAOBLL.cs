@@ -6,9 +6,9 @@ namespace CostSys.Common.BLL.BAS
 
     public class BUSINESS_SHANGMAOBLL
     {
-        public static void CreateBusiness_SHANGMAO(List<BUSINESS_SHANGMAOEntity> list,ref string ErrMsg)
+        public static void CreateBusiness_SHANGMAO(List<BUSINESS_SHANGMAOEntity> list,out string ErrMsg)
         {
-            BUSINESS_SHANGMAODAL.CreateBusiness_SHANGMAO(list,ref ErrMsg);
+            ErrMsg = ""; BUSINESS_SHANGMAODAL.CreateBusiness_SHANGMAO(list,ref ErrMsg);
         }
     }
 }

@@ -107,7 +107,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="deptEntity"></param>
         /// <returns></returns>
-        public int UpdateDEPT(DEPTEntity deptEntity,out int id)
+        public int UpdateDEPT(DEPTEntity deptEntity,ref int id)
         {
             DEPTDAL dal = new DEPTDAL();
             if (deptEntity.DEPT_ID == 0)

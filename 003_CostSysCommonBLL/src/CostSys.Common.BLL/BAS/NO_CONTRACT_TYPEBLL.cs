@@ -72,7 +72,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="Entity">NO_CONTRACT_TYPEEntity对象</param>
         /// <returns>裃影响的行数</returns>
-        public int UpdateNO_CONTRACT_TYPE(NO_CONTRACT_TYPEEntity Entity, out string type_no)
+        public int UpdateNO_CONTRACT_TYPE(NO_CONTRACT_TYPEEntity Entity, ref string type_no)
         {
             NO_CONTRACT_TYPEDAL nO_CONTRACT_TYPEDAL = new NO_CONTRACT_TYPEDAL();
             if (Entity.TYPE_NO == null || Entity.TYPE_NO == "")

@@ -107,7 +107,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="obj_user_roleEntity">OBJ_USER_ROLEEntity对象</param>
         /// <returns>裃影响的行数</returns>
-        public int UpdateOBJ_USER_ROLE(OBJ_USER_ROLEEntity obj_user_roleEntity, out int id)
+        public int UpdateOBJ_USER_ROLE(OBJ_USER_ROLEEntity obj_user_roleEntity, ref int id)
         {
             OBJ_USER_ROLEDAL obj_user_roleDAL = new OBJ_USER_ROLEDAL();
             var obj_user_roleTmpEntity = obj_user_roleDAL.GetOBJ_USER_ROLEByOUID(obj_user_roleEntity.OBJ_ID, obj_user_roleEntity.USER_ID);

@@ -89,7 +89,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="planEntity">PLANEntity对象</param>
         /// <returns>裃影响的行数</returns>
-        public int UpdatePLAN(PLANEntity planEntity, out int id)
+        public int UpdatePLAN(PLANEntity planEntity, ref int id)
         {
             PLANDAL planDAL = new PLANDAL();
             if (planEntity.PLAN_ID == 0)

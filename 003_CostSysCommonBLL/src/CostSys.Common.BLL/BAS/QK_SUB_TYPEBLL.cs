@@ -52,7 +52,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="Entity">QK_SUB_TYPEEntity对象</param>
         /// <returns>裃影响的行数</returns>
-        public int UpdateQK_SUB_TYPE(QK_SUB_TYPEEntity Entity, out string sub_type_no)
+        public int UpdateQK_SUB_TYPE(QK_SUB_TYPEEntity Entity, ref string sub_type_no)
         {
             QK_SUB_TYPEDAL qK_SUB_TYPEDAL = new QK_SUB_TYPEDAL();
             if (Entity.SUB_TYPE_NO == null || Entity.SUB_TYPE_NO == "")

@@ -53,7 +53,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="Entity">QK_TYPEEntity对象</param>
         /// <returns>裃影响的行数</returns>
-        public int UpdateQK_TYPE(QK_TYPEEntity Entity, out string type_no)
+        public int UpdateQK_TYPE(QK_TYPEEntity Entity, ref string type_no)
         {
             QK_TYPEDAL qK_TYPEDAL = new QK_TYPEDAL();
             if (Entity.TYPE_NO == null || Entity.TYPE_NO == "")

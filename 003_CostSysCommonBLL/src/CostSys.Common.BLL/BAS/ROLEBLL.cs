@@ -70,7 +70,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="roleEntity">ROLEEntity对象</param>
         /// <returns>裃影响的行数</returns>
-        public int UpdateROLE(ROLEEntity roleEntity, out int id)
+        public int UpdateROLE(ROLEEntity roleEntity, ref int id)
         {
             ROLEDAL roleDAL = new ROLEDAL();
             if (roleEntity.ROLE_ID == 0)

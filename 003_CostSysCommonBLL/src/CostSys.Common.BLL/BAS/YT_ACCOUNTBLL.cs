@@ -2,6 +2,7 @@ using CostSys.Business.Entities.BAS;
 using CostSys.Common.DAL.BAS;
 using CostSys.Common.Utility.Funtion;
 using CostSys.DataAccess.Entities.BAS;
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

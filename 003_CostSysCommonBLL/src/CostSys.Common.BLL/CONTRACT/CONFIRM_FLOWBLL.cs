@@ -174,7 +174,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// <param name="confirm_flowEntity">合同项目确认流水实体</param>
         /// <param name="id">返回ID</param>
         /// <returns>大于0表示成功，其他失败</returns>
-        public int UpdateCONFIRM_FLOW(CONFIRM_FLOWEntity confirm_flowEntity, out int id)
+        public int UpdateCONFIRM_FLOW(CONFIRM_FLOWEntity confirm_flowEntity, ref int id)
         {
 
             CONFIRM_FLOWDAL confirm_flowDal = new CONFIRM_FLOWDAL();

@@ -53,7 +53,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// <param name="confirm_sum_flowEntity">合同项目确认流水实体</param>
         /// <param name="id">返回ID</param>
         /// <returns>大于0表示成功，其他失败</returns>
-        public int UpdateCONFIRM_SUM_FLOW(CONFIRM_SUM_FLOWEntity confirm_sum_flowEntity, out int id)
+        public int UpdateCONFIRM_SUM_FLOW(CONFIRM_SUM_FLOWEntity confirm_sum_flowEntity, ref int id)
         {
 
             CONFIRM_SUM_FLOWDAL confirm_sum_flowDal = new CONFIRM_SUM_FLOWDAL();

@@ -171,7 +171,7 @@ namespace CostSys.Common.BLL.CONTRACT
 
         }
 
-        public int UpdateFEE_CONFIRM_FLOW(FEE_CONFIRM_FLOWEntity fee_confirm_flowEntity, out int id)
+        public int UpdateFEE_CONFIRM_FLOW(FEE_CONFIRM_FLOWEntity fee_confirm_flowEntity, ref int id)
         {
             FEE_CONFIRM_FLOWDAL fee_confirm_flowDAO = new FEE_CONFIRM_FLOWDAL();
             if (fee_confirm_flowEntity.FEE_CONFIRM_ID == 0)

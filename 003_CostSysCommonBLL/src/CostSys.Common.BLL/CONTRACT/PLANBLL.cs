@@ -268,7 +268,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         /// <param name="planEntity">合约PLAN</param>
         /// <returns>0：失败；-1：无操作；1：更新成功</returns>
-        public int UpdatePLAN(CostSys.Business.Entities.CONTRACT.PLANEntity planEntity, out int id)
+        public int UpdatePLAN(CostSys.Business.Entities.CONTRACT.PLANEntity planEntity, ref int id)
         {
 
             CostSys.Common.DAL.CONTRACT.PLANDAL planDal = new CostSys.Common.DAL.CONTRACT.PLANDAL();
@@ -349,7 +349,7 @@ namespace CostSys.Common.BLL.CONTRACT
                     _PlanEntity.FEE_APPROVAL_ID = item.FEE_APPROVAL_ID;
 
                     //这里执行更新
-                    UpdatePLAN(_PlanEntity, out id);
+                    UpdatePLAN(_PlanEntity, ref id);
 
                     //更新、新增费用入账表
                     CostSys.DataAccess.Entities.COST.EXPECT_FLOW _expection = new CostSys.DataAccess.Entities.COST.EXPECT_FLOW();
@@ -405,7 +405,7 @@ namespace CostSys.Common.BLL.CONTRACT
                     _PlanEntity.FEE_APPROVAL_ID = item.FEE_APPROVAL_ID;
 
                     //这里执行更新
-                    UpdatePLAN(_PlanEntity, out id);
+                    UpdatePLAN(_PlanEntity, ref id);
 
                     //更新、新增费用入账表
                     if (expect != null)     //更新

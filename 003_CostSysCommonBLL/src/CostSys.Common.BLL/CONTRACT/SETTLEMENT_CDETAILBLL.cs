@@ -30,7 +30,7 @@ namespace CostSys.Common.BLL.CONTRACT
             return null;
         }
 
-        public int UpdateSETTLEMENT_CDETAIL(SETTLEMENT_CDETAILEntity settlement_cdetailEntity, out int id)
+        public int UpdateSETTLEMENT_CDETAIL(SETTLEMENT_CDETAILEntity settlement_cdetailEntity, ref int id)
         {
             SETTLEMENT_CDETAILDAL sETTLEMENT_CDETAILDAL = new SETTLEMENT_CDETAILDAL();
             if (settlement_cdetailEntity.CONTRACTDETAIL_ID == 0)

@@ -30,7 +30,7 @@ namespace CostSys.Common.BLL.CONTRACT
             return null;
         }
 
-        public int UpdateSETTLEMENT_PLANDETAIL(SETTLEMENT_PLANDETAILEntity settlement_plandetailEntity, out int id)
+        public int UpdateSETTLEMENT_PLANDETAIL(SETTLEMENT_PLANDETAILEntity settlement_plandetailEntity, ref int id)
         {
             SETTLEMENT_PLANDETAILDAL sETTLEMENT_PLANDETAILDAL = new SETTLEMENT_PLANDETAILDAL();
             if (settlement_plandetailEntity.PLANDETAIL_ID == 0)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CostSys.Common.Utility.Interfaces.BLL;
 using CostSys.Common.Utility.Helper;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Business.Entities.BAS;
@@ -122,7 +121,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 {
                     b.WEEKPLAN_ID = iWType;
                 }
-                wbBLL.UpdateWEEKPLAN_BANK(b, out iRCount2);
+                wbBLL.UpdateWEEKPLAN_BANK(b, ref iRCount2);
             }
             foreach (WEEKPLAN_INCOMEEntity i in incomeList)
             {

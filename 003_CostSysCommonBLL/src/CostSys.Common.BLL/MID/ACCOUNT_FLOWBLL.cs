@@ -1,9 +1,6 @@
-using CostSys.Business.Entities.DC;
 using CostSys.Business.Entities.MID;
-using CostSys.Common.DAL.DC;
 using CostSys.Common.DAL.MID;
 using CostSys.Common.Utility.Funtion;
-using CostSys.DataAccess.Entities.DC;
 using CostSys.DataAccess.Entities.MID;
 using System;
 using System.Collections.Generic;

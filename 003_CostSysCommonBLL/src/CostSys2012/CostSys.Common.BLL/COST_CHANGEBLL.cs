@@ -52,7 +52,7 @@ namespace CostSys.Common.BLL.COST
             return null;
         }
 
-        public int UpdateOBJ_CHANGE_FLOW(OBJ_CHANGE_FLOWEntity obj_change_flowEntity, out int id)
+        public int UpdateOBJ_CHANGE_FLOW(OBJ_CHANGE_FLOWEntity obj_change_flowEntity, ref int id)
         {
             OBJ_CHANGE_FLOWDAL obj_change_flowDAL = new OBJ_CHANGE_FLOWDAL();
             if (obj_change_flowEntity.GLIDE_NO == 0)

@@ -95,7 +95,7 @@ namespace CostSys.Common.BLL.COST
         /// <param name="obj_ytEntity">更新对像</param>
         /// <param name="id">返回id</param>
         /// <returns></returns>
-        public int UpdateOBJ_YT(OBJ_YTEntity obj_ytEntity, out int id)
+        public int UpdateOBJ_YT(OBJ_YTEntity obj_ytEntity, ref int id)
         {
             OBJ_YTDAL obj_ytDAL = new OBJ_YTDAL();
             if (obj_ytEntity.ID == 0 && obj_ytDAL.GetOBJ_YTByOYID(obj_ytEntity.OBJ_ID,obj_ytEntity.YT_ID)==null)

@@ -29,7 +29,7 @@ namespace CostSys.Common.BLL.COST
             return null;
         }
 
-        public int UpdateOBJ_YT_CHANGE_FLOW(OBJ_YT_CHANGE_FLOWEntity obj_yt_change_flowEntity,out int id)
+        public int UpdateOBJ_YT_CHANGE_FLOW(OBJ_YT_CHANGE_FLOWEntity obj_yt_change_flowEntity,ref int id)
         {
             OBJ_YT_CHANGE_FLOWDAL obj_yt_change_flowDAL = new OBJ_YT_CHANGE_FLOWDAL();
             if (obj_yt_change_flowEntity.GLIDE_NO == 0)

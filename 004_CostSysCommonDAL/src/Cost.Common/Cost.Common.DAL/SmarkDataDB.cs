@@ -1,6 +1,5 @@
 using System.Configuration;
 using CostSys.Common.Utility;
-using CostSys.Common.Utility.Crypt;
 
 namespace CostSys.Common.DAL
 {

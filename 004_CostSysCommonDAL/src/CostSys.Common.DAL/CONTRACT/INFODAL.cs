@@ -9,7 +9,7 @@ using System.Data;
 
 namespace CostSys.Common.DAL.CONTRACT
 {
-    public class INFODAL
+    public partial class INFODAL
     {
         public INFODAL()
         {

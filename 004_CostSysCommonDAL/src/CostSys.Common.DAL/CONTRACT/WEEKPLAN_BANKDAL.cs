@@ -5,7 +5,6 @@ using Smark.Data.Mappings;
 using CostSys.DataAccess.Entities.CONTRACT;
 using System.Data;
 using CostSys.Common.Utility;
-using CostSys.Common.Utility.Helper;
 
 namespace CostSys.Common.DAL.CONTRACT
 {

@@ -1,6 +1,5 @@
 using CostSys.Common.Utility;
 using CostSys.DataAccess.Entities;
-using CostSys.DataAccess.Entities.BASE;
 using CostSys.DataAccess.Entities.PRO;
 using System;
 using System.Collections.Generic;

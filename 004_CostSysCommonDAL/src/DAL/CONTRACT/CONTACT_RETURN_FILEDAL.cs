@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Smark;
 
-using CostSys.Common.Utility.Helper;
 using CostSys.DataAccess.Entities.CONTRACT;
 using Smark.Data;
 

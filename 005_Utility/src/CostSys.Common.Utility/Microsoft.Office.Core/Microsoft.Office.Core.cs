@@ -1,5 +1,3 @@
-using Microsoft.Office.Interop.PowerPoint;
-using Microsoft.Office.Interop.Word;
 
 
 namespace Microsoft.Office.Core

@@ -8,7 +8,6 @@ using System.Web.Routing;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
 
-using System.Web.Extensions;
 using System.ServiceModel.Activation;
 using System.ServiceModel;
 

@@ -9,9 +9,9 @@ namespace CostSys.BusinessService.NCService {
         
         [System.ServiceModel.OperationContractAttribute(Action="urn:SRMMainService", ReplyAction="urn:SRMMainServiceResponse")]
         [return: System.ServiceModel.MessageParameterAttribute(Name="return")]
-        CostSys.BusinessService.NCService.SRMMainServiceResponse SRMMainService(CostSys.BusinessService.NCService.SRMMainServiceRequest request);
+        CostSys.BusinessService.SRMService.SRMMainServiceResponse SRMMainService(CostSys.BusinessService.SRMService.SRMMainServiceRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn:SRMMainService", ReplyAction="urn:SRMMainServiceResponse")]
-        System.Threading.Tasks.Task<CostSys.BusinessService.NCService.SRMMainServiceResponse> SRMMainServiceAsync(CostSys.BusinessService.NCService.SRMMainServiceRequest request);
+        System.Threading.Tasks.Task<CostSys.BusinessService.SRMService.SRMMainServiceResponse> SRMMainServiceAsync(CostSys.BusinessService.SRMService.SRMMainServiceRequest request);
     }
 }

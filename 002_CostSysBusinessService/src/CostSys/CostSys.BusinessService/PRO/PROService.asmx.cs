@@ -8,7 +8,6 @@ using CostSys.Common.BLL.PRO;
 using CostSys.Business.Entities.PRO;
 using CostSys.Common.Utility.Helper;
 using CostSys.Common.Utility.Funtion;
-using CostSys.Common.Utility.Security;
 using Newtonsoft.Json;
 
 namespace CostSys.BusinessService

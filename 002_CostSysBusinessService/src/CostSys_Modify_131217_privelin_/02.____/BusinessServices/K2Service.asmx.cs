@@ -15,7 +15,6 @@ using CostSys.Common.BLL.BAS;
 using CostSys.Common.Utility.Helper;
 using CostSys.Common.Utility.Funtion;
 using CostSys.BusinessService.K2CostService;
-using CostSys.Common.Utility.Page;
 
 namespace CostSys.BusinessService
 {

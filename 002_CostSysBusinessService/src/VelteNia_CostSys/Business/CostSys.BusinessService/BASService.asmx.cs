@@ -7,7 +7,6 @@ using CostSys.Business.Entities.BAS;
 using CostSys.Common.BLL.BAS;
 using CostSys.Common.Utility.Helper;
 using CostSys.Common.Utility.Funtion;
-using CostSys.Business.Entities.Authority;
 using CostSys.Business.Entities.MID;
 using CostSys.Common.BLL.MID;
 

@@ -8,7 +8,6 @@ using CostSys.Business.Entities.BAS;
 using CostSys.Common.BLL.BAS;
 using CostSys.Common.Utility.Helper;
 using CostSys.Business.Entities;
-using CostSys.Business.Entities.PER;
 using CostSys.Common.Utility.Funtion;
 
 namespace CostSys.BusinessService

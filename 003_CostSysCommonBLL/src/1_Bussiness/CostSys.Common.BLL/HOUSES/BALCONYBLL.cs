@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
-using CostSys.Common.Utility.Data;
 using CostSys.Common.Utility;
 
 namespace CostSys.Common.BLL.HOUSES

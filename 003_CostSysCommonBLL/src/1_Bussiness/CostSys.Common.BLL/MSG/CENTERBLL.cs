@@ -57,7 +57,7 @@ namespace CostSys.Common.BLL.MSG
         /// <summary>
         /// 更新信件信息
         /// </summary>
-        public int UpdateCENTER(CostSys.Business.Entities.MSG.CENTEREntity centerEntity, out int id)
+        public int UpdateCENTER(CostSys.Business.Entities.MSG.CENTEREntity centerEntity, ref int id)
         {
             var config = new CostSys.Common.DAL.MSG.CENTERDAL();
             if (centerEntity.GLIDE_NO==0)
@@ -80,6 +80,15 @@ namespace CostSys.Common.BLL.MSG
         {
             var config = new CostSys.Common.DAL.MSG.CENTERDAL();
             return config.UpdateCENTER(glide_noList);
+        }
+
+        /// <summary>
+        /// 更新消息状态(K2回调 K2_Flag=3: 消息中心status筛选)
+        /// </summary>
+        public int UpdateCENTER_STATE(string state, string url, string userName)
+        {
+            var config = new CostSys.Common.DAL.MSG.CENTERDAL();
+            return config.UpdateCENTER_STATE(state, url, userName);
         }
 
         /// <summary>

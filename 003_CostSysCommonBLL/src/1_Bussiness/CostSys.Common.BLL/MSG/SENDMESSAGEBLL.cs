@@ -1,6 +1,5 @@
 using CostSys.Business.Entities.BAS;
 using CostSys.Common.BLL.BAS;
-using CostSys.Common.DAL.MSG;
 using CostSys.Common.Utility.Helper;
 using System;
 using System.Collections.Generic;
@@ -14,7 +13,7 @@ namespace CostSys.Common.BLL.MSG
 {
     public class SENDMESSAGEBLL
     {
-        private static String url = "http://sms.example/api/api/sendSms";
+        private static String url = System.Configuration.ConfigurationManager.AppSettings["SmsGateway"];
 
         public bool _contract_info_Warnning(int obj_id, int type, string[] message)
         {

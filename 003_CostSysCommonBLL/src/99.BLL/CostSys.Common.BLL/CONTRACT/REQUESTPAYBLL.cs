@@ -58,7 +58,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 {
                     entity.REQUESTPAY_ID = requestpay_id;
                 }
-                requestpay_paydetailBLL.UpdateREQUESTPAY_PAYDETAIL(entity, out i);
+                requestpay_paydetailBLL.UpdateREQUESTPAY_PAYDETAIL(entity, ref i);
             }
             foreach (REQUESTPAY_WITHHOLDEntity entity in requestpay_withholdList)
             {
@@ -71,7 +71,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 {
                     entity.REQUESTPAY_ID = requestpay_id;
                 }
-                requestpay_withholdBLL.UpdateREQUESTPAY_WITHHOLD(entity, out i);
+                requestpay_withholdBLL.UpdateREQUESTPAY_WITHHOLD(entity, ref i);
             }
             if (paymentLst != null)
             {
@@ -79,7 +79,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 foreach (REQUESTPAY_PAYTYPEEntity entity in paymentLst)
                 {
                     entity.REQUESTPAY_ID = requestpay_id;
-                    new BLL.CONTRACT.REQUESTPAY_PAYTYPEBLL().UpdateREQUESTPAY_PAYTYPE(entity, out i);
+                    new BLL.CONTRACT.REQUESTPAY_PAYTYPEBLL().UpdateREQUESTPAY_PAYTYPE(entity, ref i);
                 }
             }
             //根据主键删除采购订单信息

@@ -88,7 +88,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// <param name="contact_userEntity"></param>
         /// <param name="id"></param>
         /// <returns></returns>
-        public int UpdateCONTACT_USER(CostSys.Business.Entities.CONTRACT.CONTACT_USEREntity contact_userEntity,out int id)
+        public int UpdateCONTACT_USER(CostSys.Business.Entities.CONTRACT.CONTACT_USEREntity contact_userEntity,ref int id)
         {
             CONTACT_USERDAL dal = new CONTACT_USERDAL();
             if (contact_userEntity.USER_ID == 0)//新增，更新

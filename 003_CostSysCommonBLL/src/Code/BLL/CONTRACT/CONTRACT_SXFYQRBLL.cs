@@ -56,7 +56,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         /// <param name="contract_sxfyqrEntity">输变电费用确认业务实体</param>
         /// <returns></returns>
-        public int UpdateCONTRACT_SXFYQR(CONTRACT_SXFYQREntity contract_sxfyqrEntity,out int id)
+        public int UpdateCONTRACT_SXFYQR(CONTRACT_SXFYQREntity contract_sxfyqrEntity,ref int id)
         {
             if (contract_sxfyqrEntity.FEE_CONFIRM_ID == 0)
             {

@@ -62,7 +62,7 @@ namespace CostSys.Common.BLL.CONTRACT
 
         #region  维护方法
 
-        public int UpdatePAY_BILL(CostSys.Business.Entities.CONTRACT.PAY_BILLEntity pay_billEntity, out int id)
+        public int UpdatePAY_BILL(CostSys.Business.Entities.CONTRACT.PAY_BILLEntity pay_billEntity, ref int id)
         {
             CostSys.Common.DAL.CONTRACT.PAY_BILLDAL pay_billDAL = new CostSys.Common.DAL.CONTRACT.PAY_BILLDAL();
             if (pay_billEntity.GLIDE_NO == 0)

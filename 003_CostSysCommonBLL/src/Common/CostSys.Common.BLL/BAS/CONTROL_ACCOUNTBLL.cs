@@ -62,7 +62,7 @@ namespace CostSys.Common.BLL.BAS
             return null;
         }
 
-        public int UpdateCONTROL_ACCOUNT(CONTROL_ACCOUNTEntity control_accountEntity, out int id)
+        public int UpdateCONTROL_ACCOUNT(CONTROL_ACCOUNTEntity control_accountEntity, ref int id)
         {
             CONTROL_ACCOUNTDAL CONTROL_ACCOUNT_DAL = new CONTROL_ACCOUNTDAL();
             if (control_accountEntity.CONTROL_ID == 0)

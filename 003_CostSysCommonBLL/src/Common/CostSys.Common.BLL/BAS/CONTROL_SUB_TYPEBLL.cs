@@ -45,7 +45,7 @@ namespace CostSys.Common.BLL.BAS
             return null;
         }
 
-        public int UpdateCONTROL_SUB_TYPE(CONTROL_SUB_TYPEEntity Entity, out string sub_type_no)
+        public int UpdateCONTROL_SUB_TYPE(CONTROL_SUB_TYPEEntity Entity, ref string sub_type_no)
         {
             CONTROL_SUB_TYPEDAL CONTROL_SUB_TYPE_DAL = new CONTROL_SUB_TYPEDAL();
             if (Entity.SUB_TYPE_NO == null || Entity.SUB_TYPE_NO == "")

@@ -59,7 +59,7 @@ namespace CostSys.Common.BLL.BAS
             return null;
         }
 
-        public int UpdateCONTROL_TYPE(CONTROL_TYPEEntity Entity, out string type_no)
+        public int UpdateCONTROL_TYPE(CONTROL_TYPEEntity Entity, ref string type_no)
         {
             CONTROL_TYPEDAL CONTROL_TYPE_DAL = new CONTROL_TYPEDAL();
             if (Entity.TYPE_NO == null || Entity.TYPE_NO == "")

@@ -77,7 +77,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// 修改操作,没有对象则添加
         /// </summary>
         /// <param name="weekplan_bankEntity"></param>
-        public int UpdateWEEKPLAN_BANK(WEEKPLAN_BANKEntity weekplan_bankEntity, out int id)
+        public int UpdateWEEKPLAN_BANK(WEEKPLAN_BANKEntity weekplan_bankEntity, ref int id)
         {
             WEEKPLAN_BANKDAL dal = new WEEKPLAN_BANKDAL();
             if (weekplan_bankEntity.GLIDE_NO == 0)

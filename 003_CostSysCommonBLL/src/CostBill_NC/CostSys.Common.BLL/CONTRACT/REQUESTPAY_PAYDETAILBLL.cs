@@ -89,7 +89,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         /// <param name="requestpay_paydetailEntity">REQUESTPAY_PAYDETAIL实体类</param>
         /// <returns>成功或失败</returns>
-        public int UpdateREQUESTPAY_PAYDETAIL(REQUESTPAY_PAYDETAILEntity requestpay_paydetailEntity, out int id)
+        public int UpdateREQUESTPAY_PAYDETAIL(REQUESTPAY_PAYDETAILEntity requestpay_paydetailEntity, ref int id)
         {
             REQUESTPAY_PAYDETAILDAL dal = new REQUESTPAY_PAYDETAILDAL();
             if (requestpay_paydetailEntity.GLIDE_NO == 0)

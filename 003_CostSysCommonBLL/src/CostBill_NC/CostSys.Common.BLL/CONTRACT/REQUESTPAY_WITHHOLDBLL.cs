@@ -89,7 +89,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         /// <param name="requestpay_withholdEntity">REQUESTPAY_WITHHOLD实体类</param>
         /// <returns>成功或失败</returns>
-        public int UpdateREQUESTPAY_WITHHOLD(REQUESTPAY_WITHHOLDEntity requestpay_withholdEntity, out int id)
+        public int UpdateREQUESTPAY_WITHHOLD(REQUESTPAY_WITHHOLDEntity requestpay_withholdEntity, ref int id)
         {
             REQUESTPAY_WITHHOLDDAL dal = new REQUESTPAY_WITHHOLDDAL();
             if (requestpay_withholdEntity.GLIDE_NO == 0)

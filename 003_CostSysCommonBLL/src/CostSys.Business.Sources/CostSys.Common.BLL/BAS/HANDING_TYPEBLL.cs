@@ -50,7 +50,7 @@ namespace CostSys.Common.BLL.BAS
         /// <param name="Entity"></param>
         /// <param name="type_no"></param>
         /// <returns></returns>
-        public int UpdateHANDING_TYPE(CostSys.Business.Entities.BAS.HANDING_TYPEEntity Entity, out string type_no)
+        public int UpdateHANDING_TYPE(CostSys.Business.Entities.BAS.HANDING_TYPEEntity Entity, ref string type_no)
         {
             HANDING_TYPEDAL Dal = new HANDING_TYPEDAL();
             if (Entity.TYPE_NO == null || Entity.TYPE_NO == "")

@@ -56,7 +56,7 @@ namespace CostSys.Common.BLL.BAS
         /// <summary>
         /// 修改MANAGEMENTSYSTEM
         /// </summary>
-        public int UpdateMANAGEMENTSYSTEM(MANAGEMENTSYSTEMEntity MSEntity,out int id)
+        public int UpdateMANAGEMENTSYSTEM(MANAGEMENTSYSTEMEntity MSEntity,ref int id)
         {
             MANAGEMENTSYSTEMDAL Dal = new MANAGEMENTSYSTEMDAL();
             if (MSEntity.ID == 0)

@@ -70,7 +70,7 @@ namespace CostSys.Common.BLL.BAS
         /// <summary>
         /// 修改MID_ACCOUNT
         /// </summary>
-        public int UpdateMID_ACCOUNT(MID_ACCOUNTEntity mid_accountEntity,out int id)
+        public int UpdateMID_ACCOUNT(MID_ACCOUNTEntity mid_accountEntity,ref int id)
         {
             MID_ACCOUNTDAL Dal = new MID_ACCOUNTDAL();
             if (mid_accountEntity.MID_ACCOUNT_ID == 0)

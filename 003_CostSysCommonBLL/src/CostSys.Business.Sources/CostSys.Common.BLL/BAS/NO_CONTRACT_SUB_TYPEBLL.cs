@@ -29,7 +29,7 @@ namespace CostSys.Common.BLL.BAS
             }
             return null;
         }
-        public int UpdateNO_CONTRACT_SUB_TYPE(CostSys.Business.Entities.BAS.NO_CONTRACT_SUB_TYPEEntity Entity, out string sub_type_no)
+        public int UpdateNO_CONTRACT_SUB_TYPE(CostSys.Business.Entities.BAS.NO_CONTRACT_SUB_TYPEEntity Entity, ref string sub_type_no)
         {
             NO_CONTRACT_SUB_TYPEDAL Dal = new NO_CONTRACT_SUB_TYPEDAL();
             if (Entity.SUB_TYPE_NO == null || Entity.SUB_TYPE_NO == "")

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using CostSys.Common.Utility.Exception;
-using CostSys.Common.Utility.Dao;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Business.Entities.CONTRACT;
 using CostSys.Common.DAL.CONTRACT;

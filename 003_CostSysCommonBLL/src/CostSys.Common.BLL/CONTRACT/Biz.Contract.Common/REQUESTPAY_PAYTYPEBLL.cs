@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using CostSys.Common.Utility.Exception;
-using CostSys.Common.Utility.Dao;
 using CostSys.Common.Utility.Funtion;
 using System.Collections;
 using CostSys.Business.Entities.CONTRACT;
@@ -71,7 +69,7 @@ namespace CostSys.Common.BLL.CONTRACT
             }
         }
 
-        public int UpdateREQUESTPAY_PAYTYPE(REQUESTPAY_PAYTYPEEntity requestpay_paytypeEntity, out int id)
+        public int UpdateREQUESTPAY_PAYTYPE(REQUESTPAY_PAYTYPEEntity requestpay_paytypeEntity, ref int id)
         {
             if (requestpay_paytypeEntity.PAYMENT_TYPE_ID == 0)
             {

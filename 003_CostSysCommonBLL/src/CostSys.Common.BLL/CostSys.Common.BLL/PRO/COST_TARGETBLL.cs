@@ -227,7 +227,7 @@ namespace CostSys.Common.BLL.PRO
         ///  该方法先判断entity中是否存在已经创建的记录，
         ///  如果是，则调用update方法对现有记录更新；否则，调用create方法创建一条新的记录
         /// </remarks>
-        public int UpdateCOST_TARGET(COST_TARGETEntity cost_targetEntity, out int id)
+        public int UpdateCOST_TARGET(COST_TARGETEntity cost_targetEntity, ref int id)
         {
             COST_TARGETDAL cost_targetDAL = new COST_TARGETDAL();
             if (cost_targetEntity.TARGET_ID == 0)

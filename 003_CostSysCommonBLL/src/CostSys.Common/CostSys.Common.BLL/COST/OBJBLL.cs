@@ -230,7 +230,7 @@ namespace CostSys.Common.BLL.COST
         #endregion
 
         #region 编辑项目、公司信息
-        public int UpdateOBJ(OBJEntity objEntity,out int id)
+        public int UpdateOBJ(OBJEntity objEntity,ref int id)
         {
             OBJDAL dal1 = new OBJDAL();
             OBJ entity = new OBJ();

@@ -5,8 +5,6 @@ using CostSys.Business.Entities.PRO;
 using CostSys.Common.DAL.PRO;
 using System.Collections;
 using CostSys.Common.Utility.Funtion;
-using CostSys.Common.Utility.Contracts;
-using CostSys.Common.Utility.CODE;
 
 namespace CostSys.Common.BLL.PRO
 {
@@ -50,7 +48,7 @@ namespace CostSys.Common.BLL.PRO
             return null;
         }
 
-        public int UpdateCOST_TARGET_CHANGE_FLOW(COST_TARGET_CHANGE_FLOWEntity cost_target_change_flowEntity, out int id)
+        public int UpdateCOST_TARGET_CHANGE_FLOW(COST_TARGET_CHANGE_FLOWEntity cost_target_change_flowEntity, ref int id)
         {
             COST_TARGET_CHANGE_FLOWDAL dal = new COST_TARGET_CHANGE_FLOWDAL();
             if (cost_target_change_flowEntity.GLIDE_NO == 0)

@@ -5,8 +5,6 @@ using CostSys.Business.Entities.PRO;
 using CostSys.Common.DAL.PRO;
 using System.Collections;
 using CostSys.Common.Utility.Funtion;
-using CostSys.Common.Utility.Contracts;
-using CostSys.Common.Utility.CODE;
 using CostSys.Common.BLL.PRO;
 
 namespace CostSys.Common.BLL.PRO
@@ -93,8 +91,8 @@ namespace CostSys.Common.BLL.PRO
                 COST_TARGET_CHANGE_FLOWBLL flowbll = new COST_TARGET_CHANGE_FLOWBLL();
                 foreach (COST_TARGET_CHANGE_FLOWEntity flow in cost_target_change_flowList)
                 {
-                    int i;
-                    flowbll.UpdateCOST_TARGET_CHANGE_FLOW(flow, out i);
+                    int i = 0;
+                    flowbll.UpdateCOST_TARGET_CHANGE_FLOW(flow, ref i);
                 }
                 return dal.UpdateCOST_TARGET_CHANGE_HORT(this.BussinessToDataAccess(cost_target_change_hortEntity));
             }

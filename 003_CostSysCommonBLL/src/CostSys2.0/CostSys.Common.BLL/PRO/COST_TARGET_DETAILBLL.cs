@@ -5,8 +5,6 @@ using CostSys.Business.Entities.PRO;
 using CostSys.Common.DAL.PRO;
 using System.Collections;
 using CostSys.Common.Utility.Funtion;
-using CostSys.Common.Utility.Contracts;
-using CostSys.Common.Utility.CODE;
 
 namespace CostSys.Common.BLL.PRO
 {
@@ -71,7 +69,7 @@ namespace CostSys.Common.BLL.PRO
             return null;
         }
 
-        public int UpdateCOST_TARGET_DETAIL(COST_TARGET_DETAILEntity cost_target_detailEntity, out int id)
+        public int UpdateCOST_TARGET_DETAIL(COST_TARGET_DETAILEntity cost_target_detailEntity, ref int id)
         {
             COST_TARGET_DETAILDAL dal = new COST_TARGET_DETAILDAL();
             if (cost_target_detailEntity.ID == 0)

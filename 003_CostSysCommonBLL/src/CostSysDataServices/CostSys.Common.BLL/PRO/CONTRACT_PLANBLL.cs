@@ -101,7 +101,7 @@ namespace CostSys.Common.BLL.PRO
         /// /// </summary>
         /// <param name="contract_planEntity">输入一个合同计划实体类对象参数</param>
         /// <returns>执行结果</returns>
-        public int UpdateCONTRACT_PLAN(CONTRACT_PLANEntity contract_planEntity, out int id)
+        public int UpdateCONTRACT_PLAN(CONTRACT_PLANEntity contract_planEntity, ref int id)
         {
             CONTRACT_PLANDAL contract_planDAL = new CONTRACT_PLANDAL();
 

@@ -170,7 +170,7 @@ namespace CostSys.Common.BLL.PRO
         /// /// </summary>
         /// <param name="entity">输入一个合同计划变更台账实体类对象参数</param>
         /// <returns>执行结果</returns>
-        public int UpdateCONTRACT_PLAN_ACCOUNT(CONTRACT_PLAN_ACCOUNTEntity entity, out int id)
+        public int UpdateCONTRACT_PLAN_ACCOUNT(CONTRACT_PLAN_ACCOUNTEntity entity, ref int id)
         {
             CONTRACT_PLAN_ACCOUNTDAL contract_plan_accountDAL = new CONTRACT_PLAN_ACCOUNTDAL();
             if (entity.ID == 0)

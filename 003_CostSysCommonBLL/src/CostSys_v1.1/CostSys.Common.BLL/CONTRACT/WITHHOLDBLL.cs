@@ -3,10 +3,7 @@ using System.Linq;
 using CostSys.Business.Entities.CONTRACT;
 using CostSys.Common.DAL.CONTRACT;
 using CostSys.DataAccess.Entities.CONTRACT;
-using CostSys.Common.DAL.MAT;
 using CostSys.Common.DAL.BAS;
-using CostSys.Common.DAL.VIW;
-using CostSys.Business.Entities.VIW;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Business.Entities.BAS;
 using System.Data;
@@ -204,7 +201,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// 修改扣款记录
         /// </summary>
         /// <returns></returns>
-        public int UpdateWITHHOLD(WITHHOLDEntity withholdEntity, out int id)
+        public int UpdateWITHHOLD(WITHHOLDEntity withholdEntity, ref int id)
         {
             WITHHOLDDAL oDAL = new WITHHOLDDAL();
             if (withholdEntity.WITHHOLD_ID == 0)

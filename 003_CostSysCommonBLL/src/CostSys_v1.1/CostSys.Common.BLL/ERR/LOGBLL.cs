@@ -57,7 +57,7 @@ namespace CostSys.Common.BLL.ERR
         /// 修改错误简要日志记录
         /// </summary>
         /// <returns></returns>
-        public int UpdateLOG(LOGEntity logEntity, out int id)
+        public int UpdateLOG(LOGEntity logEntity, ref int id)
         {
             LOGDAL oDAL = new LOGDAL();
             if (logEntity.ERR_ID == 0)

@@ -4,11 +4,7 @@ using CostSys.Business.Entities.WORKFLOW;
 using CostSys.Common.DAL.WORKFLOW;
 using CostSys.DataAccess.Entities.WORKFLOW;
 
-using CostSys.Common.DAL.PUR;
-using CostSys.Business.Entities.PUR;
 using System.Collections;
-using CostSys.Common.DAL.POJ;
-using CostSys.Business.Entities.POJ;
 using CostSys.Common.DAL.BAS;
 
 namespace CostSys.Common.BLL.WORKFLOW

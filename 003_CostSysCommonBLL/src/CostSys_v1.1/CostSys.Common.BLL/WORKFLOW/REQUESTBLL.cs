@@ -4,11 +4,7 @@ using CostSys.Business.Entities.WORKFLOW;
 using CostSys.Common.DAL.WORKFLOW;
 using CostSys.DataAccess.Entities.WORKFLOW;
 
-using CostSys.Common.DAL.PUR;
-using CostSys.Business.Entities.PUR;
 using System.Collections;
-using CostSys.Common.DAL.POJ;
-using CostSys.Business.Entities.POJ;
 using CostSys.Common.DAL.BAS;
 
 namespace CostSys.Common.BLL.WORKFLOW
@@ -103,7 +99,7 @@ namespace CostSys.Common.BLL.WORKFLOW
         /// 修改流程单号记录
         /// </summary>
         /// <returns></returns>
-        public int UpdateREQUEST(REQUESTEntity requestEntity, out int id)
+        public int UpdateREQUEST(REQUESTEntity requestEntity, ref int id)
         {
             REQUESTDAL oDAL = new REQUESTDAL();
             if (requestEntity.GLIDE_NO == 0)

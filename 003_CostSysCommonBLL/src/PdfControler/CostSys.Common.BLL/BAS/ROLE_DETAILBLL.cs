@@ -65,7 +65,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="role_detailEntity"></param>
         /// <returns></returns>
-        public int UpdateROLE_DETAIL(ROLE_DETAILEntity role_detailEntity,out int id)
+        public int UpdateROLE_DETAIL(ROLE_DETAILEntity role_detailEntity,ref int id)
         {
             ROLE_DETAILDAL handler = new ROLE_DETAILDAL();
             if (role_detailEntity.ID == 0)

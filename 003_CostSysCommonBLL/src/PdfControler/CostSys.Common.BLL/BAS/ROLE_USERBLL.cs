@@ -83,7 +83,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="role_userEntity"></param>
         /// <returns></returns>
-        public int UpdateROLE_USER(ROLE_USEREntity role_userEntity, out int id)
+        public int UpdateROLE_USER(ROLE_USEREntity role_userEntity, ref int id)
         {
             ROLE_USERDAL handler = new ROLE_USERDAL();
             ROLE_USER user = handler.GetROLE_USERByURID(role_userEntity.USER_ID, role_userEntity.ROLE_ID);

@@ -85,7 +85,7 @@ namespace CostSys.Common.BLL.BAS
         /// </summary>
         /// <param name="supplyEntity"></param>
         /// <returns></returns>
-        public int UpdateSUPPLY(SUPPLYEntity supplyEntity,out int id)
+        public int UpdateSUPPLY(SUPPLYEntity supplyEntity,ref int id)
         {
             SUPPLYDAL handler = new SUPPLYDAL();
             if (supplyEntity.SUPPLY_ID == 0)

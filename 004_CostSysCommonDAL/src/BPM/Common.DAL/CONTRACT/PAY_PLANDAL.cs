@@ -1,7 +1,6 @@
 using CostSys.Business.Entities.CONTRACT;
 using CostSys.Common.Utility;
 using CostSys.DataAccess.Entities.CONTRACT;
-using CostSys.DataAccess.Entities.SYSTEM;
 using Smark.Data;
 using System;
 using System.Collections.Generic;

@@ -3,20 +3,13 @@ using System.Globalization;
 using System.Linq;
 using System.Data;
 
-using CostSys.Common.Utility.ConstDefine;
-using CostSys.Common.Utility.ErrorHandle;
 using CostSys.Common.DAL;
 using CostSys.Common.Utility;
 
 namespace CostSys.Common.DAL.CONTRACT
 {
-    public class INFODAL
+    public partial class INFODAL
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string ToSqlNumber(string value)
         {
             decimal number;

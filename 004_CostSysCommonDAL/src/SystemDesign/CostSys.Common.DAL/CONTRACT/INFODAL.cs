@@ -6,11 +6,6 @@ namespace CostSys.Common.DAL.CONTRACT
 {
     public partial class INFODAL
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public DataTable GetAllINFOListByIDByCG_FP(string obj_id,string company_id, string contract_name, string contract_display_id, string contract_type, string contract_sub_type, string contract_nature, string ismain, string main_contract_id, string contract_date_start, string contract_date_end, string wf_state, string user_id, string contract_flag, string k2_flag, string qk_flag,string partnerB, string operName, string js_flag)
         {
             StringBuilder str = new StringBuilder();

@@ -11,7 +11,6 @@ using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Web;
 using System.Diagnostics;
-using CostSys.Common.Utility.Logging;
 using System.Threading;
 
 
@@ -415,7 +414,7 @@ namespace CostSys.Common.Utility.Funtion
         /// <typeparam name="T"></typeparam>
         /// <param name="dataTable"></param>
         /// <returns></returns>
-        public static List<T> DataTableToEntity<T>(DataTable dataTable)
+        public static List<T> DataTableToEntity<T>(this DataTable dataTable)
         {
             //创建集合作为返回值
             List<T> list = new List<T>();

@@ -24,11 +24,11 @@ namespace CostSys.Common.Utility.Funtion
                 Encoding ie = Encoding.GetEncoding("GB2312");
                 StreamReader sr = new StreamReader(txtFilePath, ie);
                 Document pdfDoc = new Document(PageSize.A4);
-                PdfWriter.getInstance(pdfDoc, new FileStream(pdfpath, FileMode.Create));
+                PdfWriter.GetInstance(pdfDoc, new FileStream(pdfpath, FileMode.Create));
                 pdfDoc.Open();
 
                 //设置汉字显示字体
-                iTextSharp.text.pdf.BaseFont bfChinese = BaseFont.createFont(@PdfFile + ",1", "Identity-H", iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
+                iTextSharp.text.pdf.BaseFont bfChinese = BaseFont.CreateFont(@PdfFile + ",1", "Identity-H", iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
                 iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bfChinese, 12, iTextSharp.text.Font.NORMAL);
                 pdfDoc.Add(new Paragraph(sr.ReadToEnd().ToString(), FontChinese));
 

@@ -14,7 +14,6 @@ using CostSys.Common.DAL;
 using CostSys.Common.DAL.BAS;
 using CostSys.Common.DAL.HOUSES;
 using CostSys.Common.Utility.Helper;
-using CostSys.Common.Utility.Enum;
 using CostSys.Common.Utility.Funtion;
 
 namespace CostSys.BusinessService

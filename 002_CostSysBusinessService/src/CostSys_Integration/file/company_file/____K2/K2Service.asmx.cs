@@ -17,9 +17,8 @@ using CostSys.Common.BLL.PRO;
 using CostSys.Common.BLL.CONTRACT;
 using CostSys.Common;
 using CostSys.Common.BLL.BAS;
-using CostSys.Common.BLL.UTIL;
 using CostSys.Common.BLL.REPORT;
-using CostSys.Common.BLL.COST.ECONOMIC;
+using COST_CONTRACT_PLANBLL = CostSys.Common.BLL.PRO.COST_CONTRACT_PLANBLL;
 
 namespace CostSys.BusinessService
 {

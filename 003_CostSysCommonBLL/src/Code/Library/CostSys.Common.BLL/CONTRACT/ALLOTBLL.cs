@@ -1,12 +1,10 @@
 using CostSys.Business.Entities.CONTRACT;
 using CostSys.Common.DAL.CONTRACT;
-using CostSys.Common.Utility.Helper;
 using CostSys.DataAccess.Entities.CONTRACT;
 using System.Collections.Generic;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Business.Entities.COST;
 using CostSys.Common.Utility;
-using CostSys.Business.Entities.SYS;
 using CostSys.Common.DAL.BAS;
 
 namespace CostSys.Common.BLL.CONTRACT

@@ -115,7 +115,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// <summary>
         /// 修改...
         /// </summary>
-        public int UpdateCHANGE(CHANGEEntity changeEntity, out int id)
+        public int UpdateCHANGE(CHANGEEntity changeEntity, ref int id)
         {
             CHANGEDAL dall = new CHANGEDAL();
             if (changeEntity.CONTRACT_CHANGE_ID == 0)
@@ -148,7 +148,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 {
                     entity.CONTRACT_CHANGE_ID = changeEntity.CONTRACT_CHANGE_ID;
                     dal.UpdateCHANGE_DETAILByID(entity.GLIDE_NO);
-                    bll.UpdateCHANGE_DETAIL(entity, out id);
+                    bll.UpdateCHANGE_DETAIL(entity, ref id);
 
                 }
                 return dall.CreateCHANGE(this.BussinessToDataAccess(changeEntity));
@@ -163,7 +163,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 {
                     entity.CONTRACT_CHANGE_ID = changeEntity.CONTRACT_CHANGE_ID;
                     dal.UpdateCHANGE_DETAILByID(entity.GLIDE_NO);
-                    bll.UpdateCHANGE_DETAIL(entity, out id);
+                    bll.UpdateCHANGE_DETAIL(entity, ref id);
 
                 }
 
@@ -349,7 +349,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 {
                     change_detailentity.GENERATE_FLAG = "1";
                     int id = change_detailentity.GLIDE_NO;
-                    new CHANGE_DETAILBLL().UpdateCHANGE_DETAIL(change_detailentity, out id);
+                    new CHANGE_DETAILBLL().UpdateCHANGE_DETAIL(change_detailentity, ref id);
                 }
 
                 return 1;

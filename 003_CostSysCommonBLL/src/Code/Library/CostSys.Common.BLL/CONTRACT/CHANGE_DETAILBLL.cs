@@ -1,6 +1,5 @@
 using CostSys.Business.Entities.CONTRACT;
 using CostSys.Common.DAL.CONTRACT;
-using CostSys.Common.Utility.Helper;
 using CostSys.DataAccess.Entities.CONTRACT;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,7 +71,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// <summary>
         /// 修改...
         /// </summary>
-        public int UpdateCHANGE_DETAIL(CHANGE_DETAILEntity change_detailEntity, out int id)
+        public int UpdateCHANGE_DETAIL(CHANGE_DETAILEntity change_detailEntity, ref int id)
         {
             CHANGE_DETAILDAL dall = new CHANGE_DETAILDAL();
             if (change_detailEntity.GLIDE_NO == 0)

@@ -1312,7 +1312,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         /// <param name="infoEntity"></param>
         /// <returns></returns>
-        public int UpdateINFO(INFOEntity infoEntity, out int id)
+        public int UpdateINFO(INFOEntity infoEntity, ref int id)
         {
             INFODAL dal = new INFODAL();
             PAY_PLANBLL bll2 = new PAY_PLANBLL();
@@ -1335,7 +1335,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         /// <param name="infoEntity"></param>
         /// <returns></returns>
-        public int UpdateINFO2(INFOEntity infoEntity,List<PAY_PLANEntity> pay_planList,List<CONTACT_FLOWEntity> yzlxh_lst, out int id)
+        public int UpdateINFO2(INFOEntity infoEntity,List<PAY_PLANEntity> pay_planList,List<CONTACT_FLOWEntity> yzlxh_lst, ref int id)
         {
             INFODAL dal = new INFODAL();
             PAY_PLANBLL bll2 = new PAY_PLANBLL();
@@ -1350,7 +1350,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 supply.BANK_ACCOUNT = infoEntity.BANK_ACCOUNTB;//乙方银行帐密
                 supply.SUPPLY_CARDNO = infoEntity.PARTNERB_CARD_NO;//乙方税号
 
-                supply_bll.UpdateSUPPLY(supply, out id);
+                supply_bll.UpdateSUPPLY(supply, ref id);
             }
 
             if (!string.IsNullOrEmpty(infoEntity.PARTNERC_UNIT))
@@ -1361,7 +1361,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 supply2.BANK_ACCOUNT = infoEntity.BANK_ACCOUNTC;//丙方银行帐密
                 supply2.SUPPLY_CARDNO = infoEntity.PARTNERC_CARD_NO;//丙方税号
 
-                supply_bll.UpdateSUPPLY(supply2, out id);
+                supply_bll.UpdateSUPPLY(supply2, ref id);
             }
 
             if (infoEntity.CONTRACT_ID == 0)
@@ -1408,7 +1408,7 @@ namespace CostSys.Common.BLL.CONTRACT
                     {
                         int p_id = 0;
                         item.CONTRACT_ID = infoEntity.CONTRACT_ID;
-                        bll2.UpdatePAY_PLAN(item, out p_id);
+                        bll2.UpdatePAY_PLAN(item, ref p_id);
                     }
 
                     //补充合同信息 关联原合同 原合同金额

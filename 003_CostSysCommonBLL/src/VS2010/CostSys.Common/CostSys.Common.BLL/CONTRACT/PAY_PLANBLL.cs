@@ -1,5 +1,4 @@
 using CostSys.Business.Entities.CONTRACT;
-using CostSys.Common.DAL.COMMON;
 using CostSys.Common.DAL.CONTRACT;
 using CostSys.Common.Utility;
 using CostSys.Common.Utility.Funtion;
@@ -116,7 +115,7 @@ namespace CostSys.Common.BLL.CONTRACT
         /// <summary>
         /// 添加或更新付款计划
         /// </summary>
-        public int UpdatePAY_PLAN(PAY_PLANEntity pay_planEntity,out int id)
+        public int UpdatePAY_PLAN(PAY_PLANEntity pay_planEntity,ref int id)
         {
             PAY_PLANDAL dal = new PAY_PLANDAL();
             if (pay_planEntity.GLIDE_NO == 0)

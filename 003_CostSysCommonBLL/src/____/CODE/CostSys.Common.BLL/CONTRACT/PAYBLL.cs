@@ -375,7 +375,7 @@ namespace CostSys.Common.BLL.CONTRACT
                                 item.PAY_ID = payId;
 
                             }
-                            pay_billBLL.UpdatePAY_BILL(item, out itemRet);
+                            pay_billBLL.UpdatePAY_BILL(item, ref itemRet);
 
                         }
                     

@@ -4,10 +4,7 @@ using System.Text;
 using System.Data;
 using System.Globalization;
  
-using CostSys.Business.Entities.CommonEntities;
 using System.Data.OracleClient;
-using CostSys.Common.Utility.CustomException;
-using CostSys.Business.Entities.CostEntities;
 
 namespace CostSys.Common.DAL.CONTRACT
 {

@@ -5,18 +5,9 @@ using System.Data.Common;
 using Smark.Data;
 using Smark.Data.Mappings;
 using CostSys.Common.Utility;
-using CostSys.Common.Utility.Constant;
-using CostSys.Common.Utility.Exceptions;
 using CostSys.Common.Utility.Helper;
 using CostSys.DataAccess.Entities.CONTRACT;
-using CostSys.DataAccess.Entities.PROJECT;
-using CostSys.DataAccess.Entities.MATERIAL;
-using CostSys.DataAccess.Entities.BUDGET;
-using CostSys.DataAccess.Entities.SYSTEM;
-using CostSys.DataAccess.Entities.OUT;
-using CostSys.Business.Entities.COMMON;
 using CostSys.Business.Entities.CONTRACT;
-using CostSys.Business.Entities.OUT;
 using System.Collections;
 
 

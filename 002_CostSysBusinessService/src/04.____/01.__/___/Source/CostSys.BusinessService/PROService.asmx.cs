@@ -7,15 +7,11 @@ using System.Web.Services.Protocols;
 using System.Data.SqlClient;
 using CostSys.Business.Entities.PRO;
 using CostSys.Business.Entities.BAS;
-using Common.Model;
 using CostSys.Common.Utility.Helper;
 using CostSys.Common.BLL.BAS;
-using CostSys.Common.BLL.KM;
 using CostSys.Common.Utility.Funtion;
 using CostSys.Common.BLL.PRO;
-using CostSys.Common.BLL.KM.KM_G;
-using CostSys.Common.BLL.KM.KM_H;
-using CostSys.Common.BLL.KM.KM_I;
+using COST_CONTRACT_PLANBLL = CostSys.Common.BLL.PRO.COST_CONTRACT_PLANBLL;
 
 
 namespace CostSys.BusinessService
@@ -23,7 +19,7 @@ namespace CostSys.BusinessService
     [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [System.ComponentModel.ToolboxItem(false)]
-    public class PROService : System.Web.Services.WebService
+    public partial class PROService : System.Web.Services.WebService
     {
         public CostSoapHeader costHeader = new CostSoapHeader();
 

@@ -71,7 +71,7 @@ namespace CostSys.Common.BLL.COST
         }
 
 
-        public int UpdateEXPECT_FLOW(EXPECT_FLOWEntity expect_flowEntity,out int id)
+        public int UpdateEXPECT_FLOW(EXPECT_FLOWEntity expect_flowEntity,ref int id)
         {
             //考虑到项目期计划与动态成本中的预计支出需要联动，涉及到多张表操作，故放在业务逻辑层上做
             EXPECT_FLOWDAL dal = new EXPECT_FLOWDAL();

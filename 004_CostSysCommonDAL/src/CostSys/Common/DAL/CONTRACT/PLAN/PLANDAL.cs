@@ -5,11 +5,9 @@ using System.Data.OracleClient;
 using System.Data;
 using Smark.Data;
 using CostSys.DataAccess.Entities;
-using CostSys.DataAccess.Entities.PROJECT;
 using CostSys.Common.Utility;
 using System.Collections;
 using Smark.Data.Mappings;
-using CostSys.DataAccess.Entities.BASIC;
 using System.Data.OleDb;
 using CostSys.DataAccess.Entities.CONTRACT;
 namespace CostSys.Common.DAL.CONTRACT

@@ -1,6 +1,3 @@
-using CostSys.Common.Utility.Helper;
-using CostSys.Common.Utility.ExceptionHandling;
-using CostSys.Common.Utility.Const;
 using CostSys.DataAccess.Entities.BAS;
 using Smark.Data;
 using Smark.Data.Mappings;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using CostSys.Business.Entities.SUMARYDATA;
 using CostSys.Common.Utility.Helper;
-using CostSys.Common.Utility.Reference;
 
 namespace CostSys.Common.DAL.SUMARYDATA
 {

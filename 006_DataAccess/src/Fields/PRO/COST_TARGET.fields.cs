@@ -1,0 +1,27 @@
+namespace CostSys.DataAccess.Entities.PRO
+{
+    public partial class COST_TARGET
+    {
+        #region Private Fields
+        private int mTARGET_ID;
+        private string mDELETE_FLAG;
+        private int mOBJ_ID;
+        private string mVERSION_TYPE;
+        private string mK2_FLAG;
+        private string mK2_TIME;
+        private int mOPER_ID;
+        private string mOPER_TIME;
+        #endregion
+
+        #region Static Fields
+        public static Smark.Data.FieldInfo target_id;
+        public static Smark.Data.FieldInfo delete_flag;
+        public static Smark.Data.FieldInfo obj_id;
+        public static Smark.Data.FieldInfo version_type;
+        public static Smark.Data.FieldInfo k2_flag;
+        public static Smark.Data.FieldInfo k2_time;
+        public static Smark.Data.FieldInfo oper_id;
+        public static Smark.Data.FieldInfo oper_time;
+        #endregion
+    }
+}

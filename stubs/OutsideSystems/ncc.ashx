@@ -1,0 +1,2 @@
+<%-- Stand-in for NC Cloud's HTTP JSON API (appSettings NccConnect / NccConnect_KF), see NccApi.cs --%>
+<%@ WebHandler Language="C#" Class="OutsideSystems.NccApi" %>
