@@ -9,7 +9,10 @@ namespace CostSys.Tests;
 /// <summary>A SOAP 1.1 client for the running services, and the database they write.</summary>
 public static class Soap
 {
-    public const string Base = "http://127.0.0.1:8080/";
+    /// <summary>scripts/start.sh N serves instance N on port 8080+10N with database costsys_N (N = 0: costsys); COSTSYS_INSTANCE picks it.</summary>
+    static readonly int Instance = int.Parse(Environment.GetEnvironmentVariable("COSTSYS_INSTANCE") ?? "0");
+    public static readonly string Base = $"http://127.0.0.1:{8080 + 10 * Instance}/";
+    public static readonly string Outside = $"http://127.0.0.1:{8081 + 10 * Instance}/";
     public static readonly XNamespace Ns = "http://tempuri.org/";
     static readonly HttpClient Http = new HttpClient { Timeout = TimeSpan.FromMinutes(5) };
 
@@ -53,7 +56,8 @@ public static class Soap
 
     public static string Text(this XElement e, string name) => e.Descendants(Ns + name).FirstOrDefault()?.Value;
 
-    const string Conn = "Host=127.0.0.1;Port=5432;Database=costsys;Username=costsys;Password=costsys;Search Path=oracle,\"$user\",public,pg_catalog";
+    static readonly string Conn = "Host=127.0.0.1;Port=5432;Username=costsys;Password=costsys;Search Path=oracle,\"$user\",public,pg_catalog;Database="
+        + (Instance == 0 ? "costsys" : "costsys_" + Instance);
 
     /// <summary>Rows of a query on the program's database, each as column -> value.</summary>
     public static List<Dictionary<string, object>> Rows(string sql)
