@@ -15,6 +15,7 @@ if [ "$n" != 0 ]; then # copies of the two web roots, pointed at this instance's
   sed -i "s|127.0.0.1:8081|127.0.0.1:$out|g; s|Database=costsys;|Database=$db;|" "$run/web/Web.config"
   services="$run/web"; outside="$run/outside"
 fi
+mkdir -p "$services/PdfFile" # CONTACT_FLOWBLL.CreatePdf writes the contact-letter PDFs here
 bash "$root/scripts/db.sh" "$db"
 stop() { [ -f "$1" ] && kill "$(cat "$1")" 2>/dev/null || true; rm -f "$1"; }
 serve() { # name web-root fastcgi-port

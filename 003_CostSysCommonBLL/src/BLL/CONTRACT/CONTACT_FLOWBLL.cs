@@ -530,7 +530,7 @@ namespace CostSys.Common.BLL.CONTRACT
         private void CreatePdf(CONTACT_FLOWEntity2 entity,string fileName)
         {
             //使用PdfSharp生成PDF
-            PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfFontResolver();//Linux: 字体取自 Debian 包 fonts-wqy-microhei
+            PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfFontResolver();//Linux: 字体取自 Debian 包 fonts-arphic-gbsn00lp
             // Create a new PDF document
             PdfSharp.Pdf.PdfDocument document = new PdfSharp.Pdf.PdfDocument();
 
