@@ -143,7 +143,7 @@ create table bas_cost_contract_plan (
   delete_flag numeric,
   oper_id integer,
   oper_time varchar,
-  ismain varchar
+  ismain varchar default '1'
 );
 create table bas_cost_contract_plan_main (
   plan_id integer primary key,
@@ -157,7 +157,11 @@ create table bas_cost_contract_plan_main (
 );
 create table bas_debit_info (
   contractcode varchar,
-  contractname varchar
+  contractname varchar,
+  debitcorpname varchar,
+  contractamount numeric,
+  begindate varchar,
+  enddate varchar
 );
 create table bas_dept (
   dept_id integer primary key,
@@ -1323,7 +1327,8 @@ create table houses_change (
   oper_id integer,
   oper_time varchar,
   k2_flag numeric,
-  k2_time varchar
+  k2_time varchar,
+  remark varchar
 );
 create table houses_client (
   id integer,
@@ -1819,7 +1824,7 @@ create table warning_contract (
   delete_flag numeric,
   id integer,
   new_contractid varchar,
-  oper_id integer,
+  oper_id varchar,
   oper_time varchar,
   status numeric,
   user_name varchar,
@@ -1979,6 +1984,8 @@ create sequence s_houses_sign;
 create sequence s_houses_receipt;
 create sequence s_houses_return;
 create sequence s_houses_change;
+create sequence s_houses_client;
+create sequence s_houses_discount;
 create sequence s_pro_cost_control;
 create sequence s_pro_cost_plan;
 create sequence s_pro_cost_plan_change_flow;
@@ -2064,3 +2071,23 @@ begin
    where balcony_id = v_balcony_id and coalesce(delete_flag, 0) = 0;
 end;
 $$;
+
+-- Oracle converts a character operand of + to a number (PRO CONTRACT_PLANDAL.MergeCONTRACT_PLAN:
+-- to_char(max(plan_display_id)+1) on the varchar display code); PostgreSQL needs the operator.
+create function text_plus_numeric(text, numeric) returns numeric language sql immutable as 'select $1::numeric + $2';
+create operator + (leftarg = text, rightarg = numeric, function = text_plus_numeric);
+-- Oracle also converts a character operand compared with a number (INFODAL.GetAllINFOListByPARTNERB_UNIT:
+-- substr(a.partnera_unit, 1, instr(a.partnera_unit, '|', 1, 1) - 1) = c.supply_id); '' is NULL there.
+create function text_eq_integer(text, integer) returns boolean language sql immutable as 'select nullif($1, '''')::numeric = $2';
+create operator = (leftarg = text, rightarg = integer, function = text_eq_integer);
+-- and the other way round (INFODAL.GetAllINFOListByIDToZC: supply_id = SUBSTR(a.partnerb_unit, 0, INSTR(a.partnerb_unit, '|', 1) - 1)).
+create function integer_eq_text(integer, text) returns boolean language sql immutable as 'select $1 = nullif($2, '''')::numeric';
+create operator = (leftarg = integer, rightarg = text, function = integer_eq_text);
+
+-- First-start rows. User 0 is the system operator the code records itself (OBJ_USER_ROLEDAL.UpdateOBJ_USER_ROLE
+-- writes oper_id 0; the BLLs look the operator's name up); it has no password, so nobody logs in as it.
+-- BASService.GetUserLogin reads system parameters 1 (zt_id, the NC 账套) and 4 (ftp_info) for every login.
+insert into bas_user (user_id, delete_flag, user_name, login_name, isleave) values (0, 0, 'system', '系统', 0);
+insert into bas_sys_params (param_id, delete_flag, param_name, param_value, param_desc, oper_id)
+values (1, 0, 'zt_id', '', '账套', 0), (4, 0, 'ftp_info', '', 'ftp信息', 0);
+select setval('s_bas_sys_params', 4);

@@ -19,7 +19,7 @@ namespace System.Data.OracleClient
             var t = Lex(sql);
             bool plsql = t.Count > 0 && (Is(t[0], "declare") || Is(t[0], "begin"));
             t = Struct(t);
-            t = Tokens(t);
+            t = Concat(Tokens(t));
             if (plsql) t = PlSql(t);
             var sb = new StringBuilder();
             for (int i = 0; i < t.Count; i++)
@@ -148,14 +148,13 @@ namespace System.Data.OracleClient
             for (int k = 0; k < keys.Count; k++)
             {
                 int s = keys[k], e = k + 1 < keys.Count ? keys[k + 1] : b.Count;
-                int skip = at[s] == "from" || at[s] == "where" || at[s] == "tail" ? 1 : 2;
-                if (at[s] == "tail") skip = 0;
+                int skip = at[s] == "tail" ? 0 : at[s] == "from" || at[s] == "where" ? 1 : 2;
                 seg[at[s]] = b.GetRange(s + skip, e - s - skip);
             }
             if (!seg.ContainsKey("from")) return b;
             var sel = b.GetRange(1, keys[0] - 1);
             var items = Split(seg["from"], i => seg["from"][i] == ",");
-            bool ansi = seg["from"].Any(x => Is(x, "join"));
+            bool ansi = items.Any(it => Split(it, i => Is(it[i], "join")).Count > 1);
             foreach (var it in items)
                 if (it.Count > 0 && it[0] == "(" && Close(it, 0) == it.Count - 1) it.Add("sq_" + Threading.Interlocked.Increment(ref alias));   // subquery in FROM without alias
             List<string> limit = null;
@@ -252,6 +251,9 @@ namespace System.Data.OracleClient
             else if (conj == null && seg.ContainsKey("where")) { o.Add("where"); o.AddRange(seg["where"]); }
             if (seg.ContainsKey("connect") && items.Count != 1)
                 foreach (var k in new[] { "start", "connect" }) if (seg.ContainsKey(k)) { o.Add(k == "start" ? "start" : "connect"); o.Add(k == "start" ? "with" : "by"); o.AddRange(seg[k]); }
+            // ORDER BY on a one-row aggregate without GROUP BY (select round(sum(..)/sum(..),4) .. order by b.x): no rows to order, PostgreSQL refuses it
+            if (seg.ContainsKey("tail") && Is(seg["tail"][0], "order") && !sel.Any(x => Is(x, "select") || Is(x, "over"))
+                && Enumerable.Range(0, sel.Count - 1).Any(i => sel[i + 1] == "(" && new[] { "sum", "count", "avg", "max", "min" }.Any(f => Is(sel[i], f)))) seg.Remove("tail");
             if (seg.ContainsKey("tail")) o.AddRange(seg["tail"]);
             if (limit != null) { o.Add("limit"); o.AddRange(limit); }
             return o;
@@ -284,6 +286,20 @@ namespace System.Data.OracleClient
                     int j = Close(t, i + 1);
                     var args = SplitArgs(t.GetRange(i + 2, j - i - 2));
                     r.AddRange(Is(x, "nvl") ? Nvl(args) : Decode(args));
+                    i = j;
+                }
+                else if (Is(x, "to_date") && nx == "(" && SplitArgs(t.GetRange(i + 2, Close(t, i + 1) - i - 2)) is var da
+                         && da.Count == 2 && da[1].Count == 1 && da[1][0].StartsWith("'") && da[1][0].IndexOfAny(" -:/".ToCharArray()) > 0)
+                {   // Oracle reads digits-only text ('20201001123000') with a separated format ('yyyy-mm-dd hh24:mi:ss'); PostgreSQL doesn't
+                    string bare = new string(da[1][0].Where(c => " -:/".IndexOf(c) < 0).ToArray());
+                    r.AddRange(new[] { "case", "when", "(" }); r.AddRange(da[0]); r.AddRange(new[] { ")", "::", "text", "~", "'^[0-9]+$'", "then", "to_date", "(" });
+                    r.AddRange(da[0]); r.AddRange(new[] { ",", bare, ")", "else", "to_date", "(" }); r.AddRange(da[0]); r.AddRange(new[] { ",", da[1][0], ")", "end" });
+                    i = Close(t, i + 1);
+                }
+                else if (Is(x, "count") && nx == "(" && Close(t, i + 1) + 1 < t.Count && t[Close(t, i + 1) + 1] == "/")
+                {   // Oracle divides exactly: count(..) / count(..) would truncate to an integer in PostgreSQL
+                    int j = Close(t, i + 1);
+                    r.AddRange(new[] { "cast", "(" }); r.AddRange(Tokens(t.GetRange(i, j - i + 1))); r.AddRange(new[] { "as", "numeric", ")" });
                     i = j;
                 }
                 else if (x == "''") r.Add("NULL");   // Oracle: '' is NULL
@@ -320,11 +336,11 @@ namespace System.Data.OracleClient
             return r;
         }
 
-        // DECODE(x, s1, r1, ..., [default]) -> CASE; NULL/'' searches match NULL; numbers untyped; numbers as text when the first result is text
+        // DECODE(x, s1, r1, ..., [default]) -> CASE; NULL/'' searches match NULL; numbers untyped (also as results, unless all results are numbers)
         static List<string> Decode(List<List<string>> a)
         {
             var x = a[0];
-            bool text = a.Count > 2 && a[2].Count == 1 && a[2][0].StartsWith("'");
+            bool text = Enumerable.Range(1, a.Count - 1).Where(i => i % 2 == 0 || i == a.Count - 1).Any(i => !(a[i].Count == 1 && IsNum(a[i][0])));
             Func<List<string>, List<string>> res = v => text && v.Count == 1 && IsNum(v[0]) ? new List<string> { "'" + v[0] + "'" } : v;
             var r = new List<string> { "case" };
             int i = 1;
@@ -338,6 +354,41 @@ namespace System.Data.OracleClient
             }
             if (i < a.Count) { r.Add("else"); r.AddRange(res(a[i])); }
             r.Add("end");
+            return r;
+        }
+
+        // ---- a || b || c -> nullif(concat(a, b, c), ''): Oracle skips NULL operands (simple operands only, else left as is)
+        static readonly HashSet<string> Tight = new HashSet<string> { ".", "+", "-", "*", "/", "%", "^", "::" };
+
+        static int Operand(List<string> t, int p)
+        {
+            if (p >= t.Count || (p > 0 && Tight.Contains(t[p - 1]))) return -1;
+            string x = t[p];
+            if (x == "(") return Close(t, p);
+            if (x.StartsWith("'") || x.StartsWith("@") || IsNum(x) || Is(x, "null")) return p;
+            if (!IsWord(x) || Kw.Contains(x)) return -1;
+            while (p + 2 < t.Count && t[p + 1] == "." && (IsWord(t[p + 2]) || t[p + 2] == "*")) p += 2;
+            return p + 1 < t.Count && t[p + 1] == "(" ? Close(t, p + 1) : p;
+        }
+
+        static List<string> Concat(List<string> t)
+        {
+            var r = new List<string>();
+            for (int p = 0; p < t.Count; p++)
+            {
+                var ops = new List<List<string>>();
+                int q = p, e;
+                while ((e = Operand(t, q)) >= 0 && e + 1 <= t.Count)
+                {
+                    ops.Add(t.GetRange(q, e - q + 1));
+                    if (e + 1 < t.Count && t[e + 1] == "||") q = e + 2; else break;
+                }
+                if (ops.Count < 2 || (e + 1 < t.Count && Tight.Contains(t[e + 1])) || e < 0) { r.Add(t[p]); continue; }
+                r.AddRange(new[] { "nullif", "(", "concat", "(" });
+                r.AddRange(Join(ops.Select(Concat).ToList(), ","));
+                r.AddRange(new[] { ")", ",", "''", ")" });
+                p = e;
+            }
             return r;
         }
 

@@ -1,5 +1,6 @@
 // Stand-in for the K2 workflow server's CostService SOAP service (K2CostService.CostServiceSoap, namespace http://tempuri.org/).
-// CostEntranceService(methodCode, XmlInfo): the process is started, answer "1" (the callers treat "0" as failure).
+// CostEntranceService(methodCode, XmlInfo): the process is started, answer "1" (the callers treat "0" as failure);
+// a document whose XML carries the text K2-REFUSE is refused, answer "0" (so the callers' failure path can be exercised).
 // GetdsFolioStatus(FolioCode, SerchNo): the folio's DataSet: table 0 the folio asked for, table 1 its approval steps,
 // table 2 its attachments (AttachmentID, ProcInstID, RealName, FileName, read by CONTRACTService); no steps nor files here.
 using System.Collections.Generic;
@@ -15,7 +16,7 @@ namespace OutsideSystems
         protected override void Answer(string operation, string ns, Dictionary<string, string> fields, XmlWriter w)
         {
             if (operation == "CostEntranceService")
-                w.WriteElementString("CostEntranceServiceResult", ns, "1");
+                w.WriteElementString("CostEntranceServiceResult", ns, fields["XmlInfo"].Contains("K2-REFUSE") ? "0" : "1");
             if (operation == "GetdsFolioStatus")
             {
                 string folioCode, serchNo;

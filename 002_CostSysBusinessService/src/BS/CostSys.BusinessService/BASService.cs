@@ -391,7 +391,7 @@ namespace CostSys.BusinessService
                 foreach (string s in files)
                 {
                     Business.Entities.ERR.FTPLogEntity entity = new Business.Entities.ERR.FTPLogEntity();
-                    entity.log_path = s.Replace(AppDomain.CurrentDomain.BaseDirectory, "http://203.0.113.10:8086\\");
+                    entity.log_path = s.Replace(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["LogUrl"]);
                     entity.log_name = _date + ".txt";
                     result.resultData.Add(entity);
                 }

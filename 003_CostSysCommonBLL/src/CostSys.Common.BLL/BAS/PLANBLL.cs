@@ -130,7 +130,7 @@ namespace CostSys.Common.BLL.BAS
             int i = 0;
             for (int ii = 0; ii < plan_idListArr.Length; ii++)
             {
-                if (new COST_PLANDAL().GetCOST_PLANByPID(int.Parse(plan_idListArr[ii].ToString())) != null)
+                if (new COST_PLANDAL().GetCOST_PLANByPID(int.Parse(plan_idListArr[ii].ToString())) == null)
                 {
                     i = planBll.RemovePLAN(plan_idList);
                     

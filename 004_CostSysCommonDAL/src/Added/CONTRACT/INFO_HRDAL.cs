@@ -33,7 +33,7 @@ namespace CostSys.Common.DAL.CONTRACT
         /// <returns></returns>
         public int GetDETAILSequence()
         {
-            string sql = "select S_CONTRACT_DETAIL_HR.NEXTVAL from dual";
+            string sql = "select S_REQUESTPAY_DETAIL_HR.NEXTVAL from dual"; // REQUESTPAY_HRBLL.CreateREQUESTPAY_DETAIL_HR also takes its ids here
             return int.Parse(new CommonDAL().QueryResult<decimal>(sql).ToString());
         }
 
@@ -279,8 +279,11 @@ namespace CostSys.Common.DAL.CONTRACT
         public DataTable GetV_HR_XZHJ(string cyear, string cperiod, string _company)
         {
             string sql = string.Format(@"select corpcode,corpname,cyear,cperiod,f_3,obj_id,company_id from v_hr_xzhj
-                                         where cyear = '{0}' and cperiod = '{1}' and managementsystem = '{2}'",
-                                         EscapeSqlText(cyear), EscapeSqlText(cperiod), EscapeSqlText(_company));
+                                         where cyear = '{0}' and cperiod = '{1}'", EscapeSqlText(cyear), EscapeSqlText(cperiod));
+            if (!string.IsNullOrEmpty(_company)) // the web method asks for every segment ("")
+            {
+                sql += string.Format(" and managementsystem = '{0}'", EscapeSqlText(_company));
+            }
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }
 

@@ -121,7 +121,11 @@ namespace CostSys.Common.DAL.COST
             string sql = string.Format(@"select a.*,c.company_name,b.login_name oper_name
                                          from cost_obj a,bas_user b,bas_company c
                                          where a.oper_id = b.user_id(+) and a.company_id = c.company_id
-                                           and a.delete_flag = '0' and a.company_id = {0}", company_id);
+                                           and a.delete_flag = '0'");
+            if (company_id != 0)   // callers pass 0 to look a project up by its id alone (PROService.GetOverMessage, K2Service)
+            {
+                sql += string.Format(" and a.company_id = {0}", company_id);
+            }
             if (obj_id != 0)
             {
                 sql += string.Format(" and a.obj_id = {0}", obj_id);
@@ -168,7 +172,7 @@ namespace CostSys.Common.DAL.COST
         /// <returns></returns>
         public DataTable GetUserLoginObj(string username, string enable_plan, string obj_type)
         {
-            string sql = UserObjSql(string.Format("u.login_name = '{0}'", EscapeSqlText(username)));
+            string sql = UserObjSql(string.Format("u.user_name = '{0}'", EscapeSqlText(username)));
             if (!string.IsNullOrEmpty(enable_plan))
             {
                 sql += string.Format(" and c.enable_plan = '{0}'", EscapeSqlText(enable_plan));
@@ -212,7 +216,7 @@ namespace CostSys.Common.DAL.COST
         /// <returns></returns>
         public DataTable GetUserLoginObj_JGJ(string username)
         {
-            string sql = UserObjSql(string.Format("u.login_name = '{0}'", EscapeSqlText(username)));
+            string sql = UserObjSql(string.Format("u.user_name = '{0}'", EscapeSqlText(username)));
             sql += " and c.par_id <> 0 order by c.company_id,c.obj_sort,c.obj_id";
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }

@@ -52,9 +52,9 @@ namespace CostSys.Common.DAL.HOUSES
             try
             {
                 op.BeginTransaction();
-                string str1 = string.Format(@"insert into houses_change(change_id, old_houses_id, houses_id, delete_flag, oper_id, oper_time, k2_flag, k2_time)
-                                              values({0}, {1}, {2}, '0', {3}, '{4}', '0', '')",
-                                              GetSequence(), model.OLD_HOUSES_ID, model.HOUSES_ID, model.OPER_ID, SUBSCRIPTIONDAL.EscapeSqlText(model.OPER_TIME));
+                string str1 = string.Format(@"insert into houses_change(change_id, old_houses_id, houses_id, delete_flag, oper_id, oper_time, k2_flag, k2_time, remark)
+                                              values({0}, {1}, {2}, '0', {3}, '{4}', '0', '', '{5}')",
+                                              GetSequence(), model.OLD_HOUSES_ID, model.HOUSES_ID, model.OPER_ID, SUBSCRIPTIONDAL.EscapeSqlText(model.OPER_TIME), SUBSCRIPTIONDAL.EscapeSqlText(model.REMARK));
                 SUBSCRIPTIONDAL.Exec(op, str1, ref error);
                 if (subEntity != null)
                 {
@@ -119,7 +119,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GETHOUSES_CHANGELIST(string obj_id, string balcony_id, string room_no)
         {
-            string strSql = string.Format(@"select a.change_id,a.old_houses_id,a.houses_id,a.oper_time,a.k2_flag,a.k2_time,
+            string strSql = string.Format(@"select a.change_id,a.old_houses_id,a.houses_id,a.oper_time,a.k2_flag,a.k2_time,a.remark,
                                                    b.room_no old_room_no,b.houses_type old_houses_type,c.balcony_name old_balcony_name,b.total_price old_total_price
                                             From houses_change a,bas_houses b,bas_balcony c
                                             where a.old_houses_id = b.houses_id and b.balcony_id = c.balcony_id

@@ -203,7 +203,7 @@ namespace CostSys.Common.DAL.HOUSES
                 foreach (HOUSES_CLIENTEntity c in list)
                 {
                     string str = string.Format(@"insert into houses_client(id, houses_client_id, type, name, cidno, phone, delete_flag, oper_id, oper_time)
-                                                 values({9}, {0}, '{1}', '{2}', '{3}', '{4}', '0', {5}, '{6}')",
+                                                 values({7}, {0}, '{1}', '{2}', '{3}', '{4}', '0', {5}, '{6}')",
                                                  houses_id, EscapeSqlText(c.TYPE), EscapeSqlText(c.NAME), EscapeSqlText(c.CIDNO), EscapeSqlText(c.PHONE), c.OPER_ID, EscapeSqlText(c.OPER_TIME), NextVal("S_HOUSES_CLIENT"));
                     Exec(op, str, ref error);
                 }

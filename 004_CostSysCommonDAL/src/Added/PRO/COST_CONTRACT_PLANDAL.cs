@@ -99,7 +99,7 @@ namespace CostSys.Common.DAL.PRO
                                                from contract_plan p,contract_info i
                                                where p.contract_id = i.contract_id and p.delete_flag = 0 and i.delete_flag = 0 and i.obj_id = {1}
                                                group by p.pro_plan_id) c
-                                         where h.plan_detail_id = c.pro_plan_id(+)
+                                         where to_number(h.plan_detail_id) = c.pro_plan_id(+)
                                          order by h.plan_detail_display_id", HySql(obj_id), obj_id);
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }
@@ -135,9 +135,9 @@ namespace CostSys.Common.DAL.PRO
         /// <summary>
         /// 规划项在科目业态上的已分摊金额
         /// </summary>
-        /// <param name="par_id">科目</param>
+        /// <param name="par_id">规划项或科目（PLAN_DETAIL_ID）</param>
         /// <param name="obj_id"></param>
-        /// <param name="plan_detail_id">规划项</param>
+        /// <param name="plan_detail_id">行类型（TYPE：hy/km）</param>
         /// <returns></returns>
         public DataTable GetFTLstByHYGH(string par_id, string obj_id, string plan_detail_id)
         {
@@ -146,7 +146,7 @@ namespace CostSys.Common.DAL.PRO
                                          from bas_yt_account y,
                                               (select a.yt_id,sum(a.apportion_sum) apportion_sum
                                                from contract_plan_apportion a,contract_plan p
-                                               where a.glide_no = p.glide_no and a.delete_flag = 0 and p.delete_flag = 0 and p.pro_plan_id = '{2}'
+                                               where a.glide_no = p.glide_no and a.delete_flag = 0 and p.delete_flag = 0 and p.pro_plan_id = '{0}'
                                                group by a.yt_id) f
                                          where y.yt_id = f.yt_id(+) and y.delete_flag = 0 and y.obj_id = '{1}' and y.account_id = '{0}'
                                          order by y.yt_id", EscapeSqlText(par_id), EscapeSqlText(obj_id), EscapeSqlText(plan_detail_id));

@@ -58,11 +58,11 @@ namespace CostSys.Common.DAL.PRO
             }
             if (!string.IsNullOrEmpty(beginDate))
             {
-                sql += string.Format(" and substr(a.oper_time,1,8) >= replace('{0}','-','')", EscapeSqlText(beginDate));
+                sql += string.Format(" and substr(a.oper_time,1,8) >= '{0}'", EscapeSqlText(beginDate.Replace("-", "")));
             }
             if (!string.IsNullOrEmpty(endDate))
             {
-                sql += string.Format(" and substr(a.oper_time,1,8) <= replace('{0}','-','')", EscapeSqlText(endDate));
+                sql += string.Format(" and substr(a.oper_time,1,8) <= '{0}'", EscapeSqlText(endDate.Replace("-", "")));
             }
             sql += " order by a.change_id desc";
             return new CommonDAL().GetDataSet(sql).Tables[0];

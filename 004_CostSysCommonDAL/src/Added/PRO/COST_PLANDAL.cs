@@ -90,7 +90,7 @@ namespace CostSys.Common.DAL.PRO
         /// <returns></returns>
         public COST_PLAN GetCOST_PLANByOPID(int obj_id, int plan_id)
         {
-            Expression exp = COST_PLAN.obj_id == obj_id & COST_PLAN.plan_id == plan_id & COST_PLAN.delete_flag == "0";
+            Expression exp = COST_PLAN.obj_id == obj_id & COST_PLAN.glide_no == plan_id & COST_PLAN.delete_flag == "0";   // the caller passes CONTRACT_PLAN.PRO_PLAN_ID = PRO_COST_PLAN.GLIDE_NO
             return exp.ListFirst<COST_PLAN>();
         }
 
@@ -154,10 +154,10 @@ namespace CostSys.Common.DAL.PRO
         /// <returns></returns>
         public DataTable GetCOST_PLANByCID(int contract_id)
         {
-            string sql = string.Format(@"select a.glide_no,a.obj_id,a.target_id,a.account_id,a.plan_id,a.plan_sum old_plan_sum,a.expect_sum,
-                                                b.plan_display_id,b.plan_name,g.curr_plan_sum plan_sum
-                                         from pro_cost_plan a,bas_plan b,contract_plan g
-                                         where a.plan_id = b.plan_id(+) and g.pro_plan_id = a.glide_no
+            string sql = string.Format(@"select a.glide_no,a.obj_id,a.target_id,a.account_id,a.plan_id,a.plan_sum,a.expect_sum,a.use_sum,a.active_sum,
+                                                b.plan_display_id,b.plan_name,c.account_name
+                                         from pro_cost_plan a,bas_plan b,contract_plan g,bas_cost_account c
+                                         where a.plan_id = b.plan_id(+) and a.account_id = c.account_id(+) and g.pro_plan_id = a.glide_no
                                            and a.delete_flag = '0' and g.delete_flag = '0' and g.contract_id = {0}
                                          order by a.glide_no", contract_id);
             return new CommonDAL().GetDataSet(sql).Tables[0];

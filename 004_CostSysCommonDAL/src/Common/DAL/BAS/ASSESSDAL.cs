@@ -122,9 +122,9 @@ namespace CostSys.Common.DAL.BAS {
                                     else
                                     (select t2.assess_display_id
                                         from bas_assess t2
-                                    where t2.assess_id = t1.assess_id
+                                    where t2.assess_id = t1.assess_par_id
                                         and t2.delete_flag = 0)
-                                end as ASSESS_PAR_ID
+                                end as PAR_ID
                        From bas_assess t1 where delete_flag = 0 order by assess_display_id";
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }

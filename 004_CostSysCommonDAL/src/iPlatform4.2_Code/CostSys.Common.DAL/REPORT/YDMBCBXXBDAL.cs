@@ -39,7 +39,7 @@ left join bas_yt h on g.yt_id=h.yt_id
 where a.obj_id in ({0})
 union
 select distinct a.obj_id as OBJ_ID,b.obj_name as OBJ_DISPLAY_NAME,b.sale_area as KSMJ, 0 as sale_area,
- DFCB_TDCB,DFCB_QQCB,DFCB_JACB,DFCB_JJKFCB,'' KFZT,'' WYLX
+ DFCB_TDCB,DFCB_QQCB,DFCB_JACB,'' KFZT,DFCB_JJKFCB,'' WYLX
 from pro_cost_target_detail a
 left join pro_cost_target k on a.obj_id = k.obj_id and a.target_id = k.target_id and k.delete_flag = '0'
 left join cost_obj b on a.obj_id = b.obj_id 

@@ -462,6 +462,7 @@ namespace CostSys.Common.DAL.CONTRACT
                     }
                     foreach (SETTLEMENT_PLANDETAILEntity entity in planEntity)
                     {
+                        entity.PLANDETAIL_ID = new SETTLEMENT_PLANDETAILDAL().GetSequence();   // a new line gets its id as the contract lines above do
                         //更新成本二级科目
                         sqlCmd = string.Format(@"update pro_cost_plan
                                                             set plan_sum = plan_sum - {1},
