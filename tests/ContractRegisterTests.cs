@@ -107,7 +107,7 @@ public class ContractRegisterTests
         int l1 = Id(Soap.Call(S, "UpdatePLAN", ("entity", Line(100)))), l2 = Id(Soap.Call(S, "UpdatePLAN", ("entity", Line(250))));
         Assert.Equal("250", Soap.Call(S, "GetPLANByID", ("glide_no", l2)).Text("CURR_PLAN_SUM"));
         var lines = Soap.Call(S, "GetPLANByCID2", ("contract_id", contract), ("source_flag", "0"));
-        Assert.Equal(new[] { "100", "250" }, lines.Descendants(Soap.Ns + "CURR_PLAN_SUM").Select(e => e.Value).OrderBy(x => x.Length));
+        Assert.Equal(new[] { "100", "250" }, lines.Descendants(Soap.Ns + "CURR_PLAN_SUM").Select(e => e.Value).OrderBy(x => x));
         Assert.Equal("规划" + n, lines.Text("PLAN_NAME"));
         Assert.Equal("1", Soap.Call(S, "RemovePLAN", ("glide_nos", l1.ToString())).Text("resultCode"));
         Assert.Equal(1m, Soap.Scalar($"select delete_flag from contract_plan where glide_no = {l1}"));

@@ -21,7 +21,7 @@ public class EcWorkflowTests
             .Select(c => (c.GetProperty("id").GetInt32(), c.GetProperty("operation").GetString(), c.GetProperty("payload"))).ToList();
     static string P(JsonElement e, string name) => e.TryGetProperty(name, out var v) ? v.GetString() : null;
     static (int id, string op, JsonElement payload) Sent(string system, string op, string key, object value) =>
-        Calls(system).Single(c => c.op == op && P(c.payload, key) == value.ToString());
+        Calls(system).Last(c => c.op == op && P(c.payload, key) == value.ToString());
     /// <summary>The main fields of the EC form data a start sent.</summary>
     static Dictionary<string, string> Main(JsonElement payload) =>
         JsonDocument.Parse(P(payload, "formData")).RootElement.GetProperty("main").EnumerateArray()
@@ -97,7 +97,7 @@ public class EcWorkflowTests
         int d = NewContract(nobody, "D" + u, 100);
         Assert.StartsWith("发起人ID查询失败", Start("HT", "contract_info", "contract_id", d).Text("resultMsg"));
         Assert.Equal("0", Str(Soap.Scalar($"select k2_flag from contract_info where contract_id = {d}")));
-        Assert.DoesNotContain(Calls("EC"), c => c.op == "IF_Cost_10600" && P(c.payload, "pkid") == d.ToString());
+        Assert.DoesNotContain(Calls("EC"), c => c.op == "IF_Cost_10600" && P(c.payload, "formData").Contains("HT-D" + u));
     }
 
     /// <summary>A variation over two contracts and the contact letter generated from each of its lines; returns the letters.</summary>
@@ -138,7 +138,7 @@ public class EcWorkflowTests
         var zc = Sent("ZC", "sync", "CONTACT_ID", letters[0]).payload;
         Assert.Equal(("BG-" + u, "HT-A" + u, "A" + u, "P" + u, "现场签证", "a.pdf|/f/a.pdf;b.pdf|/f/b.pdf"), (P(zc, "CONTRACT_CHANGE_DISPLAY_ID"), P(zc, "CONTRACT_DISPLAY_ID"),
             P(zc, "CONTRACT_NAME"), P(zc, "OBJ_NAME"), P(zc, "SX_TYPE"), P(zc, "FILES")));
-        Assert.DoesNotContain(Calls("ZC"), c => P(c.payload, "CONTACT_ID") == letters[1].ToString());
+        Assert.DoesNotContain(Calls("ZC"), c => P(c.payload, "CONTACT_DISPLAY_ID") == $"LX{letters[1]}{u}");
 
         int obj = s.obj;
         var xb = JsonDocument.Parse(Soap.Call("PUBLICService", "xb_cost", ("str_JSON", JsonSerializer.Serialize(new

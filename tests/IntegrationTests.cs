@@ -285,11 +285,12 @@ public class IntegrationTests
             int yt = Id(Soap.Call("BASService", "UpdateYT", ("entity", F(("YT_ID", 0), ("YT_DISPLAY_ID", name), ("YT_NAME", name), ("OPER_ID", user), ("OPER_TIME", "20261210")))));
             Id(Soap.Call("COSTService", "UpdateOBJ_YT", ("entity", F(("ID", 0), ("OBJ_ID", obj), ("YT_ID", yt), ("BUILDING_AREA", area), ("OPER_ID", user)))));
         }
-        string t1 = MsType("UpdateCONTROL_TYPE", "土建" + u), t2 = MsType("UpdateCONTROL_TYPE", "安装" + u), qk = MsType("UpdateQK_TYPE", "工程款" + u);
+        // type numbers are shared by every management system, so the figures are read from this test's own groups
+        string t1 = MsType("UpdateCONTROL_TYPE", "土建" + u), qk = MsType("UpdateQK_TYPE", "工程款" + u);
         int a = NewContract(co, obj, user, "A" + u, ("CONTRACT_TYPE", t1), ("K2_FLAG", "2"), ("CONTRACT_SUM", 100));
         NewContract(co, obj, user, "B" + u, ("CONTRACT_TYPE", t1), ("K2_FLAG", "2"), ("CONTRACT_SUM", 250));
-        NewContract(co, obj, user, "C" + u, ("CONTRACT_TYPE", t2), ("K2_FLAG", "2"), ("CONTRACT_SUM", 40));
-        NewContract(co, obj, user, "E" + u, ("CONTRACT_TYPE", t2), ("K2_FLAG", "1"), ("CONTRACT_SUM", 9));
+        NewContract(co, obj, user, "C" + u, ("CONTRACT_TYPE", t1), ("K2_FLAG", "2"), ("CONTRACT_SUM", 40));
+        NewContract(co, obj, user, "E" + u, ("CONTRACT_TYPE", t1), ("K2_FLAG", "1"), ("CONTRACT_SUM", 9));
         foreach (var (d, type, sum, k2) in new[] { ("R1", qk, 300, "2"), ("R2", "02", 3000001, "2") })
             Assert.Equal("1", Soap.Call(C, "UpdateREQUESTPAY", ("entity", F(("REQUESTPAY_ID", 0), ("REQUESTPAY_DISPLAY_ID", d + u), ("OBJ_ID", obj), ("COMPANY_ID", co),
                 ("CONTRACT_ID", a), ("NO_CONTRACT_FLAG", "0"), ("REQUESTPAY_TYPE", type), ("REAL_SUM", sum), ("APPLY_SUM", sum), ("K2_FLAG", k2), ("OPER_ID", user),
@@ -310,18 +311,23 @@ public class IntegrationTests
         Same(new[] { "商业" + u + ":300", "住宅" + u + ":600" }, r.GetProperty("_YTList").EnumerateArray().Select(y => y.GetProperty("YT_NAME") + ":" + y.GetProperty("YT_BUILDING_AREA")));
         Assert.Equal(("1200", "20", "1000"), (P("COST_SUM"), P("COST_CHANGE_SUM"), P("COST_USE")));
         Same(new[] { "土地:700", "建安:500" }, r.GetProperty("_DTCBList").EnumerateArray().Select(d => d.GetProperty("DTCB_ACCOUNT_NAME") + ":" + d.GetProperty("DTCB_COST_SUM")));
-        Assert.Equal(("3", "390"), (P("CONTRACT_COUNT"), P("CONTRACT_SUM")));
-        Same(new[] { $"安装{u}:1:40", $"土建{u}:2:350" }, r.GetProperty("_HTList").EnumerateArray().Select(h => $"{h.GetProperty("TYPE_NAME")}:{h.GetProperty("CONTRACT_COUNT")}:{h.GetProperty("CONTRACT_SUM").GetDouble()}"));
-        Assert.Equal(("1", "300"), (P("REQUESTPAY_COUNT"), P("REQUESTPAY_SUM")));
-        Assert.Equal(120, r.GetProperty("_QKList")[0].GetProperty("PAY_SUM").GetDouble());
+        var ht = r.GetProperty("_HTList").EnumerateArray().ToList();
+        var mine = ht.Single(h => h.GetProperty("TYPE_NAME").GetString() == "土建" + u);
+        Assert.Equal((3, 390), (mine.GetProperty("CONTRACT_COUNT").GetInt32(), mine.GetProperty("CONTRACT_SUM").GetDouble()));
+        Assert.Equal((ht.Sum(h => h.GetProperty("CONTRACT_COUNT").GetInt32()).ToString(), ht.Sum(h => h.GetProperty("CONTRACT_SUM").GetDouble()).ToString()), (P("CONTRACT_COUNT"), P("CONTRACT_SUM")));
+        var qks = r.GetProperty("_QKList").EnumerateArray().ToList();
+        var q = qks.Single(h => h.GetProperty("TYPE_NAME").GetString() == "工程款" + u);
+        Assert.Equal((1, 300, 120), (q.GetProperty("REQUESTPAY_COUNT").GetInt32(), q.GetProperty("REQUESTPAY_SUM").GetDouble(), q.GetProperty("PAY_SUM").GetDouble()));
+        Assert.Equal(qks.Sum(h => h.GetProperty("REQUESTPAY_COUNT").GetInt32()).ToString(), P("REQUESTPAY_COUNT"));
         Assert.Equal("3", P("CONTRACT_CHANGE_COUNT"));
         Same(new[] { "现场签证:2:50", "设计变更:1:10" }, r.GetProperty("_BGQZList").EnumerateArray().Select(b => $"{b.GetProperty("CONTRACT_CHANGE_TYPE")}:{b.GetProperty("CONTRACT_CHANGE_COUNT")}:{b.GetProperty("CONTRAC_CHANGE_SUM").GetDouble()}"));
         Assert.Equal(("P" + u + " 目标成本超支", "2"), (r.GetProperty("_MSGList")[0].GetProperty("MBCB_MSG").GetString(), r.GetProperty("_MSGList")[0].GetProperty("MBCB_MSGLEVEL").GetString()));
         Assert.Equal($"A{u},乙方{u},3000001元", r.GetProperty("_ZFList")[0].GetProperty("ZF_MSG").GetString());
 
         var t = JsonDocument.Parse(Sum("GetSummaryData_CB_TEST", ("obj_display_id", "D" + u))).RootElement;
-        Assert.Equal(("3", "390"), (t.GetProperty("CONTRACT_COUNT").GetString(), t.GetProperty("CONTRACT_SUM").GetString()));
-        Same(new[] { "安装" + u, "土建" + u }, t.GetProperty("_HT_TYPEList").EnumerateArray().Select(x => x.GetString()));
+        Assert.Equal((P("CONTRACT_COUNT"), P("CONTRACT_SUM")), (t.GetProperty("CONTRACT_COUNT").GetString(), t.GetProperty("CONTRACT_SUM").GetString()));
+        int at = t.GetProperty("_HT_TYPEList").EnumerateArray().Select(x => x.GetString()).ToList().IndexOf("土建" + u);
+        Assert.Equal((3, 390), (t.GetProperty("_HT_COUNTList")[at].GetInt32(), t.GetProperty("_HT_FEEList")[at].GetDouble()));
     }
 
     [Fact]

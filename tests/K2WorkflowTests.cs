@@ -136,6 +136,7 @@ public class K2WorkflowTests
         Assert.Equal(("0", "0", "2"), (Col("contract_contact_flow", "contact_id", l1, "gh_flag").ToString(), Col("contract_contact_flow", "contact_id", l1, "k2_flag").ToString(), Col("contract_contact_flow", "contact_id", l2, "k2_flag").ToString()));
         Assert.Equal("1", Soap.Call("K2Service", "ApprovalSubmitContactFlow", ("contact_id", l1), ("user_id", user)).Text("k2_flag"));
     }
+
     static int Confirm(int user, int obj, int contact, string name) =>
         Id(Soap.Call("CONTRACTService", "UpdateCONFIRM_FLOW", ("entity", new (string, object)[] {
             ("CONTRACT_CONFIRM_DISPLAY_ID", name), ("CONTRACT_CONTACT_ID", contact), ("OBJ_ID", obj), ("OPER_ID", user), ("K2_FLAG", "0") })));
@@ -533,21 +534,27 @@ public class K2WorkflowTests
         var (user, obj, co) = Setup(u);
         string qk = Type("UpdateQK_TYPE", "k2q" + u), qksub = Type("UpdateQK_SUB_TYPE", "k2qs" + u, qk);
         int c = Contract(user, obj, "k2c" + u, 1000);
-        Soap.Call("CONTRACTService", "UpdateREQUESTPAY", ("entity", new (string, object)[] {
-            ("REQUESTPAY_DISPLAY_ID", "k2r" + u), ("OBJ_ID", obj), ("CONTRACT_ID", c), ("OPER_ID", user), ("NO_CONTRACT_FLAG", "0"), ("REQUESTPAY_TYPE", qk), ("SUBITEM", qksub),
-            ("APPLY_SUM", 600), ("REAL_SUM", 600), ("PARTNERB_UNIT", payee + "|k2sup" + u), ("PARTNERB_CARD_NO", "rcv" + u), ("K2_FLAG", "2") }),
-            ("list1", new (string, object)[0]), ("list2", new (string, object)[0]));
-        int rp = Key("contract_requestpay", "requestpay_id", "requestpay_display_id", "k2r" + u);
-        int Pay(string name, double sum, string erp, string k2, string contractCode)
+        (string, object)[] Orders(params (string ddh, double ask, double pay)[] orders) =>
+            orders.Select(o => ("PURCHASEEntity", (object)new (string, object)[] { ("DDH", o.ddh), ("DDBCQKJE", o.ask), ("DDBCFKJE", o.pay) })).ToArray();
+        int Request(string name, string purchase, params (string, double, double)[] orders)
+        {
+            Soap.Call("CONTRACTService", "UpdateREQUESTPAY", ("entity", new (string, object)[] {
+                ("REQUESTPAY_DISPLAY_ID", name), ("OBJ_ID", obj), ("CONTRACT_ID", c), ("OPER_ID", user), ("NO_CONTRACT_FLAG", "0"), ("REQUESTPAY_TYPE", qk), ("SUBITEM", qksub),
+                ("APPLY_SUM", 600), ("REAL_SUM", 600), ("PARTNERB_UNIT", payee + "|k2sup" + u), ("PARTNERB_CARD_NO", "rcv" + u), ("ISPURCHASE", purchase), ("K2_FLAG", "2") }),
+                ("list1", new (string, object)[0]), ("list2", new (string, object)[0]), ("cgddLst", Orders(orders)));
+            return Key("contract_requestpay", "requestpay_id", "requestpay_display_id", name);
+        }
+        int rp = Request("k2r" + u, null), rpo = Request("k2ro" + u, "1", ("o1" + u, 300, 0));
+        int Pay(string name, int request, double sum, string erp, string k2, string contractCode, params (string, double, double)[] orders)
         {
             Soap.Call("CONTRACTService", "UpdatePAY", ("entity", new (string, object)[] {
-                ("PAY_DISPLAY_ID", name), ("OBJ_ID", obj), ("COMPANY_ID", co), ("REQUESTPAY_ID", rp), ("OPER_ID", user), ("PAY_SUM", sum), ("ERP_FLAG", erp), ("K2_FLAG", k2),
+                ("PAY_DISPLAY_ID", name), ("OBJ_ID", obj), ("COMPANY_ID", co), ("REQUESTPAY_ID", request), ("OPER_ID", user), ("PAY_SUM", sum), ("ERP_FLAG", erp), ("K2_FLAG", k2),
                 ("PARTNER_UNIT_CODE", "org" + u), ("BANK_ACCOUNT", "工商银行"), ("PARTNER_CARD_NO", "pay" + u), ("FUND_TYPE", "受限资金"), ("HS_NAME", "hs1 核算"), ("JS_TYPE", "2"),
                 ("INOUT_NAME", "io1 收支"), ("DEPTCODE", "d1|部门"), ("CONTRACTCODE", contractCode), ("REMARK", "r" + name), ("TAXAMOUNT", 12) }),
-                ("list", new (string, object)[0]), ("cgddLst", new (string, object)[0]));
+                ("list", new (string, object)[0]), ("cgddLst", Orders(orders)));
             return Key("contract_pay", "pay_id", "pay_display_id", name);
         }
-        int p1 = Pay("k2p1" + u, 400, "1", "2", null), p2 = Pay("k2p2" + u, 150, "1", "0", "ht" + u), p3 = Pay("k2p3" + u, 50, "0", "2", null);
+        int p1 = Pay("k2p1" + u, rp, 400, "1", "2", null), p2 = Pay("k2p2" + u, rp, 150, "1", "0", "ht" + u), p3 = Pay("k2p3" + u, rp, 50, "0", "2", null);
         string NcXml(string code, string pay) => Calls("NC").Where(x => x.op == "SRMMainService" && x.payload.GetProperty("If_code").GetString() == code)
             .Select(x => x.payload.GetProperty("Bill_Info_XML").GetString()).Last(x => x.Contains("<memo>" + pay + "</memo>"));
 
@@ -563,6 +570,16 @@ public class K2WorkflowTests
         Assert.Contains("<pk_billtypecode>F5-Cxx-99</pk_billtypecode>", NcXml("INT_OA_NC_13", "k2p2" + u));
 
         Assert.Equal(new object[] { "0", "该单据不在可传范围内！" }, Doc("ApprovalsubmitNC", ("pay_id", p3)));
+
+        // a payment of purchase orders goes as an NC payment bill, one line an order
+        int p4 = Pay("k2p4" + u, rpo, 180, "1", "2", "ht" + u, ("o1" + u, 300, 180));
+        Assert.Equal(new object[] { "1", "" }, Doc("ApprovalsubmitNC", ("pay_id", p4)));
+        xml = Calls("NC").Where(x => x.op == "SRMMainService" && x.payload.GetProperty("If_code").GetString() == "INT_CB_NC_22")
+            .Select(x => x.payload.GetProperty("Bill_Info_XML").GetString()).Last(x => x.Contains("<billno>k2p4" + u + "</billno>"));
+        Assert.Contains("<pk_org>org" + u + "</pk_org>", xml);
+        Assert.Contains("<money>180</money>", xml);
+        Assert.Contains("<supplier>sap" + u + "</supplier><pk_deptid_v>d1|部门</pk_deptid_v><pk_psndoc>第三方系统</pk_psndoc><recaccount>rcv" + u + "</recaccount><pk_balatype>2</pk_balatype><payaccount>pay" + u + "</payaccount><def5>ht" + u + "</def5><purchaseorder>o1" + u + "</purchaseorder>", xml);
+        Assert.Contains("<money_de>180</money_de>", xml);
     }
 
     [Fact]
@@ -732,5 +749,37 @@ public class K2WorkflowTests
             Assert.Equal(("1", "退回成功。", "0"), (r.Text("resultCode"), r.Text("resultMsg"), r.Text("gh_flag")));
             Assert.Equal("0", Col(table, col, id, "gh_flag").ToString());
         }
+    }
+
+    [Fact]
+    public void J73_J77_A_purchase_order_payment_request_needs_its_orders_and_once_approved_goes_to_NC()
+    {
+        string u = U();
+        int payee = Id(Soap.Call("BASService", "UpdateSUPPLY", ("entity", new (string, object)[] { ("SUPPLY_NAME", "k2sup" + u), ("SUPPLY_SAP_ID", "sap" + u), ("SUPPLY_TYPE", "B") })));
+        var (user, obj, co) = Setup(u);
+        string qk = Type("UpdateQK_TYPE", "k2q" + u), qksub = Type("UpdateQK_SUB_TYPE", "k2qs" + u, qk);
+        int c = Contract(user, obj, "k2c" + u, 1000);
+        int Request(string name, params (string ddh, double ask, double cut)[] orders)
+        {
+            Soap.Call("CONTRACTService", "UpdateREQUESTPAY", ("entity", new (string, object)[] {
+                ("REQUESTPAY_DISPLAY_ID", name), ("OBJ_ID", obj), ("CONTRACT_ID", c), ("OPER_ID", user), ("NO_CONTRACT_FLAG", "0"), ("REQUESTPAY_TYPE", qk), ("SUBITEM", qksub),
+                ("APPLY_SUM", 300), ("REAL_SUM", 280), ("ISPURCHASE", "1"), ("PARTNERB_UNIT", payee + "|k2sup" + u), ("SUPPLY_SAP_ID", "dept" + u + "|部门"), ("REMARK", "r" + name), ("K2_FLAG", "0") }),
+                ("list1", new (string, object)[0]), ("list2", new (string, object)[0]),
+                ("cgddLst", orders.Select(o => ("PURCHASEEntity", (object)new (string, object)[] { ("DDH", o.ddh), ("DDBCQKJE", o.ask), ("DDBCKKJE", o.cut) })).ToArray()));
+            return Key("contract_requestpay", "requestpay_id", "requestpay_display_id", name);
+        }
+        int bare = Request("k2r0" + u), rp = Request("k2r" + u, ("o1" + u, 200, 20), ("o2" + u, 100, 0), ("o3" + u, 50, 50));
+
+        Assert.Equal(new object[] { "0", "采购订单请款未找到具体订单信息，请确认！" }, Doc("ApprovalSubmitREQUESTPAYByID", ("id", bare)));
+        Assert.Equal("0", Col("contract_requestpay", "requestpay_id", bare, "k2_flag").ToString());
+        Assert.Equal(new object[] { "1", "" }, Doc("ApprovalSubmitREQUESTPAYByID", ("id", rp)));
+
+        Assert.True(Callback("IFS_K2_Cost_11", rp, "2"));
+        string xml = Calls("NC").Where(x => x.op == "SRMMainService" && x.payload.GetProperty("If_code").GetString() == "INT_CB_NC_21")
+            .Select(x => x.payload.GetProperty("Bill_Info_XML").GetString()).Last(x => x.Contains("<vbillno>k2r" + u + "</vbillno>"));
+        Assert.Contains("<pk_supplier>sap" + u + "</pk_supplier>", xml);
+        Assert.Contains("<pk_decidedept>dept" + u + "</pk_decidedept>", xml);
+        Assert.Contains("<remark>rk2r" + u + "</remark>", xml);
+        Assert.Contains("<bodys><body><rowno>1</rowno><vbdef5>k2c" + u + "</vbdef5><orderno>o1" + u + "</orderno><applymny>180.00</applymny></body><body><rowno>2</rowno><vbdef5>k2c" + u + "</vbdef5><orderno>o2" + u + "</orderno><applymny>100.00</applymny></body></bodys>", xml);
     }
 }

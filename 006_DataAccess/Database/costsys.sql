@@ -604,7 +604,7 @@ create table contract_contact_return (
   oper_time varchar,
   source_flag integer,
   processid varchar,
-  delete_flag numeric,
+  delete_flag numeric default 0,
   k2_flag numeric,
   k2_time varchar
 );
