@@ -12,7 +12,7 @@ if [ "$n" != 0 ]; then # copies of the two web roots, pointed at this instance's
   rm -rf "$run/web" "$run/outside"; mkdir -p "$run/web" "$run/outside"
   cp -r "$services"/*.asmx "$services"/Web.config "$services"/bin "$run/web/"
   cp -r "$outside"/*.ashx "$outside"/Web.config "$outside"/bin "$run/outside/"
-  sed -i "s|127.0.0.1:8081|127.0.0.1:$out|g; s|Database=costsys;|Database=$db;|" "$run/web/Web.config"
+  sed -i "s|127.0.0.1:8081|127.0.0.1:$out|g; s|127.0.0.1:8080|127.0.0.1:$web|g; s|Database=costsys;|Database=$db;|" "$run/web/Web.config"
   services="$run/web"; outside="$run/outside"
 fi
 mkdir -p "$services/PdfFile" # CONTACT_FLOWBLL.CreatePdf writes the contact-letter PDFs here

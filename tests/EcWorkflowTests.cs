@@ -28,14 +28,14 @@ public class EcWorkflowTests
             .ToDictionary(f => f.GetProperty("fieldName").GetString(), f => f.GetProperty("fieldValue").GetString());
 
     /// <summary>A user (with the job number EC knows him by, when given), his company and project.</summary>
-    static (int user, int co, int obj) Setup(string u, string userNo)
+    static (int user, int co, int obj) Setup(string u, string userNo, string nccPay = "0")
     {
         int co = Id(Soap.Call("BASService", "UpdateCOMPANY", ("entity", F(("COMPANY_ID", 0), ("COMPANY_NAME", "C" + u), ("PARENT_ID", 0), ("DEPT_FLAG", "0"),
             ("COMPANY_DISPLAY_ID", Math.Abs(u.GetHashCode()).ToString())))));
         int user = Id(Soap.Call("BASService", "UpdateUSER", ("entity", F(("USER_ID", 0), ("USER_NAME", "u" + u), ("COMPANY_ID", co), ("DEPT_ID", 0),
             ("PASSWORD", "pw"), ("LOGIN_NAME", "L" + u), ("USER_NO", userNo)))));
         int obj = Id(Soap.Call("COSTService", "UpdateOBJ", ("entity", F(("OBJ_ID", 0), ("OBJ_NAME", "P" + u), ("PAR_ID", 0), ("COMPANY_ID", co),
-            ("OPER_ID", user), ("OBJ_DISPLAY_ID", "O" + u), ("OBJ_TYPE", "1")))));
+            ("OPER_ID", user), ("OBJ_DISPLAY_ID", "O" + u), ("OBJ_TYPE", "1"), ("NCC_PAY", nccPay)))));
         return (user, co, obj);
     }
 
@@ -76,6 +76,24 @@ public class EcWorkflowTests
         var bg = Sent("EC", "IF_Cost_10100", "pkid", change);
         Assert.Contains("BG-" + u, Main(bg.payload).Values);
         Assert.Equal("1", Str(Soap.Scalar($"select k2_flag from contract_change where contract_change_id = {change}")));
+
+        string qk = Soap.Call("BASService", "UpdateQK_TYPE", ("_entity", F(("TYPE_NO", ""), ("NAME", "工程款" + u), ("USABLE_FLAG", "1")))).Text("resultData");
+        string sub = Soap.Call("BASService", "UpdateQK_SUB_TYPE", ("_entity", F(("TYPE_NO", qk), ("SUB_TYPE_NO", ""), ("NAME", "进度款" + u), ("USABLE_FLAG", "1")))).Text("resultData");
+        Assert.Equal("1", Soap.Call(C, "UpdateREQUESTPAY", ("entity", F(("REQUESTPAY_ID", 0), ("REQUESTPAY_DISPLAY_ID", "QK-" + u), ("OBJ_ID", s.obj), ("COMPANY_ID", s.co),
+            ("CONTRACT_ID", a), ("NO_CONTRACT_FLAG", "0"), ("REQUESTPAY_TYPE", qk), ("SUBITEM", sub), ("REAL_SUM", 300), ("APPLY_SUM", 300), ("K2_FLAG", "0"), ("OPER_ID", s.user),
+            ("WEEKPLAN_FLAG", "0"))), ("list1", None), ("list2", None), ("cgddLst", None),
+            ("paymentLst", new[] { ("REQUESTPAY_PAYTYPEEntity", (object)F(("PAYMENT_TYPE_NAME", "卡付"), ("APPLY_SUM", 200))), ("REQUESTPAY_PAYTYPEEntity", (object)F(("PAYMENT_TYPE_NAME", "现金"), ("APPLY_SUM", 100))) })).Text("resultCode"));
+        int rq = Convert.ToInt32(Soap.Scalar($"select requestpay_id from contract_requestpay where requestpay_display_id = 'QK-{u}'"));
+        Assert.Equal("1", Start("QKD", "contract_requestpay", "requestpay_id", rq).Text("resultCode"));
+        var qkd = Sent("EC", "IF_Cost_10900", "pkid", rq);
+        Assert.Equal(("QK-" + u, "HT-A" + u, "工程款" + u, "进度款" + u, "300"), (Main(qkd.payload)["REQUESTPAY_DISPLAY_ID"], Main(qkd.payload)["CONTRACT_DISPLAY_ID"],
+            Main(qkd.payload)["REQUESTPAY_TYPE_NAME"], Main(qkd.payload)["SUBITEM_NAME"], Main(qkd.payload)["REAL_SUM"]));
+        var terms = JsonDocument.Parse(P(qkd.payload, "formData")).RootElement.GetProperty("detail").EnumerateArray().Single(d => d.GetProperty("tableDBName").GetString() == "4")
+            .GetProperty("workflowRequestTableRecords").EnumerateArray().Select(t => t.GetProperty("workflowRequestTableFields").EnumerateArray()
+                .ToDictionary(f => f.GetProperty("fieldName").GetString(), f => f.GetProperty("fieldValue").GetString())).Select(f => f["PAYMENT_TYPE_NAME"] + ":" + f["APPLY_SUM"]);
+        Assert.Equal(new[] { "卡付:200", "现金:100" }, terms.OrderBy(x => x, StringComparer.Ordinal).Reverse());
+        Assert.Equal(("1", qkd.id.ToString()), (Str(Row($"select k2_flag from contract_requestpay where requestpay_id = {rq}")["K2_FLAG"]),
+            (string)Row($"select processid from contract_requestpay where requestpay_id = {rq}")["PROCESSID"]));
 
         int c = NewContract(s, "C" + u, 300);
         var r = Soap.Call(E, "ApprovalByHYGH", ("strID", c), ("user_id", s.user), ("menu_type", "0"), ("subType", "HT"));
@@ -120,7 +138,7 @@ public class EcWorkflowTests
     public void J80_Receive_EC_approval_callbacks()
     {
         string u = U();
-        var s = Setup(u, "N" + u);
+        var s = Setup(u, "N" + u, "1");
         int a = NewContract(s, "A" + u, 1000), b = NewContract(s, "B" + u, 500);
         Start("HT", "contract_info", "contract_id", a);
         Start("HT", "contract_info", "contract_id", b);
@@ -129,6 +147,10 @@ public class EcWorkflowTests
         var ra = Row($"select k2_flag, k2_time from contract_info where contract_id = {a}");
         Assert.Equal(("2", 14), (Str(ra["K2_FLAG"]), ((string)ra["K2_TIME"]).Length));
         Assert.Equal(new[] { "0", "0" }, Row($"select k2_flag, gh_flag from contract_info where contract_id = {b}").Values.Select(Str));
+        var ncc = Calls("NCC").Where(c => c.op == "RE_OA_HTH").Select(c => c.payload.GetProperty("data")).ToList();   // the project pays through NCC
+        var pushed = ncc.Last(d => P(d, "code") == "HT-A" + u);
+        Assert.Equal(("A" + u, "1000.00", "Y"), (P(pushed, "name"), P(pushed, "htje"), P(pushed, "flag")));
+        Assert.DoesNotContain(ncc, d => P(d, "code") == "HT-B" + u);
 
         var letters = NewLetters(s, u, a, b);
         string files = "<r><qrzt>ok</qrzt><nbqrfjbt><filename>a.pdf</filename><fileurl>/f/a.pdf</fileurl></nbqrfjbt><nbqrfjbt><filename>b;|.pdf</filename><fileurl>/f/b.pdf</fileurl></nbqrfjbt></r>";
