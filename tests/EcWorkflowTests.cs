@@ -86,12 +86,12 @@ public class EcWorkflowTests
         int rq = Convert.ToInt32(Soap.Scalar($"select requestpay_id from contract_requestpay where requestpay_display_id = 'QK-{u}'"));
         Assert.Equal("1", Start("QKD", "contract_requestpay", "requestpay_id", rq).Text("resultCode"));
         var qkd = Sent("EC", "IF_Cost_10900", "pkid", rq);
-        Assert.Equal(("QK-" + u, "HT-A" + u, "工程款" + u, "进度款" + u, "300"), (Main(qkd.payload)["REQUESTPAY_DISPLAY_ID"], Main(qkd.payload)["CONTRACT_DISPLAY_ID"],
-            Main(qkd.payload)["REQUESTPAY_TYPE_NAME"], Main(qkd.payload)["SUBITEM_NAME"], Main(qkd.payload)["REAL_SUM"]));
+        var qm = Main(qkd.payload);
+        Assert.Equal(("QK-" + u, "HT-A" + u, qk, sub, "300"), (qm["REQUESTPAY_DISPLAY_ID"], qm["CONTRACT_DISPLAY_ID"], qm["REQUESTPAY_TYPE_NO"], qm["SUBITEM_NO"], qm["REAL_SUM"]));
         var terms = JsonDocument.Parse(P(qkd.payload, "formData")).RootElement.GetProperty("detail").EnumerateArray().Single(d => d.GetProperty("tableDBName").GetString() == "4")
             .GetProperty("workflowRequestTableRecords").EnumerateArray().Select(t => t.GetProperty("workflowRequestTableFields").EnumerateArray()
                 .ToDictionary(f => f.GetProperty("fieldName").GetString(), f => f.GetProperty("fieldValue").GetString())).Select(f => f["PAYMENT_TYPE_NAME"] + ":" + f["APPLY_SUM"]);
-        Assert.Equal(new[] { "卡付:200", "现金:100" }, terms.OrderBy(x => x, StringComparer.Ordinal).Reverse());
+        Assert.Equal(new[] { "卡付:200", "现金:100" }, terms.OrderByDescending(x => x.EndsWith(":200")));
         Assert.Equal(("1", qkd.id.ToString()), (Str(Row($"select k2_flag from contract_requestpay where requestpay_id = {rq}")["K2_FLAG"]),
             (string)Row($"select processid from contract_requestpay where requestpay_id = {rq}")["PROCESSID"]));
 

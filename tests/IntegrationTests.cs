@@ -32,12 +32,14 @@ public class IntegrationTests
         Id(Soap.Call("BASService", "UpdateSUPPLY", ("entity", F(("SUPPLY_ID", 0), ("SUPPLY_NAME", "S" + u), ("SUPPLY_SAP_ID", "SAP" + u)))));
 
     static readonly (string, object)[] None = new (string, object)[0];
+    /// <summary>The fields with the given ones put in place (a field that comes twice is read the first time), the others appended.</summary>
+    static (string, object)[] With((string, object)[] fields, (string, object)[] more) =>
+        fields.Select(f => more.Any(m => m.Item1 == f.Item1) ? more.First(m => m.Item1 == f.Item1) : f).Concat(more.Where(m => !fields.Any(f => f.Item1 == m.Item1))).ToArray();
+
     static int NewContract(int co, int obj, int user, string name, params (string, object)[] more) =>
-        Id(Soap.Call("CONTRACTService", "UpdateINFO", ("infoEntity", F(("CONTRACT_ID", 0), ("CONTRACT_DISPLAY_ID", "HT-" + name), ("OBJ_ID", obj), ("COMPANY_ID", co),
+        Id(Soap.Call("CONTRACTService", "UpdateINFO", ("infoEntity", With(F(("CONTRACT_ID", 0), ("CONTRACT_DISPLAY_ID", "HT-" + name), ("OBJ_ID", obj), ("COMPANY_ID", co),
             ("CONTRACT_NAME", name), ("CONTRACT_TYPE", "1"), ("CONTRACT_SUB_TYPE", "1"), ("ISMAIN", "1"), ("NO_CONTRACT_FLAG", "0"), ("CONTRACT_SUM", 1000),
-            ("USABLE_SUM", 1000), ("CONTRACT_DATE", "20260105"), ("K2_FLAG", "0"), ("OPER_ID", user)).Select(f => more.FirstOrDefault(m => m.Item1 == f.Item1) is var m && m.Item1 != null ? m : f)
-            .Concat(more.Where(m => m.Item1 is "ISPURCHASE" or "PARTNERB_UNIT")).ToArray()),
-            ("pay_planList", None), ("yzlxh_lst", None)));
+            ("USABLE_SUM", 1000), ("CONTRACT_DATE", "20260105"), ("K2_FLAG", "0"), ("OPER_ID", user)), more)), ("pay_planList", None), ("yzlxh_lst", None)));
 
     static JsonElement XbCost(int companyDisplay, string userNo, int obj, string name, double sum, double pay) =>
         Pub("xb_cost", ("str_JSON", Json(new
@@ -68,7 +70,18 @@ public class IntegrationTests
             Assert.Equal(r["OPER_ID"], r["ROPER"]);
         });
         Assert.Equal("GA" + u, rows[0]["C_GUID"]);
-    
+    }
+
+    [Fact]
+    public void J95_XB_requests_with_bad_json_or_an_unknown_company_or_user_are_refused()
+    {
+        string u = U(); int display = N();
+        int co = NewCompany(display.ToString()), obj = NewObj(co, "O" + u);
+        NewUser(u, co);
+        Assert.Equal(-1, Pub("xb_cost", ("str_JSON", "null")).GetProperty("code").GetInt32());
+        Assert.Equal(-1, XbCost(N(), "N" + u, obj, "A" + u, 10, 10).GetProperty("code").GetInt32());
+        Assert.Equal(-1, XbCost(display, "NO" + u, obj, "B" + u, 10, 10).GetProperty("code").GetInt32());
+        Assert.Empty(Soap.Rows($"select 1 from contract_info where obj_id = {obj}"));
     }
 
     [Fact]
@@ -82,7 +95,7 @@ public class IntegrationTests
         var r = Pub("GetInfoByPurChase", ("company_id", display.ToString()), ("pageIndex", "1"), ("pageSize", "10"), ("partnerB", "S" + u));
         Assert.Equal(0, r.GetProperty("error_code").GetInt32());
         var data = r.GetProperty("data").EnumerateArray().ToList();
-        Assert.Equal(new[] { a.ToString(), b.ToString(), "-9999", "-8888" }, data.Select(d => d.GetProperty("CONTRACT_ID").GetString()).OrderBy(x => x != a.ToString()).ThenBy(x => x != b.ToString()));
+        Same(new[] { a.ToString(), b.ToString(), "-9999", "-8888" }, data.Select(d => d.GetProperty("CONTRACT_ID").GetString()));
         var da = data.Single(d => d.GetProperty("CONTRACT_ID").GetString() == a.ToString());
         Assert.Equal(("HT-A" + u, "SAP" + u, supply + "|S" + u, "L" + u), (da.GetProperty("CONTRACT_DISPLAY_ID").GetString(), da.GetProperty("SUPPLY_SAP_ID").GetString(),
             da.GetProperty("PARTNERB_UNIT").GetString(), da.GetProperty("LOGIN_NAME").GetString()));
@@ -143,18 +156,6 @@ public class IntegrationTests
         Assert.StartsWith("Error:乙方", NccCost(co, obj, user, "SAP" + u, "NO" + u, "A" + u, 1).GetProperty("msg").GetString());
         Assert.Equal(-1, Pub("NCC_COST", ("str_json", "null")).GetProperty("code").GetInt32());
         Assert.Equal(0L, Soap.Scalar($"select count(*) from contract_info where obj_id = {obj}"));
-    }
-
-    [Fact]
-    public void J95_XB_requests_with_bad_json_or_an_unknown_company_or_user_are_refused()
-    {
-        string u = U(); int display = N();
-        int co = NewCompany(display.ToString()), obj = NewObj(co, "O" + u);
-        NewUser(u, co);
-        Assert.Equal(-1, Pub("xb_cost", ("str_JSON", "null")).GetProperty("code").GetInt32());
-        Assert.Equal(-1, XbCost(N(), "N" + u, obj, "A" + u, 10, 10).GetProperty("code").GetInt32());
-        Assert.Equal(-1, XbCost(display, "NO" + u, obj, "B" + u, 10, 10).GetProperty("code").GetInt32());
-        Assert.Empty(Soap.Rows($"select 1 from contract_info where obj_id = {obj}"));
     }
 
     static readonly string C = "CONTRACTService";
