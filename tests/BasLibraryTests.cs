@@ -194,12 +194,13 @@ public class BasLibraryTests
 
         int Cp(int id, string d, string name) => Id(Soap.Call(Bas, "UpdateCONTRACT_PLAN", ("entity", F(("PLAN_ID", id), ("PLAN_NAME", name), ("PLAN_DISPLAY_ID", d),
             ("OPER_ID", user), ("OPER_TIME", "20261210")))));
-        int c1 = Cp(0, "CP1" + s, "合约 " + s + " a"), c2 = Cp(0, "CP2" + s, "合约 " + s + " b");
-        Assert.Equal("CP2" + s, Item(Soap.Call(Bas, "GetCONTRACT_PLANList"), "CONTRACT_PLANEntity", "PLAN_ID", c2).Text("PLAN_DISPLAY_ID"));
+        string cp = R().ToString();   // contract-plan codes are numbers (MergeCONTRACT_PLAN numbers the next one max + 1)
+        int c1 = Cp(0, cp + "1", "合约 " + s + " a"), c2 = Cp(0, cp + "2", "合约 " + s + " b");
+        Assert.Equal(cp + "2", Item(Soap.Call(Bas, "GetCONTRACT_PLANList"), "CONTRACT_PLANEntity", "PLAN_ID", c2).Text("PLAN_DISPLAY_ID"));
         Assert.Equal(2, Items(Soap.Call(Bas, "GetCONTRACT_PLANListByParams", ("plan_name", "合约 " + s)), "CONTRACT_PLANEntity").Count);
         Assert.Equal(c1.ToString(), Soap.Call(Bas, "GetCONTRACT_PLANListByNAME", ("name", "合约 " + s + " a")).Text("PLAN_ID"));
-        Assert.Equal("CP1" + s, Soap.Call(Bas, "GetCONTRACT_PLANByID", ("plan_id", c1)).Text("PLAN_DISPLAY_ID"));
-        Assert.Equal(c2, Cp(c2, "CP2" + s, "renamed"));
+        Assert.Equal(cp + "1", Soap.Call(Bas, "GetCONTRACT_PLANByID", ("plan_id", c1)).Text("PLAN_DISPLAY_ID"));
+        Assert.Equal(c2, Cp(c2, cp + "2", "renamed"));
         Assert.Equal("renamed", Col($"select plan_name from bas_contract_plan where plan_id = {c2}"));
         Assert.Equal("1", Soap.Call(Bas, "RemoveCONTRACT_PLAN", ("plan_id", c2)).Text("resultCode"));
         Assert.Equal(1m, Col($"select delete_flag from bas_contract_plan where plan_id = {c2}"));
@@ -209,7 +210,7 @@ public class BasLibraryTests
     public void J18_Plan_codes_are_unique_used_plans_stay_and_import_replaces_the_contract_plan_library()
     {
         string s = U();
-        var e = F(("PLAN_ID", 0), ("PLAN_NAME", "n"), ("PLAN_DISPLAY_ID", "CPd" + s), ("OPER_ID", Oper.Value));
+        var e = F(("PLAN_ID", 0), ("PLAN_NAME", "n"), ("PLAN_DISPLAY_ID", R().ToString()), ("OPER_ID", Oper.Value));
         int old = Id(Soap.Call(Bas, "UpdateCONTRACT_PLAN", ("entity", e)));
         var dup = Soap.Call(Bas, "UpdateCONTRACT_PLAN", ("entity", e));
         Assert.Equal(("0", "合约规划编码已存在。"), (dup.Text("resultCode"), dup.Text("resultMsg")));
@@ -221,9 +222,10 @@ public class BasLibraryTests
         Assert.Equal(("0", "合约规划已被引用，不能删除"), (refused.Text("resultCode"), refused.Text("resultMsg")));
         Assert.Equal(0m, Col($"select delete_flag from bas_plan where plan_id = {used}"));
 
-        var r = Soap.Call(Bas, "ImportCONTRACT_PLAN", ("list", new[] { "CPi1", "CPi2" }.Select(d => ("CONTRACT_PLANEntity", (object)F(("PLAN_NAME", d + " name"), ("PLAN_DISPLAY_ID", d + s), ("OPER_ID", Oper.Value)))).ToArray()));
+        string cp = R().ToString();
+        var r = Soap.Call(Bas, "ImportCONTRACT_PLAN", ("list", new[] { cp + "1", cp + "2" }.Select(d => ("CONTRACT_PLANEntity", (object)F(("PLAN_NAME", d + " name"), ("PLAN_DISPLAY_ID", d), ("OPER_ID", Oper.Value)))).ToArray()));
         Assert.Equal(("1", "导入成功"), (r.Text("resultCode"), r.Text("resultMsg")));
-        Assert.Equal(new[] { "CPi1" + s, "CPi2" + s }, Soap.Rows($"select plan_display_id from bas_contract_plan where plan_display_id like '%{s}' and delete_flag = 0 order by 1").Select(x => x["PLAN_DISPLAY_ID"]));
+        Assert.Equal(new[] { cp + "1", cp + "2" }, Soap.Rows($"select plan_display_id from bas_contract_plan where plan_display_id like '{cp}_' and delete_flag = 0 order by 1").Select(x => x["PLAN_DISPLAY_ID"]));
         Assert.Equal(1m, Col($"select delete_flag from bas_contract_plan where plan_id = {old}"));
     }
 

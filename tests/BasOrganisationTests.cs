@@ -259,20 +259,22 @@ public class BasOrganisationTests
         Assert.Equal("1", Bas("RemoveROLE_USER", ("ids", rb.ToString())).Text("resultCode"));
         Assert.Null(Item(Bas("GetAllROLE_USERList"), "ROLE_USEREntity", "ID", rb));
 
+        // role types name contract types (HT) and non-contract types (WHT) by the numbers the program gives them
+        string MsType(string m, string name, string usable) => Bas(m, ("_entity", F(("NAME", name), ("USABLE_FLAG", usable), ("MANAGEMENTSYSTEMID", "01")))).Text("resultData");
+        string ht = MsType("UpdateCONTROL_TYPE", "ctl" + u, "1"), off = MsType("UpdateCONTROL_TYPE", "off" + u, "0"), wht = MsType("UpdateNO_CONTRACT_TYPE", "fee" + u, "1");
         (string, object) Type(int user, string type, string flag) => ("ROLETYPEEntity2", F(("ROLE_ID", 0), ("ROLE_TYPE", type), ("USER_ID", user), ("TYPE_FLAG", flag)));
-        Assert.Equal("1", Bas("UpdateRoleType", ("lst", F(Type(a, "HT", "X" + u), Type(a, "WHT", "Y" + u)))).Text("resultCode"));
-        Assert.Equal("1", Bas("UpdateRoleType", ("lst", F(Type(b, "HT", "X" + u)))).Text("resultCode"));
-        var users = Items(Bas("GetRoleTypeUserLst", ("type_no", "HT-X" + u)), "ROLETYPEEntity2");
+        Assert.Equal("1", Bas("UpdateRoleType", ("lst", F(Type(a, "HT", ht), Type(a, "WHT", wht)))).Text("resultCode"));
+        Assert.Equal("1", Bas("UpdateRoleType", ("lst", F(Type(b, "HT", ht)))).Text("resultCode"));
+        var users = Items(Bas("GetRoleTypeUserLst", ("type_no", "HT-" + ht)), "ROLETYPEEntity2");
         Assert.Equal(new[] { "a" + u, "b" + u }, users.Select(e => e.Element(Soap.Ns + "USER_NAME").Value).OrderBy(x => x));
         Assert.Equal("D" + u, users[0].Element(Soap.Ns + "DEPT_NAME").Value);
         Assert.Equal("1", Bas("DeleteRoleType", ("role_id", users.Single(e => e.Element(Soap.Ns + "USER_ID").Value == b.ToString()).Element(Soap.Ns + "ROLE_ID").Value)).Text("resultCode"));
-        Assert.Equal(new[] { "a" + u }, Items(Bas("GetRoleTypeUserLst", ("type_no", "HT-X" + u)), "ROLETYPEEntity2").Select(e => e.Element(Soap.Ns + "USER_NAME").Value));
-        Assert.Single(Items(Bas("GetRoleTypeUserLst", ("type_no", "WHT-Y" + u)), "ROLETYPEEntity2"));
-        Soap.Rows($"insert into bas_control_type (managementsystemid, type_no, type_name, usable_flag) values ('01', 'X{u}', 'ctl', 1), ('01', 'Z{u}', 'off', 0) returning 1");
+        Assert.Equal(new[] { "a" + u }, Items(Bas("GetRoleTypeUserLst", ("type_no", "HT-" + ht)), "ROLETYPEEntity2").Select(e => e.Element(Soap.Ns + "USER_NAME").Value));
+        Assert.Single(Items(Bas("GetRoleTypeUserLst", ("type_no", "WHT-" + wht)), "ROLETYPEEntity2"));
         var types = Bas("GetRoleType");
-        Assert.Equal(("HT", "X" + u + "|ctl", "1"), (Item(types, "ROLETYPEEntity", "TYPE_NO", "HT-X" + u).Element(Soap.Ns + "ROLE_TYPE").Value,
-            Item(types, "ROLETYPEEntity", "TYPE_NO", "HT-X" + u).Element(Soap.Ns + "TYPE_NAME").Value, Item(types, "ROLETYPEEntity", "TYPE_NO", "HT-X" + u).Element(Soap.Ns + "PAR_ID").Value));
-        Assert.Null(Item(types, "ROLETYPEEntity", "TYPE_NO", "HT-Z" + u));
+        Assert.Equal(("HT", ht + "|ctl" + u, "1"), (Item(types, "ROLETYPEEntity", "TYPE_NO", "HT-" + ht).Element(Soap.Ns + "ROLE_TYPE").Value,
+            Item(types, "ROLETYPEEntity", "TYPE_NO", "HT-" + ht).Element(Soap.Ns + "TYPE_NAME").Value, Item(types, "ROLETYPEEntity", "TYPE_NO", "HT-" + ht).Element(Soap.Ns + "PAR_ID").Value));
+        Assert.Null(Item(types, "ROLETYPEEntity", "TYPE_NO", "HT-" + off));
     }
 
     [Fact]

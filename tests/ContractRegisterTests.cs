@@ -458,7 +458,7 @@ public class ContractRegisterTests
     {
         var c = Base.Value; var n = U();
         int account = Id(Soap.Call("BASService", "UpdateCOST_ACCOUNT", ("entity", F(("ACCOUNT_ID", 0), ("ACCOUNT_DISPLAY_ID", "K" + n), ("ACCOUNT_NAME", "科目" + n), ("ACCOUNT_PAR_ID", 0), ("OPER_ID", c.User)))));
-        int pa = Id(Soap.Call("PROService", "UpdateCONTRACT_PLAN_ACCOUNT", ("entity", F(("ID", 0), ("PCP_ID", 0), ("ACCOUNT_ID", account), ("OBJ_ID", c.Obj), ("OPER_ID", c.User), ("PLAN_SUM", 500), ("PLAN_ALL_SUM", 500)))));
+        int pa = Id(Soap.Call("PROService", "UpdateCONTRACT_PLAN_ACCOUNT", ("entity", F(("ID", 0), ("PCP_ID", 0), ("ACCOUNT_ID", account), ("OBJ_ID", c.Obj), ("OPER_ID", c.User), ("PLAN_SUM", 500)))));
         int contract = NewContract("HP" + n);
         (string, object) Line(double sum) => ("NEW_PLANEntity", F(("GLIDE_NO", "0"), ("PLAN_DETAIL_ID", pa.ToString()), ("PAR_ID", "0"), ("PLAN_TYPE", "hy"), ("CURR_PLAN_SUM", sum),
             ("EXCEPT_SUM", 0), ("OPER_ID", c.User.ToString()), ("SOURCE_FLAG", "0"), ("CONTRACT_ID", contract.ToString()), ("FT_Lst", None)));

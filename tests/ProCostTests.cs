@@ -352,9 +352,15 @@ public class ProCostTests
         Assert.Equal("1", Code(Soap.Call(S, "RemoveCONTRACT_PLAN_ACCOUNT", ("id", a2))));
         Assert.Single(Items(Soap.Call(S, "GetCONTRACT_PLAN_ACCOUNTByPCP_ID", ("pcp_id", p.Pcp)), "CONTRACT_PLAN_ACCOUNTEntity"));
 
-        // MergeCONTRACT_PLAN numbers the merged plan max(plan_display_id)+1 over the whole BAS_CONTRACT_PLAN table, so it can't be
-        // tested on a database shared with tests that give contract plans non-numeric codes (checked by hand on its own instance).
-        Assert.Equal("1", Code(Soap.Call(S, "RemoveCONTRACT_PLAN", ("id", pcp2))));
+        // merging both: a new library plan numbered max(plan_display_id) + 1 over the whole library takes over their accounts
+        var both = Items(Soap.Call(S, "GetCONTRACT_PLANByOID_DT", ("obj_id", p.Obj)), "CONTRACT_PLANEntity");
+        Assert.Equal("1", Code(Soap.Call(S, "MergeCONTRACT_PLAN", ("lst", both.Select(x => ("CONTRACT_PLANEntity", (object)F(("PCP_ID", x.Text("PCP_ID")), ("OBJ_ID", p.Obj), ("PLAN_NAME", x.Text("PLAN_NAME"))))).ToArray()))));
+        var merged = Soap.Rows($"select a.pcp_id, b.plan_id, b.plan_name, b.plan_display_id from pro_contract_plan a join bas_contract_plan b on b.plan_id = a.plan_id where a.obj_id = {p.Obj} and a.delete_flag = 0").Single();
+        Assert.Equal("合并：" + string.Join(",", both.Select(x => x.Text("PLAN_NAME"))), merged["PLAN_NAME"]);
+        Assert.Equal(decimal.Parse((string)Soap.Scalar($"select max(plan_display_id) from bas_contract_plan where plan_id <> {merged["PLAN_ID"]}")) + 1, decimal.Parse((string)merged["PLAN_DISPLAY_ID"]));
+        Assert.Equal(merged["PCP_ID"], Soap.Scalar($"select pcp_id from pro_contract_plan_account where id = {a1}"));
+        Assert.Equal("1", Code(Soap.Call(S, "RemoveCONTRACT_PLAN_ACCOUNT", ("id", a1))));
+        Assert.Equal("1", Code(Soap.Call(S, "RemoveCONTRACT_PLAN", ("id", merged["PCP_ID"]))));
     }
 
     /// <summary>A planning template (规划主表) with one planning item under each of the project's accounts; returns the item ids.</summary>

@@ -81,22 +81,26 @@ namespace CostSys.Common.DAL.COST
         }
 
         /// <summary>
-        /// 转移明细（含转出项目的合同规划金额）
+        /// 转移明细（含转入项目各合同在该合约规划科目上的当期计划金额）
         /// </summary>
         /// <param name="transfer_id"></param>
         /// <returns></returns>
         public DataTable GetFEE_TRANSFER_DETAILListBYFID1(int transfer_id)
         {
+            // 合同拆分（contract_plan，source_flag 0：contract_id 为合同）的 pro_plan_id 只在转入项目内指合约规划科目 ID
             string sql = string.Format(@"select a.transfer_detail_id,a.transfer_id,
                                                 a.yt_id account_id,y.yt_name account_name,y.yt_display_id account_display_id,
-                                                a.transfer_fee jzje,c.no_contract_flag,c.contract_display_id,c.contract_name,
+                                                a.transfer_fee jzje,g.no_contract_flag,g.contract_display_id,g.contract_name,
                                                 nvl(g.curr_plan_sum,0) curr_plan_sum
-                                         from t_fee_transfer_detail a,pro_contract_plan_account b,bas_yt_account y,
-                                              contract_plan g,contract_info c
-                                         where a.yt_id = b.id(+)
+                                         from t_fee_transfer_detail a,t_fee_transfer t,pro_contract_plan_account b,bas_yt_account y,
+                                              (select p.pro_plan_id,p.curr_plan_sum,c.obj_id,c.no_contract_flag,c.contract_display_id,c.contract_name
+                                                 from contract_plan p,contract_info c
+                                                where p.contract_id = c.contract_id and p.source_flag = '0' and p.delete_flag = '0' and c.delete_flag = '0') g
+                                         where a.transfer_id = t.transfer_id
+                                           and a.yt_id = b.id(+)
                                            and b.account_id = y.yt_id(+)
                                            and a.yt_id = g.pro_plan_id(+)
-                                           and g.contract_id = c.contract_id(+)
+                                           and t.in_obj_id = g.obj_id(+)
                                            and a.delete_flag = '0' and a.transfer_id = {0}
                                          order by a.transfer_detail_id", transfer_id);
             return new CommonDAL().GetDataSet(sql).Tables[0];
