@@ -1,9 +1,9 @@
-using CostSys.Common.Utility.Helper;
 using CostSys.DataAccess.Entities.CONTRACT;
 using Smark.Data;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using static CostSys.Common.DAL.DALHelper;
 
 namespace CostSys.Common.DAL.CONTRACT
 {
@@ -295,21 +295,17 @@ namespace CostSys.Common.DAL.CONTRACT
         /// <returns>新合同ID，失败 -1</returns>
         public int CopyInfo_HR(int contract_id, int oper_id)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
             string now = System.DateTime.Now.ToString("yyyyMMddHHmmss");
-            try
+            return DALTransaction.Run(t =>
             {
                 DataTable details = GetDETAIL_HRListByID(contract_id);
-                op.BeginTransaction();
                 int new_id = GetSequence();
                 string sql = string.Format(@"insert into contract_info_hr(contract_id, contract_display_id, obj_id, company_id, no_contract_flag, contract_name, contract_type,
                                                     contract_sub_type, partner_unit, contract_date, usable_sum, k2_flag, k2_time, oper_id, oper_time, delete_flag, ex1, ex2)
                                              select {0}, contract_display_id, obj_id, company_id, no_contract_flag, contract_name, contract_type,
                                                     contract_sub_type, partner_unit, contract_date, usable_sum, '0', '', {2}, '{3}', '0', ex1, ex2
                                              from contract_info_hr where contract_id = {1}", new_id, contract_id, oper_id, now);
-                OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                if (!string.IsNullOrEmpty(error)) return -1;
+                if (!t.Exec(sql)) return -1;
                 foreach (DataRow row in details.Rows)
                 {
                     sql = string.Format(@"insert into contract_detail_hr(contract_detail_id, contract_id, obj_id, company_id, partner_unit, partner_person, partner_card_no,
@@ -318,21 +314,10 @@ namespace CostSys.Common.DAL.CONTRACT
                                                  bank_account, pay_type, usable_sum, contract_date, {2}, '{3}', '0', partnerb_unit, pay_date, remark
                                           from contract_detail_hr where contract_detail_id = {4}",
                                           GetDETAILSequence(), new_id, oper_id, now, row["CONTRACT_DETAIL_ID"]);
-                    OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                    if (!string.IsNullOrEmpty(error)) return -1;
+                    if (!t.Exec(sql)) return -1;
                 }
                 return new_id;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+            });
         }
 
         private static string InfoSql()
@@ -345,11 +330,6 @@ namespace CostSys.Common.DAL.CONTRACT
         {
             return @"select a.*,b.obj_name,c.login_name oper_name from contract_detail_hr a,cost_obj b,bas_user c
                      where a.obj_id = b.obj_id(+) and a.oper_id = c.user_id(+) and a.delete_flag = '0'";
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

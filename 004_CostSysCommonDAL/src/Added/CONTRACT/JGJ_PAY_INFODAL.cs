@@ -1,5 +1,7 @@
 using System.Data;
 
+using static CostSys.Common.DAL.DALHelper;
+
 namespace CostSys.Common.DAL.CONTRACT
 {
     /// <summary>
@@ -66,11 +68,6 @@ namespace CostSys.Common.DAL.CONTRACT
                 }
             }
             return result.Length > 0 ? result : "0";
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

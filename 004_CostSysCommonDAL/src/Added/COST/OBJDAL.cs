@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
+using static CostSys.Common.DAL.DALHelper;
+
 namespace CostSys.Common.DAL.COST
 {
     /// <summary>
@@ -294,11 +296,6 @@ namespace CostSys.Common.DAL.COST
                                    where a.user_id = u.user_id and a.obj_id = c.obj_id
                                      and c.pay_company_id = d.supply_id(+) and c.company_id = e.company_id(+)
                                      and a.delete_flag = '0' and c.delete_flag = '0' and {0}", userCondition);
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -1,7 +1,7 @@
 using CostSys.Business.Entities.HOUSES;
-using CostSys.Common.Utility.Helper;
 using System.Collections.Generic;
 using System.Data;
+using static CostSys.Common.DAL.DALHelper;
 
 namespace CostSys.Common.DAL.HOUSES
 {
@@ -32,9 +32,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetHOUSES_CHANGEByHOUSES_ID(int houses_id)
         {
-            string strSql = string.Format(@"select * From houses_change
-                                            where delete_flag = 0 and old_houses_id = {0} order by change_id desc", houses_id);
-            return new CommonDAL().GetDataSet(strSql).Tables[0];
+            return HOUSES_RECORDDAL.GetByHOUSES_ID("houses_change", "old_houses_id", houses_id, "change_id desc");
         }
 
         /// <summary>
@@ -47,33 +45,19 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public int CreateHOUSES_CHANGE(HOUSES_CHANGEEntity model, SUBSCRIPTIONEntity subEntity, List<HOUSES_CLIENTEntity> list, List<HOUSES_DISCOUNTEntity> zklist)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
-            try
+            return DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
-                string str1 = string.Format(@"insert into houses_change(change_id, old_houses_id, houses_id, delete_flag, oper_id, oper_time, k2_flag, k2_time, remark)
-                                              values({0}, {1}, {2}, '0', {3}, '{4}', '0', '', '{5}')",
-                                              GetSequence(), model.OLD_HOUSES_ID, model.HOUSES_ID, model.OPER_ID, SUBSCRIPTIONDAL.EscapeSqlText(model.OPER_TIME), SUBSCRIPTIONDAL.EscapeSqlText(model.REMARK));
-                SUBSCRIPTIONDAL.Exec(op, str1, ref error);
+                t.Exec(string.Format(@"insert into houses_change(change_id, old_houses_id, houses_id, delete_flag, oper_id, oper_time, k2_flag, k2_time, remark)
+                                       values({0}, {1}, {2}, '0', {3}, '{4}', '0', '', '{5}')",
+                                       GetSequence(), model.OLD_HOUSES_ID, model.HOUSES_ID, model.OPER_ID, EscapeSqlText(model.OPER_TIME), EscapeSqlText(model.REMARK)));
                 if (subEntity != null)
                 {
                     subEntity.HOUSES_ID = model.HOUSES_ID;
-                    SUBSCRIPTIONDAL.Exec(op, SUBSCRIPTIONDAL.InsertSql(new SUBSCRIPTIONDAL().GetSequence(), subEntity), ref error);
+                    t.Exec(SUBSCRIPTIONDAL.InsertSql(new SUBSCRIPTIONDAL().GetSequence(), subEntity));
                 }
-                SUBSCRIPTIONDAL.SaveCLIENT_DISCOUNT(op, model.HOUSES_ID, list, zklist, ref error);
-                return string.IsNullOrEmpty(error) ? 1 : -1;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+                HOUSES_RECORDDAL.SaveCLIENT_DISCOUNT(t, model.HOUSES_ID, list, zklist);
+                return 1;
+            });
         }
 
         /// <summary>
@@ -85,9 +69,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public int ApprovalHOUSES_CHANGEByID(int id, string k2_flag, string k2_time)
         {
-            string strSql = string.Format("update houses_change set k2_flag = '{1}', k2_time = '{2}' where delete_flag = 0 and old_houses_id = {0}",
-                                          id, SUBSCRIPTIONDAL.EscapeSqlText(k2_flag), SUBSCRIPTIONDAL.EscapeSqlText(k2_time));
-            return new CommonDAL().ExeSQLOperate(strSql);
+            return HOUSES_RECORDDAL.Approval("houses_change", "old_houses_id", id, k2_flag, k2_time);
         }
 
         /// <summary>
@@ -99,15 +81,11 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public int ApprovalHOUSES_CHANGEByID2(int id, string k2_flag, string k2_time)
         {
-            int ret = ApprovalHOUSES_CHANGEByID(id, k2_flag, k2_time);
-            if (k2_flag == "2")
-            {
-                new CommonDAL().ExeSQLOperate(string.Format("update houses_subscription set delete_flag = '1' where houses_id = {0}", id));
-                new CommonDAL().ExeSQLOperate(string.Format("update bas_houses set status = '0' where houses_id = {0}", id));
-                new CommonDAL().ExeSQLOperate(string.Format(@"update bas_houses set status = '4'
-                                                              where houses_id in (select houses_id from houses_change where delete_flag = 0 and old_houses_id = {0})", id));
-            }
-            return ret;
+            return HOUSES_RECORDDAL.Approval("houses_change", "old_houses_id", id, k2_flag, k2_time,
+                                             "update houses_subscription set delete_flag = '1' where houses_id = {0}",
+                                             "update bas_houses set status = '0' where houses_id = {0}",
+                                             @"update bas_houses set status = '4'
+                                               where houses_id in (select houses_id from houses_change where delete_flag = 0 and old_houses_id = {0})");
         }
 
         /// <summary>
@@ -119,14 +97,9 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GETHOUSES_CHANGELIST(string obj_id, string balcony_id, string room_no)
         {
-            string strSql = string.Format(@"select a.change_id,a.old_houses_id,a.houses_id,a.oper_time,a.k2_flag,a.k2_time,a.remark,
-                                                   b.room_no old_room_no,b.houses_type old_houses_type,c.balcony_name old_balcony_name,b.total_price old_total_price
-                                            From houses_change a,bas_houses b,bas_balcony c
-                                            where a.old_houses_id = b.houses_id and b.balcony_id = c.balcony_id
-                                                and a.delete_flag = 0 and b.obj_id = '{0}'", SUBSCRIPTIONDAL.EscapeSqlText(obj_id));
-            strSql += SUBSCRIPTIONDAL.HousesFilter(balcony_id, room_no);
-            strSql += " order by a.change_id desc";
-            return new CommonDAL().GetDataSet(strSql).Tables[0];
+            return HOUSES_RECORDDAL.GetLIST(@"a.change_id,a.old_houses_id,a.houses_id,a.oper_time,a.k2_flag,a.k2_time,a.remark,
+                                              b.room_no old_room_no,b.houses_type old_houses_type,c.balcony_name old_balcony_name,b.total_price old_total_price",
+                                            "houses_change", "old_houses_id", obj_id, balcony_id, room_no, "a.change_id desc");
         }
     }
 }

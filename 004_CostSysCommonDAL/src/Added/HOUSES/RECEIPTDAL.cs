@@ -1,7 +1,7 @@
 using CostSys.Business.Entities.HOUSES;
-using CostSys.Common.Utility.Helper;
 using System.Collections.Generic;
 using System.Data;
+using static CostSys.Common.DAL.DALHelper;
 
 namespace CostSys.Common.DAL.HOUSES
 {
@@ -32,9 +32,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetReceiptByHOUSES_ID(int houses_id)
         {
-            string strSql = string.Format(@"select * From houses_receipt
-                                            where delete_flag = 0 and houses_id = {0} order by receipt_id", houses_id);
-            return new CommonDAL().GetDataSet(strSql).Tables[0];
+            return HOUSES_RECORDDAL.GetByHOUSES_ID("houses_receipt", "houses_id", houses_id, "receipt_id");
         }
 
         /// <summary>
@@ -46,14 +44,9 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GETRECEIPTLIST(string obj_id, string balcony_id, string room_no)
         {
-            string strSql = string.Format(@"select a.receipt_id,a.houses_id,a.receive_type,a.real_fee,a.receive_date,
-                                                   b.total_price,c.balcony_name,b.room_no,b.houses_type
-                                            From houses_receipt a,bas_houses b,bas_balcony c
-                                            where a.houses_id = b.houses_id and b.balcony_id = c.balcony_id
-                                                and a.delete_flag = 0 and b.obj_id = '{0}'", SUBSCRIPTIONDAL.EscapeSqlText(obj_id));
-            strSql += SUBSCRIPTIONDAL.HousesFilter(balcony_id, room_no);
-            strSql += " order by c.balcony_id,b.room_no,a.receipt_id";
-            return new CommonDAL().GetDataSet(strSql).Tables[0];
+            return HOUSES_RECORDDAL.GetLIST(@"a.receipt_id,a.houses_id,a.receive_type,a.real_fee,a.receive_date,
+                                              b.total_price,c.balcony_name,b.room_no,b.houses_type",
+                                            "houses_receipt", "houses_id", obj_id, balcony_id, room_no, "c.balcony_id,b.room_no,a.receipt_id");
         }
 
         /// <summary>
@@ -74,12 +67,9 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public int CreateRECEIPT_lst(List<RECEIPTEntity> list)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
-            int ret = 0;
-            try
+            return DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
+                int ret = 0;
                 foreach (RECEIPTEntity model in list)
                 {
                     int sign_id = 0;
@@ -88,25 +78,14 @@ namespace CostSys.Common.DAL.HOUSES
                     {
                         sign_id = System.Convert.ToInt32(dt.Rows[0]["SIGN_ID"]);
                     }
-                    SUBSCRIPTIONDAL.Exec(op, InsertSql(model, sign_id), ref error);
-                    if (!string.IsNullOrEmpty(error))
+                    if (!t.Exec(InsertSql(model, sign_id)))
                     {
                         return -1;
                     }
                     ret++;
                 }
                 return ret;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+            });
         }
 
         private string InsertSql(RECEIPTEntity model, int sign_id)
@@ -114,9 +93,9 @@ namespace CostSys.Common.DAL.HOUSES
             return string.Format(@"insert into houses_receipt(receipt_id, sign_id, houses_id, receive_type, deposit_fee, first_payment_fee, mortgage_fee,
                                           tail_fee, receivable_fee, real_fee, receive_date, delete_flag, oper_id, oper_time)
                                    values({0}, {1}, {2}, '{3}', {4}, {5}, {6}, {7}, {8}, {9}, '{10}', '0', {11}, '{12}')",
-                                   GetSequence(), sign_id, model.HOUSES_ID, SUBSCRIPTIONDAL.EscapeSqlText(model.RECEIVE_TYPE), model.DEPOSIT_FEE,
+                                   GetSequence(), sign_id, model.HOUSES_ID, EscapeSqlText(model.RECEIVE_TYPE), model.DEPOSIT_FEE,
                                    model.FIRST_PAYMENT_FEE, model.MORTGAGE_FEE, model.TAIL_FEE, model.RECEIVABLE_FEE, model.REAL_FEE,
-                                   SUBSCRIPTIONDAL.EscapeSqlText(model.RECEIVE_DATE), model.OPER_ID, SUBSCRIPTIONDAL.EscapeSqlText(model.OPER_TIME));
+                                   EscapeSqlText(model.RECEIVE_DATE), model.OPER_ID, EscapeSqlText(model.OPER_TIME));
         }
     }
 }

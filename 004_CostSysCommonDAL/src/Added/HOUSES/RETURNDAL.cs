@@ -1,5 +1,6 @@
 using CostSys.Business.Entities.HOUSES;
 using System.Data;
+using static CostSys.Common.DAL.DALHelper;
 
 namespace CostSys.Common.DAL.HOUSES
 {
@@ -30,9 +31,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetRETURNByHOUSES_ID(int houses_id)
         {
-            string strSql = string.Format(@"select * From houses_return
-                                            where delete_flag = 0 and houses_id = {0} order by return_id desc", houses_id);
-            return new CommonDAL().GetDataSet(strSql).Tables[0];
+            return HOUSES_RECORDDAL.GetByHOUSES_ID("houses_return", "houses_id", houses_id, "return_id desc");
         }
 
         /// <summary>
@@ -42,24 +41,11 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetRETURN_ECByHOUSES_ID(int houses_id)
         {
-            string strSql = string.Format(@"select a.receive_fee,
-                                                   a.return_fee,
-                                                   a.transfer_fee,
-                                                   a.refund_fee,
-                                                   a.remark,
-                                                   b.houses_name,
-                                                   b.room_no,
-                                                   b.houses_type,
-                                                   b.total_price,
-                                                   c.balcony_name,
-                                                   d.obj_display_id,
-                                                   d.obj_name,
-                                                   e.ec_display_id company_code
-                                            From houses_return a,bas_houses b,bas_balcony c,cost_obj d,bas_company e
-                                            where a.houses_id = b.houses_id and b.balcony_id = c.balcony_id
-                                                and b.obj_id = d.obj_id and d.company_id = e.company_id
-                                                and a.delete_flag = 0 and a.houses_id = {0}", houses_id);
-            return new CommonDAL().GetDataSet(strSql).Tables[0];
+            return HOUSES_RECORDDAL.GetECByHOUSES_ID(@"a.receive_fee,
+                                                     a.return_fee,
+                                                     a.transfer_fee,
+                                                     a.refund_fee,
+                                                     a.remark", "houses_return", houses_id);
         }
 
         /// <summary>
@@ -71,14 +57,9 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GETRETURNLIST(string obj_id, string balcony_id, string room_no)
         {
-            string strSql = string.Format(@"select a.return_id,a.houses_id,c.balcony_name,b.room_no,b.houses_type,b.total_price,
-                                                   a.refund_fee,a.remark,a.oper_time,a.k2_flag,a.k2_time
-                                            From houses_return a,bas_houses b,bas_balcony c
-                                            where a.houses_id = b.houses_id and b.balcony_id = c.balcony_id
-                                                and a.delete_flag = 0 and b.obj_id = '{0}'", SUBSCRIPTIONDAL.EscapeSqlText(obj_id));
-            strSql += SUBSCRIPTIONDAL.HousesFilter(balcony_id, room_no);
-            strSql += " order by c.balcony_id,b.room_no";
-            return new CommonDAL().GetDataSet(strSql).Tables[0];
+            return HOUSES_RECORDDAL.GetLIST(@"a.return_id,a.houses_id,c.balcony_name,b.room_no,b.houses_type,b.total_price,
+                                              a.refund_fee,a.remark,a.oper_time,a.k2_flag,a.k2_time",
+                                            "houses_return", "houses_id", obj_id, balcony_id, room_no, "c.balcony_id,b.room_no");
         }
 
         /// <summary>
@@ -92,7 +73,7 @@ namespace CostSys.Common.DAL.HOUSES
                                                    delete_flag, oper_id, oper_time, k2_flag, k2_time)
                                             values({0}, {1}, {2}, {3}, {4}, {5}, '{6}', '0', {7}, '{8}', '0', '')",
                                             GetSequence(), model.HOUSES_ID, model.RECEIVE_FEE, model.RETURN_FEE, model.TRANSFER_FEE, model.REFUND_FEE,
-                                            SUBSCRIPTIONDAL.EscapeSqlText(model.REMARK), model.OPER_ID, SUBSCRIPTIONDAL.EscapeSqlText(model.OPER_TIME));
+                                            EscapeSqlText(model.REMARK), model.OPER_ID, EscapeSqlText(model.OPER_TIME));
             return new CommonDAL().ExeSQLOperate(strSql);
         }
 
@@ -105,9 +86,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public int ApprovalRETURNByID(int id, string k2_flag, string k2_time)
         {
-            string strSql = string.Format("update houses_return set k2_flag = '{1}', k2_time = '{2}' where delete_flag = 0 and houses_id = {0}",
-                                          id, SUBSCRIPTIONDAL.EscapeSqlText(k2_flag), SUBSCRIPTIONDAL.EscapeSqlText(k2_time));
-            return new CommonDAL().ExeSQLOperate(strSql);
+            return HOUSES_RECORDDAL.Approval("houses_return", "houses_id", id, k2_flag, k2_time);
         }
 
         /// <summary>
@@ -119,14 +98,10 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public int ApprovalRETURNByID2(int id, string k2_flag, string k2_time)
         {
-            int ret = ApprovalRETURNByID(id, k2_flag, k2_time);
-            if (k2_flag == "2")
-            {
-                new CommonDAL().ExeSQLOperate(string.Format("update houses_subscription set delete_flag = '1' where houses_id = {0}", id));
-                new CommonDAL().ExeSQLOperate(string.Format("update houses_sign set delete_flag = '1' where houses_id = {0}", id));
-                new CommonDAL().ExeSQLOperate(string.Format("update bas_houses set status = '0' where houses_id = {0}", id));
-            }
-            return ret;
+            return HOUSES_RECORDDAL.Approval("houses_return", "houses_id", id, k2_flag, k2_time,
+                                             "update houses_subscription set delete_flag = '1' where houses_id = {0}",
+                                             "update houses_sign set delete_flag = '1' where houses_id = {0}",
+                                             "update bas_houses set status = '0' where houses_id = {0}");
         }
     }
 }

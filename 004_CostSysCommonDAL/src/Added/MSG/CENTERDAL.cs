@@ -3,6 +3,8 @@ using Smark.Data;
 using System.Collections.Generic;
 using System.Linq;
 
+using static CostSys.Common.DAL.DALHelper;
+
 namespace CostSys.Common.DAL.MSG
 {
     /// <summary>
@@ -128,11 +130,6 @@ namespace CostSys.Common.DAL.MSG
             {
                 o.DELETE_FLAG = "1";
             });
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -3,6 +3,7 @@ using CostSys.Common.Utility.Helper;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using static CostSys.Common.DAL.DALHelper;
 
 namespace CostSys.Common.DAL.PRO
 {
@@ -199,30 +200,16 @@ namespace CostSys.Common.DAL.PRO
         /// <returns></returns>
         public int InsertCOST_CONTRACT_PLAN(List<COST_CONTRACT_PLANEntity> lst)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
-            int ret = 0;
-            try
+            return DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
+                int ret = 0;
                 foreach (COST_CONTRACT_PLANEntity item in lst)
                 {
-                    OracleOperator.ExecuteNonQuery(op, InsertSql(item.OBJ_ID, item.PLAN_DETAIL_ID, item.PAR_ID, item.PLAN_FEE, item.OPER_ID), ref error);
-                    if (!string.IsNullOrEmpty(error)) return -1;
+                    if (!t.Exec(InsertSql(item.OBJ_ID, item.PLAN_DETAIL_ID, item.PAR_ID, item.PLAN_FEE, item.OPER_ID))) return -1;
                     ret++;
                 }
                 return ret;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+            });
         }
 
         /// <summary>
@@ -244,47 +231,19 @@ namespace CostSys.Common.DAL.PRO
         /// <returns></returns>
         public int CreateHYGHWH(int obj_id, List<HYGHWHEntity> lst)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
-            int ret = 0;
-            try
+            return SaveHYGHWH(obj_id, lst, (t, item) =>
             {
-                op.BeginTransaction();
-                foreach (HYGHWHEntity item in lst)
-                {
-                    if (item.TYPE == "hy")
-                    {
-                        string[] name = (item.PLAN_DETAIL_NAME ?? "").Split('|');
-                        int detail_id = GetSequence_Detail();
-                        string sql = string.Format(@"insert into bas_cost_contract_plan(plan_detail_id, plan_id, par_id, plan_detail_display_id, plan_detail_name,
-                                                            contract_type, type, delete_flag, oper_id, oper_time)
-                                                     select {0}, plan_id, {1}, '{2}', '{3}', '{4}', 'hy', '0', 0, '{5}'
-                                                     from bas_cost_contract_plan_main where statue = 0 and delete_flag = 0 and rownum = 1",
-                                                     detail_id, ToNumber(item.PAR_ID), EscapeSqlText(name[0]), EscapeSqlText(name.Length > 1 ? name[1] : name[0]),
-                                                     EscapeSqlText(item.CONTRACT_TYPE), System.DateTime.Now.ToString("yyyyMMddHHmmss"));
-                        OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                        if (!string.IsNullOrEmpty(error)) return -1;
-                        OracleOperator.ExecuteNonQuery(op, InsertSql(obj_id, detail_id, int.Parse(ToNumber(item.PAR_ID)), item.COST_SUM, 0), ref error);
-                    }
-                    else
-                    {
-                        OracleOperator.ExecuteNonQuery(op, ExceptSql(obj_id, item), ref error);
-                    }
-                    if (!string.IsNullOrEmpty(error)) return -1;
-                    ret++;
-                }
-                return ret;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+                string[] name = (item.PLAN_DETAIL_NAME ?? "").Split('|');
+                int detail_id = GetSequence_Detail();
+                string sql = string.Format(@"insert into bas_cost_contract_plan(plan_detail_id, plan_id, par_id, plan_detail_display_id, plan_detail_name,
+                                                    contract_type, type, delete_flag, oper_id, oper_time)
+                                             select {0}, plan_id, {1}, '{2}', '{3}', '{4}', 'hy', '0', 0, '{5}'
+                                             from bas_cost_contract_plan_main where statue = 0 and delete_flag = 0 and rownum = 1",
+                                             detail_id, ToNumber(item.PAR_ID), EscapeSqlText(name[0]), EscapeSqlText(name.Length > 1 ? name[1] : name[0]),
+                                             EscapeSqlText(item.CONTRACT_TYPE), System.DateTime.Now.ToString("yyyyMMddHHmmss"));
+                t.Exec(sql);
+                t.Exec(InsertSql(obj_id, detail_id, int.Parse(ToNumber(item.PAR_ID)), item.COST_SUM, 0));
+            });
         }
 
         /// <summary>
@@ -298,38 +257,23 @@ namespace CostSys.Common.DAL.PRO
         /// <returns></returns>
         public int UpdateHYGHWH(int obj_id, string plan_detail_id, string plan_name, CostSys.Business.Entities.BAS.COST_CONTRACT_PLANEntity plan, List<HYGHWHEntity> lst)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
-            int ret = 0;
-            try
+            return DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
+                int ret = 0;
                 if (plan != null)
                 {
                     string sql = string.Format("update bas_cost_contract_plan set plan_detail_display_id = '{1}', plan_detail_name = '{2}' where plan_detail_id = {0}",
                                                plan.PLAN_DETAIL_ID, EscapeSqlText(plan_detail_id), EscapeSqlText(plan_name));
-                    OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                    if (!string.IsNullOrEmpty(error)) return -1;
+                    if (!t.Exec(sql)) return -1;
                     ret++;
                 }
                 foreach (HYGHWHEntity item in lst)
                 {
-                    OracleOperator.ExecuteNonQuery(op, ExceptSql(obj_id, item), ref error);
-                    if (!string.IsNullOrEmpty(error)) return -1;
+                    if (!t.Exec(ExceptSql(obj_id, item))) return -1;
                     ret++;
                 }
                 return ret;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+            });
         }
 
         /// <summary>
@@ -342,40 +286,12 @@ namespace CostSys.Common.DAL.PRO
         /// <returns></returns>
         public int ImportHYGHWH(int obj_id, int plan_id, int oper_id, List<HYGHWHEntity> lst)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
-            int ret = 0;
-            try
+            return SaveHYGHWH(obj_id, lst, (t, item) =>
             {
-                op.BeginTransaction();
-                foreach (HYGHWHEntity item in lst)
-                {
-                    if (item.TYPE == "hy")
-                    {
-                        string sql = string.Format("update pro_cost_contract_plan set delete_flag = '1' where obj_id = {0} and plan_detail_id = {1}", obj_id, ToNumber(item.PLAN_DETAIL_ID));
-                        OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                        if (!string.IsNullOrEmpty(error)) return -1;
-                        OracleOperator.ExecuteNonQuery(op, InsertSql(obj_id, int.Parse(ToNumber(item.PLAN_DETAIL_ID)), int.Parse(ToNumber(item.PAR_ID)), item.COST_SUM, oper_id), ref error);
-                    }
-                    else
-                    {
-                        OracleOperator.ExecuteNonQuery(op, ExceptSql(obj_id, item), ref error);
-                    }
-                    if (!string.IsNullOrEmpty(error)) return -1;
-                    ret++;
-                }
-                return ret;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+                string sql = string.Format("update pro_cost_contract_plan set delete_flag = '1' where obj_id = {0} and plan_detail_id = {1}", obj_id, ToNumber(item.PLAN_DETAIL_ID));
+                t.Exec(sql);
+                t.Exec(InsertSql(obj_id, int.Parse(ToNumber(item.PLAN_DETAIL_ID)), int.Parse(ToNumber(item.PAR_ID)), item.COST_SUM, oper_id));
+            });
         }
 
         /// <summary>
@@ -388,28 +304,12 @@ namespace CostSys.Common.DAL.PRO
         /// <returns></returns>
         public int DeleteHYGHWH(int obj_id, int plan_detail_id, int account_id, double cost_sum)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
-            try
+            return DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
-                string sql = string.Format("update pro_cost_contract_plan set delete_flag = '1' where obj_id = {0} and plan_detail_id = {1}", obj_id, plan_detail_id);
-                OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                if (!string.IsNullOrEmpty(error)) return -1;
-                sql = string.Format("update pro_cost_target_detail set except_sum = nvl(except_sum,0) + {2} where obj_id = {0} and account_id = {1}", obj_id, account_id, cost_sum);
-                OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                return string.IsNullOrEmpty(error) ? 2 : -1;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+                t.Exec(string.Format("update pro_cost_contract_plan set delete_flag = '1' where obj_id = {0} and plan_detail_id = {1}", obj_id, plan_detail_id));
+                t.Exec(string.Format("update pro_cost_target_detail set except_sum = nvl(except_sum,0) + {2} where obj_id = {0} and account_id = {1}", obj_id, account_id, cost_sum));
+                return 2;
+            });
         }
 
         /// <summary>
@@ -437,6 +337,31 @@ namespace CostSys.Common.DAL.PRO
                 cur = lstCT.Where(p => p.PLAN_DETAIL_ID == par).FirstOrDefault();
             }
             return true;
+        }
+
+        /// <summary>
+        /// 逐行保存（一个事务）：hy 行由 saveHy 写入，km 行更新科目未规划余额；返回行数，失败 -1
+        /// </summary>
+        private static int SaveHYGHWH(int obj_id, List<HYGHWHEntity> lst, System.Action<DALTransaction, HYGHWHEntity> saveHy)
+        {
+            return DALTransaction.Run(t =>
+            {
+                int ret = 0;
+                foreach (HYGHWHEntity item in lst)
+                {
+                    if (item.TYPE == "hy")
+                    {
+                        saveHy(t, item);
+                    }
+                    else
+                    {
+                        t.Exec(ExceptSql(obj_id, item));
+                    }
+                    if (!string.IsNullOrEmpty(t.Error)) return -1;
+                    ret++;
+                }
+                return ret;
+            });
         }
 
         /// <summary>
@@ -479,17 +404,6 @@ namespace CostSys.Common.DAL.PRO
         {
             return string.Format("update pro_cost_target_detail set except_sum = {2} where obj_id = {0} and account_id = {1}",
                                  obj_id, ToNumber(item.PLAN_DETAIL_ID), item.EXCEPT_SUM);
-        }
-
-        private static string ToNumber(string value)
-        {
-            int number;
-            return int.TryParse(value, out number) ? number.ToString() : "0";
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

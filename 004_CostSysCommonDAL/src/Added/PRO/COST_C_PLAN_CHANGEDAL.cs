@@ -1,7 +1,7 @@
 using CostSys.Business.Entities.PRO;
-using CostSys.Common.Utility.Helper;
 using System.Collections.Generic;
 using System.Data;
+using static CostSys.Common.DAL.DALHelper;
 
 namespace CostSys.Common.DAL.PRO
 {
@@ -88,19 +88,15 @@ namespace CostSys.Common.DAL.PRO
         /// <returns>变更单ID，失败 -1</returns>
         public int InsertCOST_C_PLAN_CHANGE(COST_C_PLAN_CHANGEEntity entity, List<COST_C_PLAN_CHANGE_DETAILEntity> lst)
         {
-            OracleOperator op = new OracleOperator();
-            string error = "";
-            try
+            return DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
                 int change_id = GetSequence();
                 string sql = string.Format(@"insert into pro_cost_c_plan_change(change_id, change_display_id, obj_id, p_plan_id, plan_version, old_plan_fee, new_plan_fee,
                                                     oper_id, oper_time, k2_flag, k2_time, change_reason, delete_flag)
                                              values({0}, '{1}', {2}, {3}, '{4}', {5}, {6}, {7}, '{8}', '0', '', '{9}', '0')",
                                              change_id, EscapeSqlText(entity.CHANGE_DISPLAY_ID), entity.OBJ_ID, ToNumber(entity.P_PLAN_ID), EscapeSqlText(entity.PLAN_VERSION),
                                              entity.OLD_PLAN_FEE, entity.NEW_PLAN_FEE, entity.OPER_ID, EscapeSqlText(entity.OPER_TIME), EscapeSqlText(entity.CHANGE_REASON));
-                OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                if (!string.IsNullOrEmpty(error)) return -1;
+                if (!t.Exec(sql)) return -1;
                 foreach (COST_C_PLAN_CHANGE_DETAILEntity d in lst)
                 {
                     sql = string.Format(@"insert into pro_cost_c_plan_change_detail(change_detail_id, change_id, plan_detail_id, plan_detail_display_id, plan_detail_name,
@@ -109,32 +105,10 @@ namespace CostSys.Common.DAL.PRO
                                           GetSequence_DETAIL(), change_id, d.PLAN_DETAIL_ID, EscapeSqlText(d.PLAN_DETAIL_DISPLAY_ID), EscapeSqlText(d.PLAN_DETAIL_NAME),
                                           d.COST_SUM, d.EXCEPT_SUM, d.OLD_PLAN_FEE, d.NEW_PLAN_FEE, d.COST_ACTIVE, d.COST_CHANGE_FEE, EscapeSqlText(d.PLAN_TYPE),
                                           entity.OPER_ID, EscapeSqlText(entity.OPER_TIME), d.PAR_ID);
-                    OracleOperator.ExecuteNonQuery(op, sql, ref error);
-                    if (!string.IsNullOrEmpty(error)) return -1;
+                    if (!t.Exec(sql)) return -1;
                 }
                 return change_id;
-            }
-            catch (System.Exception ex)
-            {
-                error = ex.Message;
-                return -1;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(error)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
-        }
-
-        private static string ToNumber(string value)
-        {
-            int number;
-            return int.TryParse(value, out number) ? number.ToString() : "0";
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
+            });
         }
     }
 }

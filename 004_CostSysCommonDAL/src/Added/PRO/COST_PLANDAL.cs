@@ -1,5 +1,4 @@
 using CostSys.Business.Entities.BAS;
-using CostSys.Common.Utility.Helper;
 using CostSys.DataAccess.Entities.PRO;
 using Smark.Data;
 using System.Collections.Generic;
@@ -282,11 +281,8 @@ namespace CostSys.Common.DAL.PRO
         /// <param name="ErrMsg"></param>
         public void CreateCost_planByOID(int obj_id, List<YT_ACCOUNTEntity> list, int oper_id, ref string ErrMsg)
         {
-            OracleOperator op = new OracleOperator();
-            ErrMsg = "";
-            try
+            DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
                 foreach (YT_ACCOUNTEntity yt in list ?? new List<YT_ACCOUNTEntity>())
                 {
                     if (GetCOST_PLANByYTID(yt.YT_ID) != null) continue;
@@ -295,19 +291,10 @@ namespace CostSys.Common.DAL.PRO
                                                  values({0}, '0', {1}, 0, {2}, 0, {3}, 0, '', '0', '', {4}, '{5}', 0, 0, {6})",
                                                  GetSequence(), obj_id, yt.ACCOUNT_ID, yt.COST_SUM + yt.CHANGE_SUM, oper_id,
                                                  System.DateTime.Now.ToString("yyyyMMddHHmmss"), yt.YT_ID);
-                    OracleOperator.ExecuteNonQuery(op, sql, ref ErrMsg);
-                    if (!string.IsNullOrEmpty(ErrMsg)) break;
+                    if (!t.Exec(sql)) break;
                 }
-            }
-            catch (System.Exception ex)
-            {
-                ErrMsg = ex.Message;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(ErrMsg)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+                return 0;
+            }, out ErrMsg);
         }
 
         /// <summary>
