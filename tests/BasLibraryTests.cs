@@ -20,8 +20,9 @@ public class BasLibraryTests
     static (int id, string login) NewUser()
     {
         string s = U();
+        int co = Id(Soap.Call(Bas, "UpdateCOMPANY", ("entity", F(("COMPANY_ID", 0), ("COMPANY_NAME", "公司" + s), ("PARENT_ID", -1), ("DEPT_FLAG", "0"), ("COMPANY_DISPLAY_ID", "C" + s)))));
         int id = Id(Soap.Call(Bas, "UpdateUSER", ("entity", F(("USER_ID", 0), ("USER_NAME", "u" + s), ("LOGIN_NAME", "login " + s),
-            ("COMPANY_ID", 1), ("DEPT_ID", 1), ("OPER_ID", 0), ("PASSWORD", "x")))));
+            ("COMPANY_ID", co), ("DEPT_ID", 0), ("OPER_ID", 0), ("PASSWORD", "x")))));
         return (id, "login " + s);
     }
 

@@ -468,11 +468,15 @@ public class BasOrganisationTests
         Bas("SaveWARNING_CONDITION", ("entity", F(("CONDITION_ID", 0), ("CONDITION_TYPE", "1"), ("MANAGEMENTSYSTEM", "01"), ("CONDITION_NAME", "K" + u), ("OPER_ID", 0))),
             ("mxList", F(("WARNING_CONDITION_DETAILEntity", F(("CONDITION_LEVEL", "二级预警"), ("CONDITION", "合同终止日期-当前日期"), ("COMPARE", "等于"))))), ("jsList", F()));
         int detail = Convert.ToInt32(Soap.Scalar($"select d.condition_detail_id from warning_condition_detail d join warning_condition c on c.condition_id = d.condition_id where c.condition_name = 'K{u}'"));
-        int c1 = Convert.ToInt32(Soap.Scalar("select coalesce(max(contract_id), 0) + 100000 from contract_info")), w1 = Convert.ToInt32(Soap.Scalar("select coalesce(max(id), 0) + 1 from warning_contract"));
-        Soap.Rows($"insert into contract_info (contract_id, contract_display_id, contract_name, company_id, dept, enddate, delete_flag) values " +
-                  $"({c1}, 'HT{u}-1', 'first', {co}, 'cost', '2024-07-01', 0), ({c1 + 1}, 'HT{u}-2', 'second', {co}, 'cost', '20240801000000', 0) returning 1");
+        int user = NewUser("u" + u, co), obj = NewObj(co, "P" + u);
+        int Contract(string no, string name, string end) => Id(Soap.Call("CONTRACTService", "UpdateINFO", ("infoEntity", F(("CONTRACT_ID", 0), ("CONTRACT_DISPLAY_ID", "HT" + u + no),
+            ("CONTRACT_NAME", name), ("OBJ_ID", obj), ("COMPANY_ID", co), ("DEPT", "cost"), ("ENDDATE", end), ("NO_CONTRACT_FLAG", "0"), ("K2_FLAG", "0"), ("GH_FLAG", "0"), ("OPER_ID", user))),
+            ("pay_planList", F()), ("yzlxh_lst", F())));
+        int c1 = Contract("-1", "first", "2024-07-01"), c2 = Contract("-2", "second", "20240801000000");
+        // the warnings themselves come from the alert job outside the services
+        int w1 = Convert.ToInt32(Soap.Scalar("select coalesce(max(id), 0) + 1 from warning_contract"));
         Soap.Rows($"insert into warning_contract (id, contract_id, condition_detail_id, warning_content, warning_date, user_name, status, delete_flag) values " +
-                  $"({w1}, {c1}, {detail}, 'ends soon', '2024-06-01', 'alice', 0, 0), ({w1 + 1}, {c1 + 1}, {detail}, 'ends later', '2024-07-01', 'bob', 0, 0) returning 1");
+                  $"({w1}, {c1}, {detail}, 'ends soon', '2024-06-01', 'alice', 0, 0), ({w1 + 1}, {c2}, {detail}, 'ends later', '2024-07-01', 'bob', 0, 0) returning 1");
 
         XElement List(int status) => Bas("getWARNING_CONTRACTByParam", ("managementsystem", "01"), ("condition_type", "1"), ("company_name", "C" + u), ("condition_level", "2"),
             ("DateB", "2024-01-01"), ("DateE", "2024-12-31"), ("user_name", ""), ("contract_display_id", "HT" + u), ("contract_name", ""), ("status", status), ("login_user", ""));

@@ -206,7 +206,15 @@ public class CostReportTests
         var lines = Items(Soap.Call("COSTService", "GetFEE_TRANSFER_DETAILListBYFID", ("transfer_id", t)), "FEE_TRANSFERMID");
         Assert.Equal(new[] { $"{pa}:ytfa{u}:fa{u}:100.5", $"{pb}:ytfb{u}:fb{u}:200" },
             lines.Select(e => $"{F(e, "ACCOUNT_ID")}:{F(e, "ACCOUNT_NAME")}:{F(e, "ACCOUNT_P_NAME")}:{F(e, "JZJE")}"));
-        Assert.Equal(new[] { "100.5", "200" }, Items(Soap.Call("COSTService", "GetFEE_TRANSFER_DETAILListBYFID1", ("transfer_id", t)), "FEE_TRANSFERMID").Select(e => F(e, "JZJE")));
+        // with the current plan sum of each contract of the receiving project split onto the line's planning account
+        var none = new (string, object)[0];
+        int c = Id(Soap.Call("CONTRACTService", "UpdateINFO", ("infoEntity", new (string, object)[] { ("CONTRACT_DISPLAY_ID", "HT" + u), ("OBJ_ID", into), ("CONTRACT_NAME", "ht" + u),
+            ("CONTRACT_TYPE", "1"), ("NO_CONTRACT_FLAG", "0"), ("CONTRACT_SUM", 1000), ("K2_FLAG", "0"), ("GH_FLAG", "0"), ("OPER_ID", user) }), ("pay_planList", none), ("yzlxh_lst", none)));
+        Assert.Equal("1", Soap.Call("CONTRACTService", "UpdateHTPLAN", ("contract_id", c.ToString()), ("obj_id", into), ("list", new[] { ("NEW_PLANEntity", (object)new (string, object)[] {
+            ("GLIDE_NO", "0"), ("PLAN_DETAIL_ID", pa.ToString()), ("PAR_ID", "0"), ("PLAN_TYPE", "hy"), ("CURR_PLAN_SUM", 300), ("EXCEPT_SUM", 0), ("OPER_ID", user.ToString()),
+            ("SOURCE_FLAG", "0"), ("CONTRACT_ID", c.ToString()), ("FT_Lst", none) }) })).Text("resultCode"));
+        Assert.Equal(new[] { $"100.5:HT{u}:300", "200::0" }, Items(Soap.Call("COSTService", "GetFEE_TRANSFER_DETAILListBYFID1", ("transfer_id", t)), "FEE_TRANSFERMID")
+            .Select(e => $"{F(e, "JZJE")}:{F(e, "CONTRACT_DISPLAY_ID")}:{F(e, "CURR_PLAN_SUM")}"));
 
         Assert.Equal("1", Soap.Call("COSTService", "UpdateFEE_TRANSFER", ("transfer", Transfer(u, into, from, user, "e" + u, t)), ("detail_list", Details((pb, 50)))).Text("resultCode"));
         Assert.Equal("e" + u, Soap.Scalar($"select description from t_fee_transfer where transfer_id = {t}"));

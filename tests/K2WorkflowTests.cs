@@ -398,9 +398,17 @@ public class K2WorkflowTests
     {
         string u = U();
         var (user, obj, co) = Setup(u, objK2: "2");
-        int pcp = Id(Soap.Call("PROService", "UpdateCONTRACT_PLAN", ("entity", new (string, object)[] { ("OBJ_ID", obj), ("PLAN_ID", 1), ("OPER_ID", user) })));
+        // a contract plan over two standard accounts of the project (a project without property types plans on its standard accounts)
+        int Account(int a)
+        {
+            int acc = Id(Soap.Call("BASService", "UpdateCOST_ACCOUNT", ("entity", new (string, object)[] { ("ACCOUNT_DISPLAY_ID", "a" + a + u), ("ACCOUNT_NAME", "k2acc" + a + u), ("ACCOUNT_PAR_ID", 0), ("OPER_ID", user) })));
+            Assert.Equal("1", Soap.Call("PROService", "UpdateCOST_ACCOUNT", ("entity", new (string, object)[] { ("OBJ_ID", obj), ("ACCOUNT_ID", acc), ("OPER_ID", user) })).Text("resultCode"));
+            return acc;
+        }
+        int plan = Id(Soap.Call("BASService", "UpdateCONTRACT_PLAN", ("entity", new (string, object)[] { ("PLAN_NAME", "k2p" + u), ("PLAN_DISPLAY_ID", new Random().Next(100000, 999999).ToString()), ("OPER_ID", user) })));
+        int pcp = Id(Soap.Call("PROService", "UpdateCONTRACT_PLAN", ("entity", new (string, object)[] { ("OBJ_ID", obj), ("PLAN_ID", plan), ("OPER_ID", user) })));
         int[] accs = new[] { 1, 2 }.Select(a => Id(Soap.Call("PROService", "UpdateCONTRACT_PLAN_ACCOUNT", ("entity", new (string, object)[] {
-            ("PCP_ID", pcp), ("OBJ_ID", obj), ("ACCOUNT_ID", a), ("PLAN_ALL_SUM", 100 * a), ("OPER_ID", user), ("K2_FLAG", "0") })))).ToArray();
+            ("PCP_ID", pcp), ("OBJ_ID", obj), ("ACCOUNT_ID", Account(a)), ("OPER_ID", user), ("K2_FLAG", "0") })))).ToArray();
         (string, object)[] hygh = { ("tablename", "pro_contract_plan_account"), ("keyname", "obj_id"), ("keyvalue", obj) };
 
         Assert.Equal(new object[] { "1", "" }, Doc("ApprovalSubmitConfirm_HYGH", hygh));
