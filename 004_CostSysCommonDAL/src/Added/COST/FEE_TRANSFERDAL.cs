@@ -1,9 +1,9 @@
 using CostSys.Business.Entities.COST;
-using CostSys.Common.Utility.Helper;
 using CostSys.DataAccess.Entities.COST;
 using Smark.Data;
 using System.Collections.Generic;
 using System.Data;
+using static CostSys.Common.DAL.DALHelper;
 
 namespace CostSys.Common.DAL.COST
 {
@@ -198,35 +198,18 @@ namespace CostSys.Common.DAL.COST
         /// <param name="ErrMsg"></param>
         public void DeleteFEE_TRANSFER(int transfer_id, ref string ErrMsg)
         {
-            OracleOperator op = new OracleOperator();
-            ErrMsg = "";
-            try
+            DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
-                Exec(op, string.Format("update t_fee_transfer set delete_flag = '1' where transfer_id = {0}", transfer_id), ref ErrMsg);
-                if (string.IsNullOrEmpty(ErrMsg))
-                {
-                    Exec(op, string.Format("update t_fee_transfer_detail set delete_flag = '1' where transfer_id = {0}", transfer_id), ref ErrMsg);
-                }
-            }
-            catch (System.Exception ex)
-            {
-                ErrMsg = ex.Message;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(ErrMsg)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
+                if (t.Exec(string.Format("update t_fee_transfer set delete_flag = '1' where transfer_id = {0}", transfer_id)))
+                    t.Exec(string.Format("update t_fee_transfer_detail set delete_flag = '1' where transfer_id = {0}", transfer_id));
+                return 0;
+            }, out ErrMsg);
         }
 
         private void SaveFEE_TRANSFER(FEE_TRANSFEREntity transfer, List<FEE_TRANSFER_DETAILEntity> detail_list, bool isNew, ref string ErrMsg)
         {
-            OracleOperator op = new OracleOperator();
-            ErrMsg = "";
-            try
+            DALTransaction.Run(t =>
             {
-                op.BeginTransaction();
                 string sql;
                 if (isNew)
                 {
@@ -249,42 +232,18 @@ namespace CostSys.Common.DAL.COST
                                           EscapeSqlText(transfer.IN_OBJ_DISPLAY_ID), EscapeSqlText(transfer.IN_OBJ_DISPLAY_NAME),
                                           EscapeSqlText(transfer.OUT_OBJ_DISPLAY_ID), EscapeSqlText(transfer.OUT_OBJ_DISPLAY_NAME));
                 }
-                Exec(op, sql, ref ErrMsg);
-                Exec(op, string.Format("update t_fee_transfer_detail set delete_flag = '1' where transfer_id = {0}", transfer.TRANSFER_ID), ref ErrMsg);
+                t.Exec(sql);
+                t.Exec(string.Format("update t_fee_transfer_detail set delete_flag = '1' where transfer_id = {0}", transfer.TRANSFER_ID));
                 foreach (FEE_TRANSFER_DETAILEntity detail in detail_list ?? new List<FEE_TRANSFER_DETAILEntity>())
                 {
-                    if (!string.IsNullOrEmpty(ErrMsg)) break;
+                    if (!string.IsNullOrEmpty(t.Error)) break;
                     sql = string.Format(@"insert into t_fee_transfer_detail(transfer_detail_id, transfer_id, delete_flag, mid_account_id, yt_id, transfer_fee)
                                           values({0}, {1}, '0', {2}, {3}, {4})",
                                           GetSequence_DETAIL(), transfer.TRANSFER_ID, detail.MID_ACCOUNT_ID, detail.YT_ID, detail.TRANSFER_FEE);
-                    Exec(op, sql, ref ErrMsg);
+                    t.Exec(sql);
                 }
-            }
-            catch (System.Exception ex)
-            {
-                ErrMsg = ex.Message;
-            }
-            finally
-            {
-                if (string.IsNullOrEmpty(ErrMsg)) op.CommitTransaction(); else op.RollbackTransaction();
-                op.CloseConn();
-            }
-        }
-
-        /// <summary>
-        /// 执行语句（之前的语句出错则跳过）
-        /// </summary>
-        internal static void Exec(OracleOperator op, string sql, ref string error)
-        {
-            if (string.IsNullOrEmpty(error))
-            {
-                OracleOperator.ExecuteNonQuery(op, sql, ref error);
-            }
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
+                return 0;
+            }, out ErrMsg);
         }
     }
 }
