@@ -432,12 +432,15 @@ public class BasLibraryTests
         int supply = Id(Soap.Call(Bas, "UpdateSUPPLY", ("entity", F(("SUPPLY_ID", 0), ("SUPPLY_SAP_ID", "SAP" + s), ("SUPPLY_NAME", "供应商" + s), ("SUPPLY_TYPE", "1")))));
         int obj = NewObj(s, 1, "U" + s);
         // the bank accounts come from NC (no method of the program writes them)
-        Soap.Rows($"insert into bas_bank_info (account, banktype, unitcode, unitname) values ('A1{s}', '1', 'U{s}', '公司{s}'), ('A2{s}', '2', 'U{s}', '公司{s}'), ('A3{s}', '1', 'V{s}', '别的{s}')");
+        Soap.Rows($"insert into bas_bank_info (account, banktype, unitcode, unitname, bankdocname, accname) values ('A1{s}', '1', 'U{s}', '公司{s}', '农行', '户名A1'), ('A2{s}', '2', 'U{s}', '公司{s}', '中行', '户名A2'), ('A3{s}', '1', 'V{s}', '别的{s}', '招行', '户名A3')");
         Soap.Rows($"insert into bas_supplybankinfo (accname, bankname, banknum, banktype, supply_code, supply_name) values ('户名1', '工行', 'B1{s}', '1', 'SAP{s}', '供应商{s}'), ('户名2', '建行', 'B2{s}', '1', 'SAP{s}', '供应商{s}')");
 
         Assert.Equal(3, Items(Soap.Call(Bas, "getBankInfo"), "BANK_INFOEntity").Count(e => e.Text("ACCOUNT").EndsWith(s)));
         Assert.Equal(new[] { "A1" + s, "A2" + s }, Items(Soap.Call(Bas, "getBankInfoByOBJID", ("obj_id", obj)), "BANK_INFOEntity").Select(e => e.Text("ACCOUNT")).OrderBy(x => x));
         Assert.Equal(new[] { "A3" + s }, Items(Soap.Call(Bas, "getBankInfoByCID", ("company_name", "别的" + s)), "BANK_INFOEntity").Select(e => e.Text("ACCOUNT")));
+        Assert.Equal(new[] { ("农行", "户名A1"), ("中行", "户名A2") }, Items(Soap.Call(Bas, "getBankInfoByOBJID", ("obj_id", obj)), "BANK_INFOEntity").OrderBy(e => e.Text("ACCOUNT")).Select(e => (e.Text("BANKDOCNAME"), e.Text("ACCNAME"))));
+        var other = Soap.Call(Bas, "getBankInfoByCID", ("company_name", "别的" + s));
+        Assert.Equal(("招行", "户名A3"), (other.Text("BANKDOCNAME"), other.Text("ACCNAME")));
         var banks = Items(Soap.Call(Bas, "getSupplyBankInfo", ("supply_id", supply.ToString())), "BANK_INFOEntity").OrderBy(e => e.Text("ACCOUNT")).ToList();
         Assert.Equal(new[] { ("B1" + s, "工行", "户名1"), ("B2" + s, "建行", "户名2") }, banks.Select(e => (e.Text("ACCOUNT"), e.Text("BANKDOCNAME"), e.Text("ACCNAME"))));
         Assert.Equal("户名2", Soap.Call(Bas, "GetSupplyBankInfoByNUM", ("bankNum", "B2" + s), ("supplyID", supply.ToString())).Text("ACCNAME"));

@@ -61,7 +61,9 @@ create table bas_balcony_element (
   delete_flag numeric
 );
 create table bas_bank_info (
+  accname varchar,
   account varchar,
+  bankdocname varchar,
   banktype varchar,
   unitcode varchar,
   unitname varchar
