@@ -54,12 +54,12 @@ public class ProCostTests
     static XElement Import(string method, int obj, string version, params (string, object)[] lines) =>
         Soap.Call(S, method, ("entity", F(("TARGET_ID", 0), ("OBJ_ID", obj), ("VERSION_TYPE", version), ("K2_FLAG", "0"), ("OPER_ID", User), ("OPER_TIME", "20260105"), ("list", lines))));
 
-    /// <summary>A draft target (version 3) with lines for both accounts, then approved through UpdateCOST_TARGET.</summary>
-    static int ApprovedTarget((int Obj, int A, int B, string DA, string DB) p, double a, double b)
+    /// <summary>A draft target (version 3 unless told otherwise) with lines for both accounts, then approved through UpdateCOST_TARGET.</summary>
+    static int ApprovedTarget((int Obj, int A, int B, string DA, string DB) p, double a, double b, string version = "3")
     {
-        Import("ImportCOST_TARGET", p.Obj, "3", Line(p.DA, a), Line(p.DB, b));
-        int target = Int($"select target_id from pro_cost_target where obj_id = {p.Obj} and delete_flag = 0");
-        Id(Soap.Call(S, "UpdateCOST_TARGET", ("entity", F(("TARGET_ID", target), ("OBJ_ID", p.Obj), ("VERSION_TYPE", "3"), ("K2_FLAG", "2"), ("OPER_ID", User), ("OPER_TIME", "20260106")))));
+        Import("ImportCOST_TARGET", p.Obj, version, Line(p.DA, a), Line(p.DB, b));
+        int target = Int($"select target_id from pro_cost_target where obj_id = {p.Obj} and version_type = '{version}' and delete_flag = 0");
+        Id(Soap.Call(S, "UpdateCOST_TARGET", ("entity", F(("TARGET_ID", target), ("OBJ_ID", p.Obj), ("VERSION_TYPE", version), ("K2_FLAG", "2"), ("OPER_ID", User), ("OPER_TIME", "20260106")))));
         return target;
     }
 
@@ -424,6 +424,7 @@ public class ProCostTests
     public void J65_Manage_contract_planning_change_requests()
     {
         var p = Project();
+        ApprovedTarget(p, 70, 20, "1");
         ApprovedTarget(p, 100, 50);
         var t = Template(p);
         Soap.Call(S, "ImportHYGHWH", ("obj_id", p.Obj), ("plan_id", t.Main), ("oper_id", User), ("lst", new[] { Hy(p.A.ToString(), t.HyA.ToString(), "", 30, 0, "hy") }));

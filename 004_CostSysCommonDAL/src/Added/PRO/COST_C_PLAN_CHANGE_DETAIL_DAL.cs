@@ -36,7 +36,7 @@ namespace CostSys.Common.DAL.PRO
             string sql = string.Format(@"select t2.account_par_id par_id,t.account_id plan_detail_id,t2.account_display_id plan_detail_display_id,t2.account_name plan_detail_name,
                                                 t.cost_sum,t.except_sum,0 old_plan_fee,0 new_plan_fee,0 cost_active,0 cost_change_fee,'km' plan_type,'{0}' obj_id
                                          from pro_cost_target_detail t,pro_cost_target t1,bas_cost_account t2
-                                         where t.target_id = t1.target_id and t.account_id = t2.account_id and t1.delete_flag = 0 and t.obj_id = {0}
+                                         where t.target_id = t1.target_id and t.account_id = t2.account_id and t1.delete_flag = 0 and t1.version_type = '3' and t1.k2_flag = '2' and t.obj_id = {0}
                                          union all
                                          select t1.par_id,t.plan_detail_id,t1.plan_detail_display_id,t1.plan_detail_name,
                                                 t.plan_fee cost_sum,0 except_sum,t.plan_fee old_plan_fee,t.plan_fee new_plan_fee,
