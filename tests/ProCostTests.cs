@@ -245,6 +245,13 @@ public class ProCostTests
         var q = Planned();
         Assert.Equal("1", Code(Soap.Call(S, "UpdateCOST_PLANByID_new", ("obj_id", q.Obj), ("oper_id", User))));
         Assert.Equal(new[] { 6m, 4m }, Soap.Rows($"select plan_sum from pro_cost_plan where obj_id = {q.Obj} and delete_flag = 0 order by yt_id").Select(x => (decimal)x["PLAN_SUM"]).OrderByDescending(x => x).ToArray());
+
+        var o = Planned();
+        int t = Int($"select target_id from pro_cost_target where obj_id = {o.Obj} and delete_flag = 0");
+        Assert.Equal("1", Code(Soap.Call("K2Service", "UpdateK2_FlagByID", ("k2Type", "MBCB"), ("tablename", "pro_cost_target"), ("keyname", "target_id"), ("keyvalue", t.ToString()))));
+        Assert.Equal("true", Soap.Call("K2Service", "k2CallBackEntranceService", ("info", F(("pkid", t), ("MethodCode", "IFS_K2_Cost_02"), ("K2_Flag", "2"), ("K2_Time", "20260301120000")))).Value);
+        Assert.Single(Items(Soap.Call(S, "GetCOST_PLANByTID1", ("obj_id", o.Obj), ("account_id", o.A), ("target_id", t), ("yt_id", o.Yt1)), "COST_PLANEntity2"));
+        Assert.Equal("1", Code(Soap.Call(S, "UpdateCOST_PLANByID", ("obj_id", o.Obj))));
     }
 
     // Issue 8: reaches CostSys.Common.DAL.PRO.COST_PLAN_CHANGE_FLOWDAL (CreateCOST_PLAN_CHANGE_FLOW, GetCOST_PLAN_CHANGE_FLOWByOID, GetCOST_PLAN_CHANGE_FLOW_NEWByID, UpdateCOST_PLAN_CHANGE_FLOW, GetCOST_PLAN_CHANGE_FLOWByID, RemoveCOST_PLAN_CHANGE_FLOW, RemoveCOST_PLAN_CHANGE_FLOWByHID) through PROService.UpdateCOST_PLAN_CHANGE_HORT / GetCOST_PLAN_CHANGE_FLOWByOID / GetCOST_PLAN_CHANGE_FLOW_NEWByID / UpdateCOST_PLAN_CHANGE_FLOW / GetCOST_PLAN_CHANGE_FLOWByID / RemoveCOST_PLAN_CHANGE_FLOW / RemoveCOST_PLAN_CHANGE_HORT.

@@ -288,7 +288,7 @@ namespace CostSys.Common.DAL.PRO
                     if (GetCOST_PLANByYTID(yt.YT_ID) != null) continue;
                     string sql = string.Format(@"insert into pro_cost_plan(glide_no, delete_flag, obj_id, target_id, account_id, plan_id, plan_sum, expect_sum,
                                                         remark, k2_flag, k2_time, oper_id, oper_time, use_sum, active_sum, yt_id)
-                                                 values({0}, '0', {1}, 0, {2}, 0, {3}, 0, '', '0', '', {4}, '{5}', 0, 0, {6})",
+                                                 values({0}, '0', {1}, nvl((select max(target_id) from pro_cost_target where obj_id = {1} and delete_flag = '0' and k2_flag = '2'), 0), {2}, 0, {3}, 0, '', '0', '', {4}, '{5}', 0, 0, {6})",
                                                  GetSequence(), obj_id, yt.ACCOUNT_ID, yt.COST_SUM + yt.CHANGE_SUM, oper_id,
                                                  System.DateTime.Now.ToString("yyyyMMddHHmmss"), yt.YT_ID);
                     if (!t.Exec(sql)) break;
