@@ -442,6 +442,9 @@ public class K2WorkflowTests
         Assert.Contains("<startuserno>no" + u + "</startuserno>", xml);
         Assert.Contains("<companyno>co" + u + "</companyno><managementsystem>03</managementsystem>", xml);
         Assert.Contains("<withhold_display_id>k2w" + u + "</withhold_display_id>", xml);
+        // a second start of the same document is refused and nothing more reaches K2
+        Assert.Equal(new object[] { "0", "当前单据审核中或已审核。" }, Doc("UpdateK2_FlagByID", Args("KQD", "contract_withhold", "withhold_id", w)));
+        Assert.Single(Calls("K2"), c => c.op == "CostEntranceService" && c.payload.GetProperty("XmlInfo").GetString().Contains("<withhold_display_id>k2w" + u + "</withhold_display_id>"));
 
         Assert.Equal(new object[] { "1", "" }, Doc("UpdateK2_FlagByID", Args("BGLX", "contract_change", "contract_change_id", ch)));
         xml = K2Xml("IFS_Cost_K2_07", "<pkid>" + ch + "</pkid>");
@@ -451,6 +454,9 @@ public class K2WorkflowTests
 
         int w2 = Withhold(user, obj, c, "k2w2" + u, 78);
         Assert.Equal(new object[] { "0", "无此工作流！" }, Doc("UpdateK2_FlagByID", Args("XX", "contract_withhold", "withhold_id", w2)));
+        // once the first is approved another deduction of the table still starts
+        Assert.True(Callback("IFS_K2_Cost_10", w, "2"));
+        Assert.Equal(new object[] { "1", "" }, Doc("UpdateK2_FlagByID", Args("KQD", "contract_withhold", "withhold_id", w2)));
     }
 
     static bool Callback(string code, int pkid, string flag, string message = null) =>
