@@ -287,13 +287,15 @@ public class HousesSalesTests
 
         Assert.Equal("1", Call("UpdateRECEIPT", ("entity", new (string, object)[] {
             ("RECEIPT_ID", 0), ("HOUSES_ID", h1), ("RECEIVE_TYPE", "定金"), ("DEPOSIT_FEE", 50000), ("RECEIVABLE_FEE", 50000), ("REAL_FEE", 50000),
-            ("RECEIVE_DATE", "2026-03-02"), ("OPER_ID", user) })).Text("resultCode"));
+            ("RECEIVE_DATE", "2026-03-02"), ("STATUS", "1"), ("REMARK", "paid by card"), ("OPER_ID", user) })).Text("resultCode"));
         Assert.Equal("1", Call("UpdateRECEIPT_LST", ("lst", new (string, object)[] {
             ("RECEIPTEntity", new (string, object)[] { ("HOUSES_ID", h1), ("RECEIVE_TYPE", "首付"), ("FIRST_PAYMENT_FEE", 250000), ("REAL_FEE", 250000), ("RECEIVE_DATE", "2026-03-10"), ("OPER_ID", user) }),
             ("RECEIPTEntity", new (string, object)[] { ("HOUSES_ID", h2), ("RECEIVE_TYPE", "定金"), ("DEPOSIT_FEE", 30000), ("REAL_FEE", 30000), ("RECEIVE_DATE", "2026-03-11"), ("OPER_ID", user) }) })).Text("resultCode"));
 
         var got = Items(Call("GetRECEIPTByHOUSES_ID", ("houses_id", h1)), "RECEIPTEntity").ToList();
         Assert.Equal(new[] { "定金:50000:2026-03-02", "首付:250000:2026-03-10" }, got.Select(x => F(x, "RECEIVE_TYPE") + ":" + F(x, "REAL_FEE") + ":" + F(x, "RECEIVE_DATE")));
+        Assert.Equal(("1", "paid by card"), (F(got[0], "STATUS"), F(got[0], "REMARK")));
+        Assert.Equal(new[] { "定金:paid by card", "首付:" }, Items(Soap.Call(S, "GETRECEIPTLIST", ("obj_id", obj.ToString()), ("balcony_id", b.ToString()), ("room_no", "101")), "RECEIPTEntity_TZ").Select(x => F(x, "RECEIVE_TYPE") + ":" + F(x, "REMARK")));
         Assert.Equal(new object[] { sign, sign, 0 }, Soap.Rows($"select sign_id from houses_receipt where houses_id in ({h1}, {h2}) order by houses_id, receipt_id").Select(r => r["SIGN_ID"]));
         Assert.Equal(name + "-1-101", Items(Call("GetHOUSESByRECEIPT_ID", ("receipt_id", F(got[0], "RECEIPT_ID"))), "HOUSESEntity").Single().Text("HOUSES_NAME"));
     }

@@ -1396,7 +1396,9 @@ create table houses_receipt (
   oper_id integer,
   oper_time varchar,
   houses_id integer,
-  receive_date varchar
+  receive_date varchar,
+  status varchar,
+  remark varchar
 );
 create table houses_return (
   return_id integer primary key,

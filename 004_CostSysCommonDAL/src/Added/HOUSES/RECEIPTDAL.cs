@@ -44,7 +44,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GETRECEIPTLIST(string obj_id, string balcony_id, string room_no)
         {
-            return HOUSES_RECORDDAL.GetLIST(@"a.receipt_id,a.houses_id,a.receive_type,a.real_fee,a.receive_date,
+            return HOUSES_RECORDDAL.GetLIST(@"a.receipt_id,a.houses_id,a.receive_type,a.real_fee,a.receive_date,a.remark,
                                               b.total_price,c.balcony_name,b.room_no,b.houses_type",
                                             "houses_receipt", "houses_id", obj_id, balcony_id, room_no, "c.balcony_id,b.room_no,a.receipt_id");
         }
@@ -91,11 +91,11 @@ namespace CostSys.Common.DAL.HOUSES
         private string InsertSql(RECEIPTEntity model, int sign_id)
         {
             return string.Format(@"insert into houses_receipt(receipt_id, sign_id, houses_id, receive_type, deposit_fee, first_payment_fee, mortgage_fee,
-                                          tail_fee, receivable_fee, real_fee, receive_date, delete_flag, oper_id, oper_time)
-                                   values({0}, {1}, {2}, '{3}', {4}, {5}, {6}, {7}, {8}, {9}, '{10}', '0', {11}, '{12}')",
+                                          tail_fee, receivable_fee, real_fee, receive_date, delete_flag, oper_id, oper_time, status, remark)
+                                   values({0}, {1}, {2}, '{3}', {4}, {5}, {6}, {7}, {8}, {9}, '{10}', '0', {11}, '{12}', '{13}', '{14}')",
                                    GetSequence(), sign_id, model.HOUSES_ID, EscapeSqlText(model.RECEIVE_TYPE), model.DEPOSIT_FEE,
                                    model.FIRST_PAYMENT_FEE, model.MORTGAGE_FEE, model.TAIL_FEE, model.RECEIVABLE_FEE, model.REAL_FEE,
-                                   EscapeSqlText(model.RECEIVE_DATE), model.OPER_ID, EscapeSqlText(model.OPER_TIME));
+                                   EscapeSqlText(model.RECEIVE_DATE), model.OPER_ID, EscapeSqlText(model.OPER_TIME), EscapeSqlText(model.STATUS), EscapeSqlText(model.REMARK));
         }
     }
 }
