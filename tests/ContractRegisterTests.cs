@@ -261,6 +261,11 @@ public class ContractRegisterTests
         // the signature picture as bytes and back
         Soap.Call(S, "DoBase64ToByte", ("contact_id", ids[1].ToString()), ("img_src", "c2lnbg=="));
         Assert.Equal("\"c2lnbg==\"", Soap.Call(S, "DoByteToBase64", ("contact_id", ids[1].ToString())).Value);
+        // the project's letter list still reads a letter that holds a signature picture
+        var list = Soap.Call(S, "GetCONTACT_FLOWByOID", new (string, object)[] { ("obj_id", c.Obj), ("contract_change_id", "BG-" + n), ("user_id", c.User.ToString()) }
+            .Concat(Filters("contact_display_id", "contract_display_id", "remark", "wf_state", "nature")).ToArray());
+        Assert.Equal("1", list.Text("resultCode"));
+        Assert.Equal(ids.OrderBy(x => x).Select(x => x.ToString()), list.Descendants(Soap.Ns + "CONTACT_ID").Select(e => e.Value).OrderBy(x => int.Parse(x)));
     }
 
     /// <summary>A variation with its two contact letters (generated from its lines); returns (change id, letter ids by share, contract ids).</summary>

@@ -29,7 +29,7 @@ namespace CostSys.Business.Entities.CONTRACT
         public string ISREAD { get; set; }
         public string READ_TIME { get; set; }
         public string IMG_SRC { get; set; }
-        public string FILE_PATH { get; set; }
+        public byte[] FILE_PATH { get; set; }
         public int CHANGE_CONTRACT_ID { get; set; }
         public string JS_FLAG { get; set; }
         public string CHANGE_CONTRACT_DISPLAY_ID { get; set; }
