@@ -112,7 +112,7 @@ public class ContractRegisterTests
         Assert.Equal("1", Soap.Call(S, "RemovePLAN", ("glide_nos", l1.ToString())).Text("resultCode"));
         Assert.Equal(1m, Soap.Scalar($"select delete_flag from contract_plan where glide_no = {l1}"));
         Assert.Equal("1", Soap.Call(S, "RemovePLANByCID", ("contract_id", contract), ("source_flag", "0")).Text("resultCode"));
-        Assert.Equal(0L, Soap.Scalar($"select count(*) from contract_plan where contract_id = {contract} and delete_flag = 0"));
+        Assert.Equal(0L, Soap.Scalar($"select count(*) from contract_plan where contract_id = {contract} and source_flag = '0' and delete_flag = 0"));   // a contact letter's lines (source 1) may share the number
         Assert.Equal("1", Soap.Scalar($"select gh_flag from contract_info where contract_id = {contract}"));   // an approved contract goes back to planning
     }
 
@@ -473,7 +473,7 @@ public class ContractRegisterTests
         var line = Assert.Single(lines);
         Assert.Equal(("150", "K" + n + " 科目" + n, "500"), (line.Text("CURR_PLAN_SUM"), line.Text("PLAN_NAME"), line.Text("PLAN_SUM")));
         Assert.Equal("150", Soap.Call(S, "GetPLANByCID", ("contract_id", contract), ("source_flag", "0"), ("obj_id", c.Obj)).Text("CURR_PLAN_SUM"));
-        Assert.Equal(1L, Soap.Scalar($"select count(*) from contract_plan where contract_id = {contract}"));
+        Assert.Equal(1L, Soap.Scalar($"select count(*) from contract_plan where contract_id = {contract} and source_flag = '0'"));
     }
 
     /// <summary>An approved project with one property-type account (imported with its target cost) over a new standard account,
@@ -523,10 +523,10 @@ public class ContractRegisterTests
         var (planned, costPlan) = (Sum($"select plan_sum from pro_contract_plan_account where id = {pa}"), Sum($"select plan_sum from pro_cost_plan where yt_id = {ytId}"));
         Assert.Equal("1", Soap.Call(S, "UpdateHTPLAN", ("contract_id", contract.ToString()), ("obj_id", obj), ("list", new[] { ("NEW_PLANEntity", (object)F(("GLIDE_NO", "0"),
             ("PLAN_DETAIL_ID", pa.ToString()), ("PAR_ID", "0"), ("PLAN_TYPE", "hy"), ("CURR_PLAN_SUM", 120), ("EXCEPT_SUM", 0), ("OPER_ID", c.User.ToString()), ("SOURCE_FLAG", "0"), ("CONTRACT_ID", contract.ToString()), ("FT_Lst", None))) })).Text("resultCode"));
-        var old = Soap.Scalar($"select glide_no from contract_plan where contract_id = {contract} and delete_flag = 0");
+        var old = Soap.Scalar($"select glide_no from contract_plan where contract_id = {contract} and source_flag = '0' and delete_flag = 0");
         Assert.Equal("1", Soap.Call(S, "UpdatePLANByType", ("list", new[] { ("PLANEntity2", (object)F(("GLIDE_NO", 0), ("CONTRACT_ID", contract), ("PRO_PLAN_ID", pa),
             ("CURR_PLAN_SUM", 200), ("EXCEPT_SUM", 50), ("SOURCE_FLAG", "0"), ("OPER_ID", c.User), ("TYPE", "1"))) })).Text("resultCode"));
-        var lines = Soap.Rows($"select glide_no, curr_plan_sum from contract_plan where contract_id = {contract} and delete_flag = 0");
+        var lines = Soap.Rows($"select glide_no, curr_plan_sum from contract_plan where contract_id = {contract} and source_flag = '0' and delete_flag = 0");
         Assert.Equal(200m, Assert.Single(lines)["CURR_PLAN_SUM"]);
         Assert.NotEqual(old, lines[0]["GLIDE_NO"]);
         Assert.Equal((planned - 50, 50m), (Sum($"select plan_sum from pro_contract_plan_account where id = {pa}"), Sum($"select except_sum from pro_contract_plan_account where id = {pa}")));
