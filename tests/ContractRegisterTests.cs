@@ -496,8 +496,10 @@ public class ContractRegisterTests
     {
         var c = Base.Value; var n = U();
         var (obj, account, ytId, pa) = YtProject(n);
+        Soap.Scalar("select setval('s_contract_contact_flow', setval('s_contract_info', greatest(nextval('s_contract_info'), nextval('s_contract_contact_flow'))))");
         int contract = NewContract("OA" + n, ("OBJ_ID", obj));
         int letter = Id(Soap.Call(S, "UpdateCONTACT_FLOW", ("entity", F(("CONTACT_ID", 0), ("CONTACT_DISPLAY_ID", "OAL" + n), ("OBJ_ID", obj), ("CONTRACT_ID", contract), ("K2_FLAG", "0"), ("GH_FLAG", "0"), ("OPER_ID", c.User)))));
+        Assert.Equal(contract, letter);   // a contract and a letter with the same number keep their own plan lines
         void Plan(int id, string source, double sum) => Assert.Equal("1", Soap.Call(S, "UpdateHTPLAN", ("contract_id", id.ToString()), ("obj_id", obj), ("list", new[] { ("NEW_PLANEntity", (object)F(("GLIDE_NO", "0"),
             ("PLAN_DETAIL_ID", pa.ToString()), ("PAR_ID", "0"), ("PLAN_TYPE", "hy"), ("CURR_PLAN_SUM", sum), ("EXCEPT_SUM", 0), ("OPER_ID", c.User.ToString()), ("SOURCE_FLAG", source), ("CONTRACT_ID", id.ToString()), ("FT_Lst", None))) })).Text("resultCode"));
         Plan(contract, "0", 120); Plan(letter, "1", 30);

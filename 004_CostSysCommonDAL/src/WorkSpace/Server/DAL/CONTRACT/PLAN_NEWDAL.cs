@@ -68,6 +68,7 @@ namespace CostSys.Common.DAL.CONTRACT
                 oo.BeginTransaction();
 
                 string sql = string.Format(@"delete contract_plan where contract_id = {0}", ToSqlNumber(contract_id));
+                if (list.Count > 0) sql += string.Format(" and source_flag = '{0}'", ToSqlText(list[0].SOURCE_FLAG));
                 OracleOperator.ExecuteNonQuery(oo, sql, ref ex);
                 if (!string.IsNullOrEmpty(ex))
                 {
