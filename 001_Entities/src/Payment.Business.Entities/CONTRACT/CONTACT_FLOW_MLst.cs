@@ -49,6 +49,6 @@ namespace CostSys.Business.Entities.CONTRACT
         /// <summary>
         /// 用户信息
         /// </summary>
-        public List<CONTACT_FLOW_MLstList> resultData { get; set; }
+        public List<CONTACT_FLOW_MLstEntity> resultData { get; set; }
     }
 }
