@@ -1820,6 +1820,7 @@ namespace CostSys.BusinessService
                 }
                 else
                 {
+                    resultData = new HOUSES_CHANGEList();
                     resultData.resultCode = "0";
                 }
                 resultData.resultMsg = string.Empty;
