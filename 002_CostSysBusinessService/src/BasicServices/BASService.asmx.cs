@@ -559,7 +559,7 @@ namespace CostSys.BusinessService
                 LogHelper.WriteLog(typeof(BASService),"调用GetCONTROL_SUB_TYPEByID:传入参数sub_type_no=" + sub_type_no + "&type_no=" + type_no);
                 List<CONTROL_SUB_TYPEEntity> result = new List<CONTROL_SUB_TYPEEntity>();
                 result.Add(new CONTROL_SUB_TYPEBLL().GetCONTROL_SUB_TYPEByID(sub_type_no, type_no));
-                if (result != null)
+                if (result[0] != null)
                 {
                     list.resultData = result;
                     list.resultCode = "1";
@@ -724,7 +724,7 @@ namespace CostSys.BusinessService
                 LogHelper.WriteLog(typeof(BASService), "调用GetCONTROL_TYPEByID:传入参数type_no="+type_no);
                 List<CONTROL_TYPEEntity> result = new List<CONTROL_TYPEEntity>();
                 result.Add(new CONTROL_TYPEBLL().GetCONTROL_TYPEByID(type_no));
-                if (result != null)
+                if (result[0] != null)
                 {
                     list.resultData =  result;
                     list.resultCode = "1";
