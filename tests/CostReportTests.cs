@@ -111,6 +111,9 @@ public class CostReportTests
         var r = Soap.Call("COSTService", "RemoveOBJ", ("obj_ids", obj.ToString()));
         Assert.Equal(("0", "核算对象存在项目成本科目，无法删除。"), (r.Text("resultCode"), r.Text("resultMsg")));
         Assert.Equal(0m, Soap.Scalar($"select delete_flag from cost_obj where obj_id = {obj}"));
+        int free = Obj("rb" + u, user, company);   // nor when it is not the first of several
+        Assert.Equal("0", Soap.Call("COSTService", "RemoveOBJ", ("obj_ids", $"{free},{obj}")).Text("resultCode"));
+        Assert.Equal(0m, Soap.Scalar($"select delete_flag from cost_obj where obj_id = {obj}"));
     }
 
     [Fact]

@@ -113,7 +113,7 @@ namespace CostSys.BusinessService
                 LogHelper.WriteLog(typeof(COSTService), "调用RemoveOBJ:传入参数obj_ids=" + obj_ids);
                 var idList = obj_ids.Split(',').ToList();
                 COST_ACCOUNTBLL cost_bll = new COST_ACCOUNTBLL();
-                if (cost_bll.GetAllCOST_ACCOUNTListByOID(int.Parse(idList.First())).Count > 0)
+                if (idList.Any(id => cost_bll.GetAllCOST_ACCOUNTListByOID(int.Parse(id)).Count > 0))
                 {
                     objQuery.resultCode = "0";
 
