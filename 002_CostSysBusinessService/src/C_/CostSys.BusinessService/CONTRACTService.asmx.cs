@@ -131,16 +131,19 @@ namespace CostSys.BusinessService
                 }
                 if (string.IsNullOrEmpty(result.resultMsg))
                 {
-                    FEE_CONFIRM_FLOWEntity entity = fEE_CONFIRM_FLOWBLL.GetFEE_CONFIRM_FLOWByID(int.Parse(fee_confirm_idsList.First()));
+                    List<FEE_CONFIRM_FLOWEntity> entityList = fee_confirm_idsList.Select(f => fEE_CONFIRM_FLOWBLL.GetFEE_CONFIRM_FLOWByID(int.Parse(f))).ToList();
                     if (fEE_CONFIRM_FLOWBLL.RemoveFEE_CONFIRM_FLOW(fee_confirm_idsList) > 0)
                     {
                         PLANBLL pLANBLL = new PLANBLL();
-                        pLANBLL.RemovePLANByCID(int.Parse(fee_confirm_idsList.First()), "2");
                         COST_PLANBLL cOST_PLANBLL = new COST_PLANBLL();
-                        List<PLANEntity> planEntityList = pLANBLL.GetAllPLANListByCID(entity.CONTACT_ID);
-                        foreach (var item in planEntityList)
+                        for (int i = 0; i < fee_confirm_idsList.Count; i++)
                         {
-                            cOST_PLANBLL.BackCOST_PLANByGC(item.PRO_PLAN_ID, item.CURR_PLAN_SUM);
+                            pLANBLL.RemovePLANByCID(int.Parse(fee_confirm_idsList[i]), "2");
+                            List<PLANEntity> planEntityList = pLANBLL.GetAllPLANListByCID(entityList[i].CONTACT_ID);
+                            foreach (var item in planEntityList)
+                            {
+                                cOST_PLANBLL.BackCOST_PLANByGC(item.PRO_PLAN_ID, item.CURR_PLAN_SUM);
+                            }
                         }
                         result.resultCode = "1";
                     }
