@@ -42,7 +42,7 @@ namespace CostSys.BusinessService
                     model.K2_FLAG = "0";
                     bll.UpdateFEE_APPROVAL_FLOW(model, ref Effected_Rows);
                     Common.BLL.WORKFLOW.REQUESTBLL requestBLL = new Common.BLL.WORKFLOW.REQUESTBLL();
-                    requestBLL.UpdateStateByRID(model.FEE_APPROVAL_ID, "3", "0");
+                    requestBLL.UpdateStateByRID(model.FEE_APPROVAL_ID, "3", "3");
 
                     result.resultCode = "1";
                     result.resultMsg = "退回成功。";
@@ -535,7 +535,7 @@ namespace CostSys.BusinessService
                     model.K2_FLAG = "0";
                     bll.UpdateCONTACT_FLOW(model, ref Effected_Rows);
                     Common.BLL.WORKFLOW.REQUESTBLL requestBLL = new Common.BLL.WORKFLOW.REQUESTBLL();
-                    requestBLL.UpdateStateByRID(model.CONTACT_ID, "3", "0");
+                    requestBLL.UpdateStateByRID(model.CONTACT_ID, "3", "1");
                     result.resultCode = "1";
                     result.resultMsg = "退回成功。";
                 }
