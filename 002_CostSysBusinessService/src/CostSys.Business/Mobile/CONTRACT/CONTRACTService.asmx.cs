@@ -359,6 +359,13 @@ namespace CostSys.BusinessService
             REQUESTPAYBLL requestpaybll = new REQUESTPAYBLL();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveREQUESTPAY:传入参数requestpay_ids=" + requestpay_ids);
                 List<string> idlist = requestpay_ids.Split(',').ToList();
                 for (int i = 0; i < idlist.Count; i++)
@@ -404,6 +411,13 @@ namespace CostSys.BusinessService
             REQUESTPAYBLL requestpaybll = new REQUESTPAYBLL();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateREQUESTPAY:传入参数GetAllINFOListByID2entity=");
                 if (requestpaybll.UpdateREQUESTPAY(entity, list1, list2, cgddLst, paymentLst)>0)//修改请款信息
                 {
@@ -431,6 +445,13 @@ namespace CostSys.BusinessService
             REQUESTPAYBLL requestpaybll = new REQUESTPAYBLL();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateREQUESTPAY_wpflag:传入参数entity=" + entity);
                 if (requestpaybll.UpdateREQUESTPAY_wpflag(entity) > 0)//修改请款信息
                 {
