@@ -195,8 +195,10 @@ public class ContractRegisterTests
         Assert.Equal("1", Soap.Call(S, "CreateCONTACT_RETURN", ("contact_id", id), ("oper_id", c.User)).Text("resultCode"));
         var ret = Soap.Call(S, "GetCONTACT_RETURNByID", ("contact_id", id));
         Assert.Equal(("待确认", c.User.ToString()), (ret.Text("RETURN_STATUS"), ret.Text("OPER_ID")));
-        Assert.Equal("1", Soap.Call(S, "RemoveCONTACT_FLOW", ("contact_ids", other)).Text("resultCode"));
+        var lines = Soap.Rows($"insert into contract_plan (glide_no, delete_flag, contract_id, source_flag) select nextval('s_contract_plan'), 0, x, 1 from unnest(array[{id}, {other}]) x returning glide_no");   // the letters' plan lines
+        Assert.Equal("1", Soap.Call(S, "RemoveCONTACT_FLOW", ("contact_ids", $"{id},{other}")).Text("resultCode"));
         Assert.Equal(1m, Soap.Scalar($"select delete_flag from contract_contact_flow where contact_id = {other}"));
+        Assert.Equal(new[] { 1m, 1m }, Soap.Rows($"select delete_flag from contract_plan where glide_no in ({string.Join(",", lines.Select(l => l["GLIDE_NO"]))})").Select(r => (decimal)r["DELETE_FLAG"]));
     }
 
     static string PdfText(string file)

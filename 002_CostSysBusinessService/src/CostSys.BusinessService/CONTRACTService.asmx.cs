@@ -91,7 +91,10 @@ namespace CostSys.BusinessService
                     if (bll.RemoveCONTACT_FLOW(ids) > 0)
                     {
                         PLANBLL designbll = new PLANBLL();
-                        designbll.RemovePLANByCID(int.Parse(ids.First()), "2");
+                        foreach (string cid in ids)
+                        {
+                            designbll.RemovePLANByCID(int.Parse(cid), "1");
+                        }
                         new CHANGE_DETAILBLL().UpdateGenerateByContactIds(contact_ids);
                         returnValue.resultCode = "1";
                     }
@@ -713,7 +716,10 @@ namespace CostSys.BusinessService
                     if (bll.RemoveFEE_APPROVAL_FLOW(ids) > 0)
                     {
                         PLANBLL designbll = new PLANBLL();
-                        designbll.RemovePLANByCID(int.Parse(ids.First()), "2");
+                        foreach (string fid in ids)
+                        {
+                            designbll.RemovePLANByCID(int.Parse(fid), "3");
+                        }
                         returnValue.resultCode = "1";
                     }
                     else
