@@ -750,18 +750,22 @@ public class K2WorkflowTests
         int l = Contact(user, obj, c, "k2l" + u, 300);
         int f = FeeConfirm(user, obj, l, Confirm(user, obj, l, "k2cf" + u), "k2f" + u, 200);
         int a = FeeApproval(user, obj, c, "k2a" + u, 700);
-        foreach (var (submit, back, key, id, table, col) in new[] {
-            ("ApprovalSubmitContactFlow", "ApprovalReturnContactFlow", "contact_id", l, "contract_contact_flow", "contact_id"),
-            ("ApprovalSubmitFeeConfirmFlow", "ApprovalReturnFeeConfirmFlow", "fee_confirm_id", f, "contract_fee_confirm_flow", "fee_confirm_id"),
-            ("ApprovalSubmitFeeApprvoalFlow", "ApprovalReturnFeeApproveFlow", "fee_approval_id", a, "contract_fee_approval_flow", "fee_approval_id") })
+        foreach (var (submit, back, key, id, table, col, type) in new[] {
+            ("ApprovalSubmitContactFlow", "ApprovalReturnContactFlow", "contact_id", l, "contract_contact_flow", "contact_id", "1"),
+            ("ApprovalSubmitFeeConfirmFlow", "ApprovalReturnFeeConfirmFlow", "fee_confirm_id", f, "contract_fee_confirm_flow", "fee_confirm_id", "2"),
+            ("ApprovalSubmitFeeApprvoalFlow", "ApprovalReturnFeeApproveFlow", "fee_approval_id", a, "contract_fee_approval_flow", "fee_approval_id", "3") })
         {
             var r = Soap.Call("K2Service", submit, (key, id), ("user_id", user));
             Assert.Equal(("1", "1", "0"), (r.Text("resultCode"), r.Text("gh_flag"), r.Text("k2_flag")));
             Assert.Equal("当前单据存在金额尚未拆分，无法提交！", Soap.Call("K2Service", submit, (key, id), ("user_id", user)).Text("resultMsg"));
             Assert.Equal("无法退回。", Soap.Call("K2Service", back, (key, id), ("user_id", user + 100000)).Text("resultMsg"));
+            // the document's own open request (type 1 letter, 2 fee confirmation, 3 fee approval) is marked returned
+            int g = Convert.ToInt32(Soap.Scalar("select nextval('s_workflow_request')"));
+            Soap.Rows($"insert into workflow_request (glide_no, request_id, state, type_flag) values ({g}, {id}, '1', '{type}') returning 1");
             r = Soap.Call("K2Service", back, (key, id), ("user_id", user));
             Assert.Equal(("1", "退回成功。", "0"), (r.Text("resultCode"), r.Text("resultMsg"), r.Text("gh_flag")));
             Assert.Equal("0", Col(table, col, id, "gh_flag").ToString());
+            Assert.Equal("3", Soap.Scalar($"select state from workflow_request where glide_no = {g}"));
         }
     }
 

@@ -554,7 +554,7 @@ namespace CostSys.BusinessService
                     info.K2_FLAG = "0";
                     bll_info.UpdateFEE_CONFIRM_FLOW(info, ref i);
                     REQUESTBLL bll_r = new REQUESTBLL();
-                    bll_r.UpdateStateByRID(info.FEE_CONFIRM_ID, "3", "0");
+                    bll_r.UpdateStateByRID(info.FEE_CONFIRM_ID, "3", "2");
                     query.resultCode = "1";
                     query.resultMsg = "退回成功。";
                 }
