@@ -230,7 +230,7 @@ namespace CostSys.BusinessService
                             {
                                 value = value.ToString().Replace("\n", "");
                             }
-                            Json.Append("\"" + pis[j].Name.ToString() + "\":" + "\"" + (value==null ? "":value.ToString()) + "\"");
+                            Json.Append("\"" + pis[j].Name.ToString() + "\":" + JsonConvert.ToString(value==null ? "":value.ToString()));
                             if (j < pis.Length - 1)
                             {
                                 Json.Append(",");
