@@ -110,6 +110,8 @@ public class EcWorkflowTests
         Assert.Equal("无此工作流！", Start("XX", "contract_info", "contract_id", b).Text("resultMsg"));
         Assert.Equal("-1", Soap.Call(E, "ApprovalByHYGH", ("strID", b), ("user_id", s.user), ("menu_type", "0"), ("subType", "XX")).Text("resultCode"));
         Assert.Equal("-1", Soap.Call(E, "ApprovalByHYGH", Soap.Header("x", "y"), ("strID", b), ("user_id", s.user), ("menu_type", "0"), ("subType", "HT")).Text("resultCode"));
+        Assert.Equal("-1", Soap.Call(E, "UpdateK2_FlagByID", Soap.Header("x", "y"), ("k2Type", "HT"), ("tablename", "contract_info"), ("keyname", "contract_id"), ("keyvalue", b.ToString())).Text("resultCode"));
+        Assert.Equal("0", Str(Soap.Scalar($"select k2_flag from contract_info where contract_id = {b}")));
 
         var nobody = Setup(U(), "");
         int d = NewContract(nobody, "D" + u, 100);

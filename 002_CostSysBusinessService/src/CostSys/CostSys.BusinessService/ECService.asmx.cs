@@ -49,6 +49,13 @@ namespace CostSys.BusinessService
 
         public bool checkHeader(ref REQUESTQuery query)
         {
+            string error = "";
+            if (!costHeader.IsValid(ref error))
+            {
+                query.resultCode = "-1";
+                query.resultMsg = error;
+                return false;
+            }
             return true;
         }
 
@@ -2756,7 +2763,7 @@ namespace CostSys.BusinessService
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(K2Service), ex);
-                wEEKPLANBLL.ApprovalWEEKPLANByID(item.pkid, "1", "");
+                wEEKPLANBLL.ApprovalWEEKPLANByID(item.pkid, "0", "");
                 query.resultCode = "-1";
             }
             return query;
@@ -3392,7 +3399,7 @@ namespace CostSys.BusinessService
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(K2Service), ex);
-                pAYBLL.ApprovalPAYByID(item.pkid, "1", "");
+                pAYBLL.ApprovalPAYByID(item.pkid, "0", "");
                 query.resultCode = "-1";
                 query.resultMsg = ex.Message.ToString();
             }
@@ -3540,11 +3547,17 @@ namespace CostSys.BusinessService
         /// EC回调函数测试
         /// </summary>
         /// <returns></returns>
+        [SoapHeader("costHeader")]
         [WebMethod]
         public void ECCallBackTest(string methodCode, string pkid, string k2_flag)
         {
             try
             {
+                string error = "";
+                if (!costHeader.IsValid(ref error))
+                {
+                    return;
+                }
                 CostSys.Business.Entities.EC.ECCallBackInfo info = new CostSys.Business.Entities.EC.ECCallBackInfo();
                 info.MethodCode = methodCode;
                 info.pkid = pkid;
