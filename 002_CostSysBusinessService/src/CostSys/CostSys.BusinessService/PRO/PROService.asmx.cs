@@ -140,7 +140,7 @@ namespace CostSys.BusinessService
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(PROService), ex);
-                resultQuery.resultCode = "1";
+                resultQuery.resultCode = "-1";
             }
             return resultQuery;
         }
@@ -389,7 +389,7 @@ namespace CostSys.BusinessService
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(PROService), ex);
-                resultQuery.resultCode = "1";
+                resultQuery.resultCode = "-1";
             }
             return resultQuery;
         }
