@@ -134,7 +134,10 @@ namespace CostSys.BusinessService
                     OBJ_USER_ROLEEntity entity = lst[i];
                     if (bll.UpdateOBJ_USER_ROLE(entity, ref id) > 0)
                     {
-                        sesult.resultCode = "1";
+                        if (sesult.resultCode != "0")
+                        {
+                            sesult.resultCode = "1";
+                        }
                         sesult.resultData = id;
                     }
                     else
