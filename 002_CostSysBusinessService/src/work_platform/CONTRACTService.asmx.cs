@@ -398,6 +398,14 @@ namespace CostSys.BusinessService
             ACCOUNT_UPDATEBLL bll = new ACCOUNT_UPDATEBLL();
             try
             {
+                string sErr = "";
+                if (!costHeader.IsValid(ref sErr))
+                {
+                    er.resultCode = "-1";
+                    er.resultMsg = sErr;
+                    return er;
+                }
+
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveACCOUNT_UPDATE:传入参数id=" + id);
                 if (bll.RemoveACCOUNT_UPDATE(int.Parse(id)) > 0)
                 {
@@ -430,6 +438,14 @@ namespace CostSys.BusinessService
             ACCOUNT_UPDATEBLL bll = new ACCOUNT_UPDATEBLL();
             try
             {
+                string sErr = "";
+                if (!costHeader.IsValid(ref sErr))
+                {
+                    er.resultCode = "-1";
+                    er.resultMsg = sErr;
+                    return er;
+                }
+
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateACCOUNT_UPDATE:传入参数id=" + entity.AU_ID);
                 if (bll.UpdateACCOUNT_UPDATE(entity) > 0)
                 {
@@ -586,6 +602,14 @@ namespace CostSys.BusinessService
             INFO_HRBLL bll = new INFO_HRBLL();
             try
             {
+                string sErr = "";
+                if (!costHeader.IsValid(ref sErr))
+                {
+                    er.resultCode = "-1";
+                    er.resultMsg = sErr;
+                    return er;
+                }
+
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveINFO_HR:传入参数id=" + id);
                 if (bll.RemoveINFO_HR(int.Parse(id)) > 0)
                 {
@@ -618,6 +642,14 @@ namespace CostSys.BusinessService
             INFO_HRBLL bll = new INFO_HRBLL();
             try
             {
+                string sErr = "";
+                if (!costHeader.IsValid(ref sErr))
+                {
+                    er.resultCode = "-1";
+                    er.resultMsg = sErr;
+                    return er;
+                }
+
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateINFO_HR:传入参数id=" + entity.CONTRACT_ID);
                 if (bll.UpdateINFO_HR(entity) > 0)
                 {
@@ -728,6 +760,14 @@ namespace CostSys.BusinessService
             INFO_HRBLL bll = new INFO_HRBLL();
             try
             {
+                string sErr = "";
+                if (!costHeader.IsValid(ref sErr))
+                {
+                    er.resultCode = "-1";
+                    er.resultMsg = sErr;
+                    return er;
+                }
+
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveDETAIL_HR:传入参数id=" + id);
                 if (bll.RemoveDETAIL_HR(int.Parse(id)) > 0)
                 {
@@ -760,6 +800,14 @@ namespace CostSys.BusinessService
             INFO_HRBLL bll = new INFO_HRBLL();
             try
             {
+                string sErr = "";
+                if (!costHeader.IsValid(ref sErr))
+                {
+                    er.resultCode = "-1";
+                    er.resultMsg = sErr;
+                    return er;
+                }
+
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateDETAIL_HR:传入参数id=" + entity.CONTRACT_DETAIL_ID);
                 if (bll.UpdateDETAIL_HR(entity) > 0)
                 {
@@ -843,6 +891,14 @@ namespace CostSys.BusinessService
             INFO_HRBLL bll = new INFO_HRBLL();
             try
             {
+                string sErr = "";
+                if (!costHeader.IsValid(ref sErr))
+                {
+                    er.resultCode = "-1";
+                    er.resultMsg = sErr;
+                    return er;
+                }
+
                 LogHelper.WriteLog(typeof(BASService), "调用CopyINFO_HR:传入参数id=" + strID);
                 if (bll.CopyINFO_HR(strID, oper_id) > 0)
                 {

@@ -64,6 +64,14 @@ namespace CostSys.BusinessService
             REQUESTPAY_HRBLL bll = new REQUESTPAY_HRBLL();
             try
             {
+                // 验证soap头
+                string strError = "";
+                if (!this.costHeader.IsValid(ref strError))
+                {
+                    retList.resultCode = "-1";
+                    retList.resultMsg = strError;
+                    return retList;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveREQUESTPAY_HR:传入参数id=" + id);
                 if (bll.RemoveREQUESTPAY_HR(int.Parse(id)) > 0)
                 {
@@ -91,6 +99,14 @@ namespace CostSys.BusinessService
             REQUESTPAY_HRBLL bll = new REQUESTPAY_HRBLL();
             try
             {
+                // 验证soap头
+                string strError = "";
+                if (!this.costHeader.IsValid(ref strError))
+                {
+                    retList.resultCode = "-1";
+                    retList.resultMsg = strError;
+                    return retList;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateREQUESTPAY_HR:传入参数id=" + entity.REQUESTPAY_ID.ToString()); 
                 if (bll.UpdateREQUESTPAY_HR(entity) > 0)
                 {
@@ -183,6 +199,14 @@ namespace CostSys.BusinessService
             REQUESTPAY_HRBLL bll = new REQUESTPAY_HRBLL();
             try
             {
+                // 验证soap头
+                string strError = "";
+                if (!this.costHeader.IsValid(ref strError))
+                {
+                    retList.resultCode = "-1";
+                    retList.resultMsg = strError;
+                    return retList;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveREQUESTPAY_DETAIL_HR:传入参数id=" + id);
                 if (bll.RemoveREQUESTPAY_DETAIL_HR(int.Parse(id)) > 0)
                 {
@@ -210,6 +234,14 @@ namespace CostSys.BusinessService
             REQUESTPAY_HRBLL bll = new REQUESTPAY_HRBLL();
             try
             {
+                // 验证soap头
+                string strError = "";
+                if (!this.costHeader.IsValid(ref strError))
+                {
+                    retList.resultCode = "-1";
+                    retList.resultMsg = strError;
+                    return retList;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateREQUESTPAY_DETAIL_HR:传入参数id=" + entity.REQUESTPAY_DETAIL_ID.ToString());
                 if (bll.UpdateREQUESTPAY_DETAIL_HR(entity) > 0)
                 {
@@ -448,6 +480,14 @@ namespace CostSys.BusinessService
             ALLOTBLL bll = new ALLOTBLL();
             try
             {
+                // 验证soap头
+                string strError = "";
+                if (!this.costHeader.IsValid(ref strError))
+                {
+                    retList.resultCode = "-1";
+                    retList.resultMsg = strError;
+                    return retList;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveALLOT:传入参数id=" + id);
                 if (bll.RemoveALLOT(int.Parse(id)) > 0)
                 {
@@ -476,6 +516,14 @@ namespace CostSys.BusinessService
             ALLOTBLL bll = new ALLOTBLL();
             try
             {
+                // 验证soap头
+                string strError = "";
+                if (!this.costHeader.IsValid(ref strError))
+                {
+                    retList.resultCode = "-1";
+                    retList.resultMsg = strError;
+                    return retList;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用CreateALLOT:传入参数CONTRACT_ID=" + contract_id.ToString());
                 if (bll.CreateALLOT(contract_id,lst) > 0)
                 {
