@@ -14,6 +14,8 @@ namespace CostSys.Common.BLL.HOUSES
 
             var model = CommonFunction.DataTableToEntity<HOUSES_CHANGEEntity>(config.GetHOUSES_CHANGEByHOUSES_ID(houses_id)).FirstOrDefault();
             HOUSES_CHANGEList _hcList = new HOUSES_CHANGEList();
+            if (model == null)
+                return null;
             SUBSCRIPTIONDAL sdal = new SUBSCRIPTIONDAL();
             HOUSESDAL hdal = new HOUSESDAL();
             Business.Entities.HOUSES.HOUSESEntity _histentity = CommonFunction.DataTableToEntity<Business.Entities.HOUSES.HOUSESEntity>(hdal.GetHOUSESByID(model.HOUSES_ID)).FirstOrDefault();//修改前备份房源
