@@ -45,6 +45,7 @@ namespace CostSys.Common.BLL.MSG
         {
 
             string type = "12";
+            bool allSent = true;
 
             try
             {
@@ -63,8 +64,12 @@ namespace CostSys.Common.BLL.MSG
                     string Result = HttpPost(url + sb.ToString(), "");
 
                     LogHelper.WriteLog(typeof(SENDMESSAGEBLL), "------短信发送信息：mobile=" + phone_number + ",params=" + paramsStr + ",状态=" + Result + "");
+                    if (Result == null)
+                    {
+                        allSent = false;
+                    }
                 }
-                return true;
+                return allSent;
             }
             catch (Exception ex)
             {
@@ -98,6 +103,7 @@ namespace CostSys.Common.BLL.MSG
             }
             catch (Exception ex)
             {
+                LogHelper.WriteLog(typeof(SENDMESSAGEBLL), "------短信发送请求失败：" + ex.ToString());
                 return null;
             }
         }
