@@ -519,6 +519,7 @@ public class ContractPaymentTests
         var n = U(); int obj = NewObj();
         int c = NewContract(obj, "O" + n);
         int r = NewRequest(Request(obj, c, "RO" + n, ("ISPURCHASE", "1"), ("PURCHASE_ID", "DA" + n)), cgdd: L("PURCHASEEntity", Order("DA" + n, 100, 40, 60, 10), Order("DB" + n, 200, 0, 50, 0)));
+        NewRequest(Request(obj, c, "RO" + n, ("REQUESTPAY_ID", r), ("ISPURCHASE", "1"), ("PURCHASE_ID", "DA" + n)), cgdd: L("PURCHASEEntity", Order("DA" + n, 100, 40, 60, 10), Order("DB" + n, 200, 0, 50, 0)));   // saved again: the orders keep their project
         Assert.Equal(new[] { ("DA" + n, "60", "10"), ("DB" + n, "50", "0") }, Items(Soap.Call(S, "GetPURCHASEByREQUESTPAYID", ("requestpay_id", r.ToString())), "PURCHASEEntity")
             .Select(e => (e.Text("DDH"), e.Text("DDBCQKJE"), e.Text("DDBCKKJE"))).OrderBy(x => x.Item1));
         var invoiced = Items(Soap.Call(S, "GetPURCHASEList", ("purchase_id", n), ("obj_id", obj.ToString()), ("ISPREPAID", false)), "PURCHASEEntity").Single();

@@ -43,6 +43,8 @@ namespace CostSys.Common.BLL.CONTRACT
             else
             {
                 requestpay_id = requestpayEntity.REQUESTPAY_ID;
+                objId = requestpayEntity.OBJ_ID.ToString();
+                companyId = requestpayEntity.COMPANY_ID.ToString();
                 result = requestpayDAL.UpdateREQUESTPAY(BussinessToDataAccess(requestpayEntity));
                 requestpay_paydetailDAL.RemoveREQUESTPAY_PAYDETAILByRID(requestpayEntity.REQUESTPAY_ID);
                 requestpay_withholdDAL.RemoveREQUESTPAY_WITHHOLDByRID(requestpayEntity.REQUESTPAY_ID);
