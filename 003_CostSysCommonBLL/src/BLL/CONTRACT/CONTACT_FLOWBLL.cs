@@ -672,7 +672,7 @@ namespace CostSys.Common.BLL.CONTRACT
                             height2 = 20 * strLineNum;
                         }
                     }
-                    else //普通，行数不改变
+                    else if (strLineNum == 1) //普通，行数不改变
                     {
                         height2 = 20;
                     }
