@@ -70,7 +70,10 @@ public class BasLibraryTests
         var dup = Soap.Call(Bas, "UpdateCOST_ACCOUNT", ("entity", F(("ACCOUNT_ID", 0), ("ACCOUNT_DISPLAY_ID", "J15o" + s), ("ACCOUNT_NAME", "dup"), ("MAIN_ID", main))));
         Assert.Equal(("0", "科目编码已存在。"), (dup.Text("resultCode"), dup.Text("resultMsg")));
         int used = NewAccount("J15u" + s, "used", -1, main);
+        foreach (var d in new[] { "Pa", "Pb" })   // the project takes every planning item of the account
+            Id(Soap.Call(Bas, "UpdatePLAN", ("entity", F(("PLAN_ID", 0), ("PLAN_DISPLAY_ID", d + s), ("PLAN_NAME", d), ("ACCOUNT_ID", used), ("OPER_ID", Oper.Value)))));
         Id(Soap.Call("PROService", "UpdateCOST_ACCOUNT", ("entity", F(("ID", 0), ("OBJ_ID", NewObj(s, 1, "", "2")), ("ACCOUNT_ID", used), ("OPER_ID", Oper.Value), ("OPER_TIME", "20261210")))));
+        Assert.Equal(2L, Col($"select count(*) from pro_cost_plan where account_id = {used} and delete_flag = 0"));
         var refused = Soap.Call(Bas, "RemoveCOST_ACCOUNT", ("account_ids", used.ToString()));
         Assert.Equal(("0", "标准科目已被引用，不能删除。"), (refused.Text("resultCode"), refused.Text("resultMsg")));
         Assert.Equal(0m, Col($"select delete_flag from bas_cost_account where account_id = {used}"));

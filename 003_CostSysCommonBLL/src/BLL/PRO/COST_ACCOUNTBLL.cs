@@ -107,12 +107,14 @@ namespace CostSys.Common.BLL.PRO
          
             IList<CostSys.DataAccess.Entities.BAS.PLAN> plan_list = plan_dal.GetPLANByAID(cost_accountEntity.ACCOUNT_ID);
 
+            if (plan_list.Count > 0)
+                new COST_PLANBLL().RemoveCOST_PLANByOID(cost_accountEntity.OBJ_ID, cost_accountEntity.ACCOUNT_ID);
+
             foreach (CostSys.DataAccess.Entities.BAS.PLAN plan in plan_list)
             {
                  COST_PLANEntity entity =new COST_PLANEntity();
 
                 COST_PLANBLL bll = new COST_PLANBLL();
-                bll.RemoveCOST_PLANByOID(cost_accountEntity.OBJ_ID, cost_accountEntity.ACCOUNT_ID);
 
                 List<COST_PLANEntity3> list = bll.GetCOST_PLANByOAID(cost_accountEntity.OBJ_ID, cost_accountEntity.ACCOUNT_ID);
 
