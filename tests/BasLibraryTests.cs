@@ -77,6 +77,8 @@ public class BasLibraryTests
         var refused = Soap.Call(Bas, "RemoveCOST_ACCOUNT", ("account_ids", used.ToString()));
         Assert.Equal(("0", "标准科目已被引用，不能删除。"), (refused.Text("resultCode"), refused.Text("resultMsg")));
         Assert.Equal(0m, Col($"select delete_flag from bas_cost_account where account_id = {used}"));
+        Assert.Equal("1", Soap.Call(Bas, "RemoveCOST_ACCOUNT", ("account_ids", NewAccount("J15f" + s, "free", -1, main) + "," + used)).Text("resultCode"));
+        Assert.Equal(0m, Col($"select delete_flag from bas_cost_account where account_id = {used}"));
 
         (string, object) Row(string d, string name, string par, string plan = "", string flag = "", string type = "") =>
             ("IMPORTACCOUNTEntity", F(("ACCOUNT_DISPLAY_ID", d), ("ACCOUNT_NAME", name), ("ACCOUNT_PAR_ID", par), ("PLAN_FLAG", plan),

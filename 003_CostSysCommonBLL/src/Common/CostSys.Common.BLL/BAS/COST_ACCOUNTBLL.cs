@@ -119,8 +119,8 @@ namespace CostSys.Common.BLL.BAS
             {
                 if ((new CostSys.Common.DAL.PRO.COST_ACCOUNTDAL()).GetCOST_ACCOUNTByAID(Int32.Parse(accountIdArray[j].ToString())) == null)
                 {
-                    i = COST_ACCOUNTDAL.RemoveCOST_ACCOUNT(account_idList);
-                    CONTROL_ACCOUNTDAL.RemoveCONTROL_ACCOUNTByAID(account_idList);
+                    i += COST_ACCOUNTDAL.RemoveCOST_ACCOUNT(new List<string> { accountIdArray[j] });
+                    CONTROL_ACCOUNTDAL.RemoveCONTROL_ACCOUNTByAID(new List<string> { accountIdArray[j] });
                 }
             }
             return i;
