@@ -158,6 +158,7 @@ namespace CostSys.Common.BLL.BAS
         /// <returns></returns>
         private DEPTEntity DataAccessToBussiness(CostSys.DataAccess.Entities.BAS.DEPT dept)
         {
+            var operUser = new USERDAL().GetUSERByID(dept.OPER_ID);
             DEPTEntity deptEntity = new DEPTEntity
             {
                 DEPT_ID = dept.DEPT_ID,
@@ -165,7 +166,7 @@ namespace CostSys.Common.BLL.BAS
                 COMPANY_ID = dept.COMPANY_ID,
                 OPER_ID = dept.OPER_ID,
                 OPER_TIME = dept.OPER_TIME,
-                OPER_NAME = new USERDAL().GetUSERByID(dept.OPER_ID).LOGIN_NAME
+                OPER_NAME = operUser != null ? operUser.LOGIN_NAME : null
             };
             return deptEntity;
         }
