@@ -227,6 +227,9 @@ public class BasLibraryTests
         var refused = Soap.Call(Bas, "RemovePLAN", ("plan_ids", used.ToString()));
         Assert.Equal(("0", "合约规划已被引用，不能删除"), (refused.Text("resultCode"), refused.Text("resultMsg")));
         Assert.Equal(0m, Col($"select delete_flag from bas_plan where plan_id = {used}"));
+        int free = Id(Soap.Call(Bas, "UpdatePLAN", ("entity", F(("PLAN_ID", 0), ("PLAN_DISPLAY_ID", "Pf" + s), ("PLAN_NAME", "free"), ("ACCOUNT_ID", account), ("OPER_ID", Oper.Value)))));
+        Assert.Equal("1", Soap.Call(Bas, "RemovePLAN", ("plan_ids", free + "," + used)).Text("resultCode"));
+        Assert.Equal(0m, Col($"select delete_flag from bas_plan where plan_id = {used}"));
 
         string cp = R().ToString();
         var r = Soap.Call(Bas, "ImportCONTRACT_PLAN", ("list", new[] { cp + "1", cp + "2" }.Select(d => ("CONTRACT_PLANEntity", (object)F(("PLAN_NAME", d + " name"), ("PLAN_DISPLAY_ID", d), ("OPER_ID", Oper.Value)))).ToArray()));

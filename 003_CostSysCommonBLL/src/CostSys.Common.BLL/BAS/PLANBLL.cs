@@ -128,13 +128,17 @@ namespace CostSys.Common.BLL.BAS
             var plan_idListArr = plan_idList.ToArray();
 
             int i = 0;
+            List<string> freeIdList = new List<string>();
             for (int ii = 0; ii < plan_idListArr.Length; ii++)
             {
                 if (new COST_PLANDAL().GetCOST_PLANByPID(int.Parse(plan_idListArr[ii].ToString())) == null)
                 {
-                    i = planBll.RemovePLAN(plan_idList);
-                    
+                    freeIdList.Add(plan_idListArr[ii]);
                 }
+            }
+            if (freeIdList.Count > 0)
+            {
+                i = planBll.RemovePLAN(freeIdList);
             }
             return i;
         }
