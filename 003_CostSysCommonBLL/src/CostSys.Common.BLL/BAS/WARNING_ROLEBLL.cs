@@ -95,7 +95,8 @@ namespace CostSys.Common.BLL.BAS
        public WARNING_ROLEEntity getWARNING_ROLEByID(int id)
        {
            WARNING_ROLEDAL dal = new WARNING_ROLEDAL();
-           var entity = DataAccessToBussiness(dal.GetWARNING_ROLEByID(id));
+           var data = dal.GetWARNING_ROLEByID(id);
+           var entity = data == null ? null : DataAccessToBussiness(data);
            if (entity != null)
            {
                entity.GSLst = new List<WARNING_ROLE_COMPANYEntity>();
