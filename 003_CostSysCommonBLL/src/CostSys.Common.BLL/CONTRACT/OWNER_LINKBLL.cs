@@ -69,6 +69,7 @@ namespace CostSys.Common.BLL.CONTRACT
         #region 私有
         private OWNER_LINKEntity DataAccessToBussiness(OWNER_LINK owner_link)
         {
+            var oper = new USERDAL().GetUSERByID(owner_link.OPER_ID);
             OWNER_LINKEntity entity = new OWNER_LINKEntity()
             {
                 CONTRACT_LINK_ID=owner_link.CONTRACT_LINK_ID,
@@ -88,7 +89,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 OPER_ID=owner_link.OPER_ID,
                 OPER_TIME=owner_link.OPER_TIME,
                 REMARK=owner_link.REMARK,
-                OPER_NAME = new USERDAL().GetUSERByID(owner_link.OPER_ID).LOGIN_NAME
+                OPER_NAME = oper != null ? oper.LOGIN_NAME : null
             };
             return entity;
         }
