@@ -536,6 +536,11 @@ public class ContractRegisterTests
         Assert.Equal((planned - 50, 50m), (Sum($"select plan_sum from pro_contract_plan_account where id = {pa}"), Sum($"select except_sum from pro_contract_plan_account where id = {pa}")));
         Assert.Equal((costPlan - 50, 50m), (Sum($"select plan_sum from pro_cost_plan where yt_id = {ytId}"), Sum($"select expect_sum from pro_cost_plan where yt_id = {ytId}")));
         Assert.Equal(50m, Soap.Scalar($"select curr_sum from cost_expect_flow where obj_id = {obj} and prj_plan_id = {pa}"));
+        // the line sent again under its own number is replaced, not lost, and its expected sum replaces the earlier one
+        Assert.Equal("1", Soap.Call(S, "UpdatePLANByType", ("list", new[] { ("PLANEntity2", (object)F(("GLIDE_NO", lines[0]["GLIDE_NO"]), ("CONTRACT_ID", contract), ("PRO_PLAN_ID", pa),
+            ("CURR_PLAN_SUM", 300), ("EXCEPT_SUM", 80), ("SOURCE_FLAG", "0"), ("OPER_ID", c.User), ("TYPE", "1"))) })).Text("resultCode"));
+        Assert.Equal(300m, Assert.Single(Soap.Rows($"select curr_plan_sum from contract_plan where contract_id = {contract} and source_flag = '0' and delete_flag = 0"))["CURR_PLAN_SUM"]);
+        Assert.Equal((planned - 80, 80m), (Sum($"select plan_sum from pro_contract_plan_account where id = {pa}"), Sum($"select except_sum from pro_contract_plan_account where id = {pa}")));
     }
 
     [Fact]

@@ -334,12 +334,12 @@ namespace CostSys.Common.BLL.CONTRACT
                 CostSys.DataAccess.Entities.PRO.COST_PLAN costplan = costplanDal.GetCOST_PLANByYTID(_tra.ACCOUNT_ID);
 
                 //费用入账表
-                CostSys.Business.Entities.COST.EXPECT_FLOWEntity expect = null;
+                CostSys.Business.Entities.COST.EXPECT_FLOWEntity expect = expdal.GetEXPECT_FLOWByPID(item.PRO_PLAN_ID, costplan.OBJ_ID, item.GLIDE_NO).DataTableToEntity<CostSys.Business.Entities.COST.EXPECT_FLOWEntity>().FirstOrDefault();
                 
                 if (item.TYPE == "1")     //新增
                 {
                     CostSys.Business.Entities.CONTRACT.PLANEntity _PlanEntity = new CostSys.Business.Entities.CONTRACT.PLANEntity();
-                    _PlanEntity.GLIDE_NO = item.GLIDE_NO;
+                    _PlanEntity.GLIDE_NO = 0;   //旧行已在上面删除，插入新行
                     _PlanEntity.CONTRACT_ID = item.CONTRACT_ID;
                     _PlanEntity.CURR_PLAN_SUM = item.CURR_PLAN_SUM;
                     _PlanEntity.PRO_PLAN_ID = item.PRO_PLAN_ID;
@@ -395,7 +395,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 {
           
                     CostSys.Business.Entities.CONTRACT.PLANEntity _PlanEntity = new CostSys.Business.Entities.CONTRACT.PLANEntity();
-                    _PlanEntity.GLIDE_NO = item.GLIDE_NO;
+                    _PlanEntity.GLIDE_NO = 0;   //旧行已在上面删除，插入新行
                     _PlanEntity.CONTRACT_ID = item.CONTRACT_ID;
                     _PlanEntity.CURR_PLAN_SUM = item.CURR_PLAN_SUM;
                     _PlanEntity.PRO_PLAN_ID = item.PRO_PLAN_ID;
