@@ -158,7 +158,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 {
                     u.WEEKPLAN_ID = iWType;
                 }
-                if(u.PAY_REMARK.Length > 500)
+                if(u.PAY_REMARK != null && u.PAY_REMARK.Length > 500)
                 {
                     u.PAY_REMARK = u.PAY_REMARK.Substring(0, 490) + "...";
                 }
