@@ -186,7 +186,8 @@ namespace CostSys.Common.BLL.PRO
         public int RemoveCOST_PLAN_CHANGE_HORT(List<string> glide_noList)
         {
             COST_PLAN_CHANGE_FLOWDAL cost_plan_change_flowDAL = new COST_PLAN_CHANGE_FLOWDAL();
-            cost_plan_change_flowDAL.RemoveCOST_PLAN_CHANGE_FLOWByHID(int.Parse(glide_noList.First()));
+            foreach (var glide_no in glide_noList)
+                cost_plan_change_flowDAL.RemoveCOST_PLAN_CHANGE_FLOWByHID(int.Parse(glide_no));
             return new COST_PLAN_CHANGE_HORTDAL().RemoveCOST_PLAN_CHANGE_HORT(glide_noList);
         }
 
