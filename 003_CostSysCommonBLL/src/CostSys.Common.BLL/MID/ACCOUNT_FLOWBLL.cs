@@ -102,7 +102,10 @@ namespace CostSys.Common.BLL.MID
                     item.GLIDE_NO = new ACCOUNT_FLOWDAL().GetSequence();
                     sum = sum+ dal.CreateACCOUNT_FLOW(BussinessToDataAccess(item));
                 }
-                sum = sum + dal.UpdateACCOUNT_FLOW(BussinessToDataAccess(item));
+                else
+                {
+                    sum = sum + dal.UpdateACCOUNT_FLOW(BussinessToDataAccess(item));
+                }
             }
             return sum;
         }
