@@ -72,7 +72,7 @@ namespace CostSys.Common.BLL.COST
                 NEW_COMPRISING_AREA = obj_yt_change_flow.NEW_COMPRISING_AREA,
                 OPER_ID = obj_yt_change_flow.OPER_ID,
                 OPER_TIME = obj_yt_change_flow.OPER_TIME,
-                OPER_NAME=new CostSys.Common.DAL.BAS.USERDAL().GetUSERByID(obj_yt_change_flow.OPER_ID).LOGIN_NAME
+                OPER_NAME=new CostSys.Common.DAL.BAS.USERDAL().GetUSERByID(obj_yt_change_flow.OPER_ID)?.LOGIN_NAME
 
             };
             return obj_yt_change_flowEntity;
