@@ -167,7 +167,8 @@ namespace CostSys.Common.BLL.WORKFLOW
                 CREATE_TIME = entity.CREATE_TIME,
                 CURR_USER_ID = entity.CURR_USER_ID,
                 CURR_TIME = entity.CURR_TIME,
-                STATE = entity.STATE
+                STATE = entity.STATE,
+                TYPE_FLAG = entity.TYPE_FLAG
             };
             return request;
         }
