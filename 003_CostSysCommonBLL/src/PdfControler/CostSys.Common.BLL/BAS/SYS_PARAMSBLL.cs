@@ -93,6 +93,7 @@ namespace CostSys.Common.BLL.BAS
         /// <returns></returns>
         private SYS_PARAMSEntity DataAccessToBussiness(SYS_PARAMS sys_params)
         {
+            var operUser = new USERDAL().GetUSERByID(sys_params.OPER_ID);
             SYS_PARAMSEntity entity = new SYS_PARAMSEntity
             {
 
@@ -103,7 +104,7 @@ namespace CostSys.Common.BLL.BAS
                 PARAM_DESC = sys_params.PARAM_DESC,
                 OPER_ID = sys_params.OPER_ID,
                 OPER_TIME = sys_params.OPER_TIME,
-                OPER_NAME = new USERDAL().GetUSERByID(sys_params.OPER_ID).LOGIN_NAME
+                OPER_NAME = operUser != null ? operUser.LOGIN_NAME : null
             };
             return entity;
         }
