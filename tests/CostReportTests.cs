@@ -265,7 +265,7 @@ public class CostReportTests
         Assert.Equal("870/130", Sums($"select plan_sum, except_sum from pro_contract_plan_account where id = {pa}"));
         Assert.Equal("2040/-40", Sums($"select plan_sum, except_sum from pro_contract_plan_account where id = {pb}"));
         Assert.Equal("870/130", Sums($"select p.plan_sum, p.expect_sum from pro_cost_plan p, pro_contract_plan_account a where a.id = {pa} and p.yt_id = a.account_id"));
-        Assert.Equal(70m, Soap.Scalar($"select curr_sum from cost_expect_flow where glide_no = {g}"));
+        Assert.Equal(130m, Soap.Scalar($"select curr_sum from cost_expect_flow where glide_no = {g}"));
     }
 
     [Fact]

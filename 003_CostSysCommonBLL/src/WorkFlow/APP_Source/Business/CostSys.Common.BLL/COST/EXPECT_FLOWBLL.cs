@@ -117,7 +117,7 @@ namespace CostSys.Common.BLL.COST
             {
                 id = entity.GLIDE_NO;
                 expect_flowEntity.GLIDE_NO = entity.GLIDE_NO;
-                expect_flowEntity.CURR_SUM = entity.CURR_SUM - expect_flowEntity.CURR_SUM;
+                expect_flowEntity.CURR_SUM = expect_flowEntity.IN_FLAG.Equals("2") ? entity.CURR_SUM + expect_flowEntity.CURR_SUM : entity.CURR_SUM - expect_flowEntity.CURR_SUM;
                 return dal.UpdateEXPECT_FLOW(BussinessToDataAccess(expect_flowEntity));
             }
 
