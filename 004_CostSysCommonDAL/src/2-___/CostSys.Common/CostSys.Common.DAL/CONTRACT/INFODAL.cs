@@ -411,7 +411,7 @@ namespace CostSys.Common.DAL.CONTRACT
                                        and a.oper_id = d.user_id
                                        and a.obj_id = e.obj_id
                                        
-                                       and a.NO_CONTRACT_FLAG = '0'
+                                       and a.NO_CONTRACT_FLAG = '1'
                                        and b.usable_flag(+) = '1'
                                        and c.usable_flag(+) = '1'
                                        and a.delete_flag = '0'
