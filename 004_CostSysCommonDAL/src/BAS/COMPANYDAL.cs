@@ -62,6 +62,8 @@ namespace CostSys.Common.DAL.BAS
             Expression exp = null;
             exp = USER.user_name == username
                         & USER.password == password;
+            if (exp.ListFirst<CostSys.DataAccess.Entities.BAS.USER>() == null)
+                return new DataTable();
             COMPANYDAL companyDAL = new COMPANYDAL();
             //获取父级ID是否为-1，如果为-1，则为超级管理员
             //获取该用户所属部门的父级部门ID
