@@ -90,10 +90,11 @@ public class BasLibraryTests
         Assert.Equal(0m, Col($"select delete_flag from bas_cost_account where account_id = {old}"));
 
         Soap.Call(Bas, "ImportAccount", ("list", new[] { Row("J15r" + s, "root", "-1", flag: "1", type: "2"), Row("J15r" + s + "01", "child", "J15r" + s),
-            Row("J15p" + s, "plan", "J15r" + s + "01", plan: "1") }));
+            Row("J15p" + s, "plan", "J15r" + s + "01", plan: "1"), Row("J15u" + s, "used", "-1") }));
         var rows = Soap.Rows($"select account_id, account_display_id, account_par_id from bas_cost_account where main_id = {main} and delete_flag = 0 order by 2");
-        Assert.Equal(new[] { "J15r" + s, "J15r" + s + "01" }, rows.Select(r => (string)r["ACCOUNT_DISPLAY_ID"]));
+        Assert.Equal(new[] { "J15r" + s, "J15r" + s + "01", "J15u" + s }, rows.Select(r => (string)r["ACCOUNT_DISPLAY_ID"]));
         Assert.Equal(rows[0]["ACCOUNT_ID"], rows[1]["ACCOUNT_PAR_ID"]);
+        Assert.Equal(used, Convert.ToInt32(rows[2]["ACCOUNT_ID"]));   // a used account comes back once, as itself
         Assert.Equal(1m, Col($"select delete_flag from bas_cost_account where account_id = {old}"));
         var plan = Soap.Rows($"select plan_id, account_id from bas_plan where plan_display_id = 'J15p{s}' and delete_flag = 0").Single();
         Assert.Equal(rows[1]["ACCOUNT_ID"], plan["ACCOUNT_ID"]);

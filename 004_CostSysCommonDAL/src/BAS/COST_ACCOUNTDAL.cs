@@ -146,6 +146,7 @@ namespace CostSys.Common.DAL.BAS
             sb.Append("update bas_cost_account t set delete_flag=3 where delete_flag=0;");
             sb.Append("update bas_control_account t set delete_flag=3 where delete_flag=0;");
             sb.Append("update bas_plan t set delete_flag=3 where delete_flag=0;");
+            List<string> revived = new List<string>();
             for (int i = list.Count - 1; i >= 0; i--)
             {
                 if (list[i].PLAN_FLAG == string.Empty)
@@ -153,33 +154,34 @@ namespace CostSys.Common.DAL.BAS
                     string strSql = string.Format(@"SELECT *
                       FROM bas_cost_account t1, pro_cost_account t2
                      WHERE t1.account_id = t2.account_id
-                       and t1.account_display_id = '{0}'", EscapeSql(list[i].ACCOUNT_DISPLAY_ID));
+                       and t1.account_display_id = '{0}' and t1.delete_flag = 0", EscapeSql(list[i].ACCOUNT_DISPLAY_ID));
                     CommonDAL dal = new CommonDAL();
                     DataTable dt = dal.GetDataSet(strSql).Tables[0];
                     if (dt.Rows.Count > 0)  //被引用的账号不能删除，只能更新
                     {
                         sb.AppendFormat(@"update bas_cost_account t set delete_flag=0 where ACCOUNT_DISPLAY_ID='{0}' and delete_flag=3;", EscapeSql(list[i].ACCOUNT_DISPLAY_ID));
+                        revived.Add(list[i].ACCOUNT_DISPLAY_ID);
 
                         if (list[i].CONTROL_FLAG != string.Empty || list[i].CONTROL_TYPE != string.Empty)
                         {
                             sb.AppendFormat(@"declare v_account_id integer; begin select t.account_id into v_account_id from bas_cost_account t where t.account_display_id='{0}'  and t.delete_flag=0;", EscapeSql(list[i].ACCOUNT_DISPLAY_ID));
                             int control_id = new CONTROL_ACCOUNTDAL().GetSequence();
-                            sb.AppendFormat(@"insert into bas_control_account (CONTROL_ID,DELETE_FLAG,ACCOUNT_ID,CONTROL_FLAG,CONTROL_TYPE,OPER_ID,OPER_TIME,CONTROL_DISPLAY_ID) values ({0},'{1}',v_account_id,'{2}','{3}',{4},'{5}','{6}');end;", control_id, 0, EscapeSql(list[i].CONTROL_FLAG), EscapeSql(list[i].CONTROL_TYPE), 1, DateTime.Now.ToString("yyyyMMddhhmmss"), EscapeSql(list[i].ACCOUNT_DISPLAY_ID));
+                            sb.AppendFormat(@"insert into bas_control_account (CONTROL_ID,DELETE_FLAG,ACCOUNT_ID,CONTROL_FLAG,CONTROL_TYPE,OPER_ID,OPER_TIME,CONTROL_DISPLAY_ID) values ({0},'{1}',v_account_id,'{2}','{3}',{4},'{5}','{6}');end;", control_id, 0, EscapeSql(list[i].CONTROL_FLAG), EscapeSql(list[i].CONTROL_TYPE), 1, DateTime.Now.ToString("yyyyMMddHHmmss"), EscapeSql(list[i].ACCOUNT_DISPLAY_ID));
                         }
                     }
                 }
             }
             foreach (IMPORTACCOUNTEntity model in list)
             {
-                if (model.PLAN_FLAG == string.Empty)
+                if (model.PLAN_FLAG == string.Empty && !revived.Contains(model.ACCOUNT_DISPLAY_ID))
                 {
                     int account_id = GetSequence();
-                    sb.AppendFormat(@"insert into bas_cost_account (ACCOUNT_ID,DELETE_FLAG,ACCOUNT_DISPLAY_ID,ACCOUNT_NAME,ACCOUNT_PAR_ID,OPER_ID,OPER_TIME,MAIN_ID) values ({0},'{1}','{2}','{3}',{4},{5},'{6}',{7});", account_id, 0, EscapeSql(model.ACCOUNT_DISPLAY_ID), EscapeSql(model.ACCOUNT_NAME), -1, 1, DateTime.Now.ToString("yyyyMMddhhmmss"), model.MAIN_ID);
+                    sb.AppendFormat(@"insert into bas_cost_account (ACCOUNT_ID,DELETE_FLAG,ACCOUNT_DISPLAY_ID,ACCOUNT_NAME,ACCOUNT_PAR_ID,OPER_ID,OPER_TIME,MAIN_ID) values ({0},'{1}','{2}','{3}',{4},{5},'{6}',{7});", account_id, 0, EscapeSql(model.ACCOUNT_DISPLAY_ID), EscapeSql(model.ACCOUNT_NAME), -1, 1, DateTime.Now.ToString("yyyyMMddHHmmss"), model.MAIN_ID);
 
                     if (model.CONTROL_FLAG != string.Empty || model.CONTROL_TYPE != string.Empty)
                     {
                         int control_id = new CONTROL_ACCOUNTDAL().GetSequence();
-                        sb.AppendFormat(@"insert into bas_control_account (CONTROL_ID,DELETE_FLAG,ACCOUNT_ID,CONTROL_FLAG,CONTROL_TYPE,OPER_ID,OPER_TIME,CONTROL_DISPLAY_ID) values ({0},'{1}',{2},'{3}','{4}',{5},'{6}','{7}');", control_id, 0, account_id, EscapeSql(model.CONTROL_FLAG), EscapeSql(model.CONTROL_TYPE), 1, DateTime.Now.ToString("yyyyMMddhhmmss"), EscapeSql(model.ACCOUNT_DISPLAY_ID));
+                        sb.AppendFormat(@"insert into bas_control_account (CONTROL_ID,DELETE_FLAG,ACCOUNT_ID,CONTROL_FLAG,CONTROL_TYPE,OPER_ID,OPER_TIME,CONTROL_DISPLAY_ID) values ({0},'{1}',{2},'{3}','{4}',{5},'{6}','{7}');", control_id, 0, account_id, EscapeSql(model.CONTROL_FLAG), EscapeSql(model.CONTROL_TYPE), 1, DateTime.Now.ToString("yyyyMMddHHmmss"), EscapeSql(model.ACCOUNT_DISPLAY_ID));
                     }
                 }
             }
@@ -189,7 +191,7 @@ namespace CostSys.Common.DAL.BAS
                 {
                     int plan_id = new PLANDAL().GetSequence();
                     sb.AppendFormat(@"declare v_account_id integer; begin select t.account_id into v_account_id from bas_cost_account t where t.account_display_id='{0}'  and t.delete_flag=0;", EscapeSql(model.ACCOUNT_PAR_ID));
-                    sb.AppendFormat(@"insert into bas_plan (PLAN_ID,DELETE_FLAG,PLAN_DISPLAY_ID,PLAN_NAME,ACCOUNT_ID,OPER_ID,OPER_TIME) values ({0},'{1}','{2}','{3}',v_account_id,{4},'{5}');end;", plan_id, 0, EscapeSql(model.ACCOUNT_DISPLAY_ID), EscapeSql(model.ACCOUNT_NAME), 1, DateTime.Now.ToString("yyyyMMddhhmmss"));
+                    sb.AppendFormat(@"insert into bas_plan (PLAN_ID,DELETE_FLAG,PLAN_DISPLAY_ID,PLAN_NAME,ACCOUNT_ID,OPER_ID,OPER_TIME) values ({0},'{1}','{2}','{3}',v_account_id,{4},'{5}');end;", plan_id, 0, EscapeSql(model.ACCOUNT_DISPLAY_ID), EscapeSql(model.ACCOUNT_NAME), 1, DateTime.Now.ToString("yyyyMMddHHmmss"));
                 }
             }
             foreach (IMPORTACCOUNTEntity model in list)
@@ -203,7 +205,7 @@ namespace CostSys.Common.DAL.BAS
             sb.Append("update bas_cost_account t set delete_flag=1 where delete_flag=3;");
             sb.Append("update bas_control_account t set delete_flag=1 where delete_flag=3;");
             sb.Append("update bas_plan t set delete_flag=1 where delete_flag=3;");
-            sb.Append("COMMIT; EXCEPTION  WHEN OTHERS THEN ROLLBACK;END;");
+            sb.Append("COMMIT; EXCEPTION  WHEN OTHERS THEN ROLLBACK; RAISE;END;");
             CommonDAL dal_1 = new CommonDAL();
 
             decimal vrr = dal_1.QueryResult<decimal>(sb.ToString());
