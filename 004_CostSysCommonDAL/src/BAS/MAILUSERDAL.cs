@@ -194,7 +194,7 @@ namespace CostSys.Common.DAL.BAS
                     if (string.IsNullOrEmpty(strErrMsg))
                         rtnValue++;
                 }
-                return rtnValue;
+                return string.IsNullOrEmpty(strErrMsg) ? rtnValue : -1;
             }
             catch (Exception e)
             {
