@@ -174,6 +174,7 @@ public class ProCostTests
         Assert.Equal("1", Code(Soap.Call(S, "RemoveCOST_TARGET_CHANGE_HORT", ("glide_nos", $"{h},{h2}"))));
         Assert.Equal(0L, Soap.Scalar($"select count(*) from pro_cost_target_change_flow where hort_glide_no in ({h},{h2}) and delete_flag = 0"));
         Assert.Empty(Items(Soap.Call(S, "GetAllCOST_TARGET_CHANGE_HORTListByOID", ("obj_id", p.Obj)), "COST_TARGET_CHANGE_HORTEntity"));
+        Assert.Empty(Items(Soap.Call(S, "GetCOST_TARGET_CHANGE_FLOWByOID", ("obj_id", p.Obj), ("account_id", 0)), "COST_TARGET_CHANGE_FLOWEntity2"));
     }
 
     [Fact]

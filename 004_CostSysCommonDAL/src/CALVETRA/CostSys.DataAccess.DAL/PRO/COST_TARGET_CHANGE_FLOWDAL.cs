@@ -119,6 +119,7 @@ namespace CostSys.Common.DAL.PRO
         {
             string sql = string.Format(@"select a.*,b.remark,b.k2_flag,b.k2_time,b.oper_id, b.oper_time,c.login_name, d.account_name,b.glide_no as hort_glide_no  from PRO_COST_TARGET_CHANGE_FLOW a, pro_cost_target_change_hort b, bas_user c, bas_cost_account d
                                     where a.hort_glide_no = b.glide_no and b.oper_id = c.user_id and a.account_id = d.account_id
+                                    and a.delete_flag = '0' and b.delete_flag = '0'
                                     and a.obj_id = {0}",obj_id);
             if (account_id != 0)
             {
