@@ -656,16 +656,7 @@ namespace CostSys.Common.DAL.CONTRACT
                 sql += string.Format(" AND a.SUBITEM = '{0}'", Esc(sub_item));
             }
             if (!string.IsNullOrEmpty(wf_state))
-            {
-                if (wf_state == "0")
-                {
-                    sql += string.Format(" and a.k2_flag = '0' and a.oper_id='{0}'", Esc(user_id));
-                }
-                if (wf_state == "1")
-                {
-                    sql += string.Format(" and nvl(a.k2_flag,'0') <> '0' and a.oper_id = '{0}' ", Esc(user_id));
-                }
-            }
+                sql += string.Format(" and a.k2_flag = '{0}' ", Esc(wf_state));
             //流程状态
             if (!string.IsNullOrEmpty(k2_flag))
             {
@@ -1297,14 +1288,8 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 sql += string.Format(" AND a.SUBITEM = '{0}'", Esc(sub_item));
             }
-            if (wf_state == "0")
-            {
-                sql += string.Format(" and a.k2_flag = '0' and a.oper_id='{0}'", Esc(user_id));
-            }
-            if (wf_state == "1")
-            {
-                sql += string.Format(" and nvl(a.k2_flag,'0') <> '0' and a.oper_id = '{0}' ", Esc(user_id));
-            }
+            if (!string.IsNullOrEmpty(wf_state))
+                sql += string.Format(" and a.k2_flag = '{0}' ", Esc(wf_state));
             //流程状态
             if (!string.IsNullOrEmpty(k2_flag))
             {

@@ -320,13 +320,9 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 sql += string.Format(@" and a.contract_confirm_display_id like '%{0}%'", EscapeSqlValue(confrim_display_id));
             }
-            if (wf_state == "0")
+            if (!string.IsNullOrEmpty(wf_state))
             {
-                sql += string.Format(@" and a.k2_flag='0' and a.oper_id='{0}'", EscapeSqlValue(user_id));
-            }
-            if (wf_state == "1")
-            {
-                sql += string.Format(@" and a.k2_flag<>'0' and a.oper_id='{0}'", EscapeSqlValue(user_id));
+                sql += string.Format(@" and a.k2_flag='{0}' ", EscapeSqlValue(wf_state));
             }
             DataTable dt = new CommonDAL().GetDataSet(sql).Tables[0];
 

@@ -298,14 +298,9 @@ namespace CostSys.Common.DAL.CONTRACT
             }
 
 
-            if (wf_state == "0")
+            if (!string.IsNullOrEmpty(wf_state))
             {
-                cmdStr += string.Format(" and a.k2_flag = '0' and a.oper_id='{0}'", EscapeSql(user_id));
-            }
-
-            if (wf_state == "1")
-            {
-                cmdStr += string.Format(" and nvl(a.k2_flag,'0') <> '0' and a.oper_id = '{0}' ", EscapeSql(user_id));
+                cmdStr += string.Format(" and a.k2_flag = '{0}' ", EscapeSql(wf_state));
             }
 
             CommonDAL commonDAL = new CommonDAL();
@@ -612,7 +607,8 @@ namespace CostSys.Common.DAL.CONTRACT
                                                and c.delete_flag = '0'
                                                and a.source_flag = '3'
                                                and a.contract_id = {0} and c.obj_id = {1}
-                                            ", fee_id,obj_id);
+                                               and a.fee_approval_id = {2}
+                                            ", contract_id, obj_id, fee_id);
             CommonDAL cd = new CommonDAL();
             return cd.GetDataSet(cmdStr).Tables[0];
         }
@@ -654,7 +650,7 @@ namespace CostSys.Common.DAL.CONTRACT
                                                and c.delete_flag = '0'
                                                and a.source_flag = '3'
                                                and a.contract_id = {0} and c.obj_id = {1}
-                                            ", fee_id, obj_id);
+                                            ", contract_id, obj_id);
             CommonDAL cd = new CommonDAL();
             return cd.GetDataSet(cmdStr).Tables[0];
         }

@@ -432,13 +432,9 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 strSQL += string.Format(" and a.contract_change_type like '%{0}%'", SafeSql(contract_change_type));
             }
-            if (wf_state == "0")
+            if (!string.IsNullOrEmpty(wf_state))
             {
-                strSQL += string.Format(" and (( a.gh_flag='0' and a.oper_id='{0}') or ( a.gh_flag='1' and c.cost_manage='{0}')) ", SafeSql(user_id));
-            }
-            if (wf_state == "1")
-            {
-                strSQL += string.Format(" and (( a.gh_flag='1' and a.oper_id='{0}') or ( a.gh_flag='2' and c.cost_manage='{0}')) ", SafeSql(user_id));
+                strSQL += string.Format(" and a.k2_flag = '{0}' ", SafeSql(wf_state));
             }
 
             DataTable dt = new CommonDAL().GetDataSet(strSQL).Tables[0];
