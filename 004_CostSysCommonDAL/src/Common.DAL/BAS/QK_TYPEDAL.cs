@@ -37,7 +37,7 @@ namespace CostSys.Common.DAL.BAS
         /// <returns></returns> 
         public int GetSequence(string type_no, string managementsystemid)
         {
-            string strSql = string.Format("select type_no From (select * from BAS_QK_TYPE where type_no <> '{0}' and MANAGEMENTSYSTEMID = '{1}' order by type_no desc) where rownum = 1", (type_no ?? string.Empty).Replace("'", "''"), (managementsystemid ?? string.Empty).Replace("'", "''"));
+            string strSql = string.Format("select type_no From (select * from BAS_QK_TYPE where type_no <> '{0}' and MANAGEMENTSYSTEMID = '{1}' order by CAST(type_no AS INT) desc) where rownum = 1", (type_no ?? string.Empty).Replace("'", "''"), (managementsystemid ?? string.Empty).Replace("'", "''"));
             try
             {
                 return int.Parse(new CommonDAL().QueryResult<string>(strSql).ToString());
