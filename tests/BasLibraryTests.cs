@@ -334,6 +334,8 @@ public class BasLibraryTests
             .Select(e => ("IMPORTASSESSEntity", (object)F(("ASSESS_DISPLAY_ID", e.Text("ASSESS_DISPLAY_ID")), ("ASSESS_NAME", e.Text("ASSESS_NAME") + " new"), ("PAR_ID", e.Text("PAR_ID"))))).ToList();
         var bad = Soap.Call(Bas, "ImportAssess", ("list", rows.Append(("IMPORTASSESSEntity", F(("ASSESS_DISPLAY_ID", "x"), ("ASSESS_NAME", "x")))).ToArray()));
         Assert.Equal(("0", "第4行，上级考核项编码为空。"), (bad.Text("resultCode"), bad.Text("resultMsg")));
+        var twice = Soap.Call(Bas, "ImportAssess", ("list", rows.Append(("IMPORTASSESSEntity", F(("ASSESS_DISPLAY_ID", "Ki" + s), ("ASSESS_NAME", "twice"), ("PAR_ID", "-1")))).ToArray()));
+        Assert.Equal("0", twice.Text("resultCode"));   // a code given twice leaves the parent ambiguous: the import is undone and says so
         var r = Soap.Call(Bas, "ImportAssess", ("list", rows.ToArray()));
         Assert.Equal(("1", "导入成功"), (r.Text("resultCode"), r.Text("resultMsg")));
         var live = Soap.Rows($"select assess_id, assess_display_id, assess_name, assess_par_id from bas_assess where assess_display_id like 'Ki{s}%' and delete_flag = 0 order by 2");
