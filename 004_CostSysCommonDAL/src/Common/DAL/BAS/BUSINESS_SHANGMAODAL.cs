@@ -22,7 +22,7 @@ namespace CostSys.Common.DAL.BAS {
                 if (list != null && list.Count > 0) {
                     foreach (var item in list) {
                         string sql = string.Format(@"insert into ge_business_shangmao  (orgname, money, billdate, orgcode) values
-                                                        ({0}, {1},{2},{3});",
+                                                        ({0}, {1},{2},{3})",
                                                         item.ORGNAME, item.MONEY, item.BILLDATE, item.ORGCODE);
                         CommonDAL.ExecuteNonQuery(conn, sql, ref ErrMsg);
                         if (!string.IsNullOrEmpty(ErrMsg))
