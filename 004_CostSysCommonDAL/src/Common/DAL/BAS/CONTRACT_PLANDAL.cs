@@ -121,13 +121,13 @@ namespace CostSys.Common.DAL.BAS {
                     int plan_id = GetSequence();
                     sql = string.Format(@"insert into bas_contract_plan (plan_id, delete_flag, plan_name, plan_display_id, oper_id, oper_time)
                                                     values  ({0}, '0', '{1}', '{2}', {3}, '{4}')",
-                                                    plan_id, item.PLAN_NAME, item.PLAN_DISPLAY_ID, item.OPER_ID, item.OPER_TIME);
+                                                    plan_id, EscapeSql(item.PLAN_NAME), EscapeSql(item.PLAN_DISPLAY_ID), item.OPER_ID, EscapeSql(item.OPER_TIME));
                     OracleOperator.ExecuteNonQuery(conn, sql, ref errMsg);
                     if (string.IsNullOrEmpty(errMsg))
                         count++;
                 }
 
-                return count;
+                return string.IsNullOrEmpty(errMsg) ? count : -1;
             } catch (Exception ex) {
                 errMsg = ex.Message;
                 return -1;
