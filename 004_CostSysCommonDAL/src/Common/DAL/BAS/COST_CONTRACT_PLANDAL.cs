@@ -94,7 +94,7 @@ namespace CostSys.Common.DAL.BAS {
                 int planID = GetSequence();
                 string sql = string.Format(@"insert into bas_cost_contract_plan_main (plan_id, plan_type, plan_name, statue, version_no, delete_flag, oper_id, oper_time)
                                                     values ({0}, '{1}', '{2}',  '{3}', '{4}', '{5}', '{6}', '{7}')",
-                                                    planID, model.PLAN_TYPE, model.PLAN_NAME, '0', "V" + planID + ".0", '0', model.OPER_ID, DateTime.Now.ToString("yyyyMMddHHmmss"));
+                                                    planID, EscapeSql(model.PLAN_TYPE), EscapeSql(model.PLAN_NAME), '0', "V" + planID + ".0", '0', model.OPER_ID, DateTime.Now.ToString("yyyyMMddHHmmss"));
                 OracleOperator.ExecuteNonQuery(conn, sql, ref errMsg);
                 if (!string.IsNullOrEmpty(errMsg))
                     return -1;
@@ -103,7 +103,7 @@ namespace CostSys.Common.DAL.BAS {
                 foreach (var item in hyghLst) {
                     sql = string.Format(@"insert into bas_cost_contract_plan (plan_detail_id, plan_id, par_id, plan_detail_display_id, plan_detail_name, contract_type, apportion_type, type, price_percent, delete_flag, oper_id, oper_time)
                                                             values ({0}, {1}, {2}, '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', {10}, '{11}')",
-                                                            item.PLAN_DETAIL_ID, planID, item.PAR_ID, item.PLAN_DETAIL_DISPLAY_ID, item.PLAN_DETAIL_NAME, item.CONTRACT_TYPE, item.APPORTION_TYPE, item.TYPE, item.PRICE_PERCENT, '0', item.OPER_ID, DateTime.Now.ToString("yyyyMMddHHmmss"));
+                                                            item.PLAN_DETAIL_ID, planID, item.PAR_ID, EscapeSql(item.PLAN_DETAIL_DISPLAY_ID), EscapeSql(item.PLAN_DETAIL_NAME), EscapeSql(item.CONTRACT_TYPE), EscapeSql(item.APPORTION_TYPE), EscapeSql(item.TYPE), EscapeSql(item.PRICE_PERCENT), '0', item.OPER_ID, DateTime.Now.ToString("yyyyMMddHHmmss"));
                     OracleOperator.ExecuteNonQuery(conn, sql, ref errMsg);
                     if (!string.IsNullOrEmpty(errMsg))
                         return -1;
