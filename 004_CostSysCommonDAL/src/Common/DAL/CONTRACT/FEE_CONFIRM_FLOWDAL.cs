@@ -590,13 +590,9 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 sql += string.Format(" and a.fee_display_id like '%{0}%'", EscapeSql(fee_display_id));
             }
-            if (wf_state == "0")
+            if (!string.IsNullOrEmpty(wf_state))
             {
-                sql += string.Format(" and a.k2_flag = '0' and a.oper_id='{0}'", EscapeSql(user_id));
-            }
-            if (wf_state == "1")
-            {
-                sql += string.Format(" and nvl(a.k2_flag,'0') <> '0' and a.oper_id = '{0}' ", EscapeSql(user_id));
+                sql += string.Format(" and a.k2_flag = '{0}' ", EscapeSql(wf_state));
             }
             DataTable dt = new CommonDAL().GetDataSet(sql).Tables[0];
             if (dt != null&&dt.Rows.Count>0)
@@ -747,7 +743,7 @@ namespace CostSys.Common.DAL.CONTRACT
         /// <returns></returns>
         public DataTable GetFEE_CONFIRM_FLOWByC_ID(int contract_id)
         {
-            string sql = string.Format(@"select * From contract_fee_confirm_flow where k2_flag<>'3' 
+            string sql = string.Format(@"select * From contract_fee_confirm_flow where k2_flag<>'3' and delete_flag = '0'
                                                      and contact_id in (select contact_id From contract_contact_flow 
                                                                           where change_contract_id = {0} and k2_flag = 2 and delete_flag = 0)", contract_id);
             return new CommonDAL().GetDataSet(sql).Tables[0];
