@@ -155,6 +155,9 @@ public class ContractRegisterTests
         var byObj = Soap.Call(S, "GetCHANGEByOCID", ("obj_id", c.Obj), ("contract_id", c1));
         Assert.Equal("BG-" + n, Assert.Single(Items(byObj, "CHANGEEntity2")).Text("CONTRACT_CHANGE_DISPLAY_ID"));
         Assert.Equal("300", Soap.Call(S, "GetCHANGEByOID_TZ", ("contract_id", c1)).Text("CHANGE_DECLEAR_SUM_C"));
+        Assert.Equal("1", Soap.Call(S, "UpdateCHANGE_DETAIL", ("entity", F(("GLIDE_NO", 0), ("CONTRACT_CHANGE_ID", id), ("CONTRACT_ID", c1), ("BULID_UNIT", "施工丁"), ("SHARE_FEE", 100)))).Text("resultCode"));   // a second line for the same contract
+        Assert.Single(Items(Soap.Call(S, "GetCHANGEByOCID", ("obj_id", c.Obj), ("contract_id", c1)), "CHANGEEntity2"));
+        Assert.Equal("400", Soap.Call(S, "GetCHANGEByOID_TZ", ("contract_id", c1)).Text("CHANGE_DECLEAR_SUM_C"));
         Assert.Equal("1", Soap.Call(S, "UpdateCHANGE_DETAIL", ("entity", F(("GLIDE_NO", details[1]), ("CONTRACT_CHANGE_ID", id), ("CONTRACT_ID", c2), ("BULID_UNIT", "设计丙"), ("SHARE_FEE", 250)))).Text("resultCode"));
         Assert.Equal("250", Soap.Call(S, "GetCHANGE_DETAILByID", ("glide_no", details[1])).Text("SHARE_FEE"));
         Assert.Equal("1", Soap.Call(S, "UpdateCHANGE", ("entity", F(("CONTRACT_CHANGE_ID", id), ("CONTRACT_CHANGE_DISPLAY_ID", "BG-" + n), ("CONTRACT_CHANGE_NAME", "改" + n), ("OBJ_ID", c.Obj), ("OPER_ID", c.User), ("K2_FLAG", "0")))).Text("resultCode"));

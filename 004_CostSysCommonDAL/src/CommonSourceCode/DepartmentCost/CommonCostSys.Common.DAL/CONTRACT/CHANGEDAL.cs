@@ -366,7 +366,7 @@ namespace CostSys.Common.DAL.CONTRACT
 
             if (!string.IsNullOrEmpty(TSZT))
             {
-                strSQL = string.Format("select * From (SELECT * FROM (SELECT ROWNUM rn,A.* FROM ({0}) a WHERE ROWNUM <={3} ) B WHERE rn>{2}) where GENERATE_FLAG = '{1}'", strSQL, SafeSql(TSZT), (pageindex - 1) * pagesize, pageindex * pagesize);
+                strSQL = string.Format("SELECT * FROM (SELECT ROWNUM rn,A.* FROM (select * From ({0}) where GENERATE_FLAG = '{1}') a WHERE ROWNUM <={3} ) B WHERE rn>{2}", strSQL, SafeSql(TSZT), (pageindex - 1) * pagesize, pageindex * pagesize);
             }
             else
             {
@@ -386,7 +386,7 @@ namespace CostSys.Common.DAL.CONTRACT
                                                 t.PROFESSIONAL,    
                                                 t1.contract_change_id,
                                                 SUM(t1.share_fee) AS CHANGE_DECLEAR_SUM,
-                                                sum(t2.share_fee) AS CHANGE_DECLEAR_SUM_C,
+                                                max(t2.share_fee) AS CHANGE_DECLEAR_SUM_C,
                                                 t3.login_name OPER_NAME,
                                                 t.oper_time
                                             FROM 
@@ -395,7 +395,8 @@ namespace CostSys.Common.DAL.CONTRACT
                                                 left JOIN (select contract_id,contract_change_id,sum(share_fee) share_fee from CONTRACT_CHANGE_DETAIL where delete_flag = 0 and contract_id = {0} group by contract_id,contract_change_id) t2 ON t1.contract_id = t2.contract_id and t.contract_change_id = t2.contract_change_id
                                                 join bas_user t3 on t.oper_id = t3.user_id
                                             WHERE 
-                                                t.contract_change_id IN (SELECT contract_change_id FROM CONTRACT_CHANGE_DETAIL WHERE contract_id = {0})
+                                                t.delete_flag = 0
+                                                AND t.contract_change_id IN (SELECT contract_change_id FROM CONTRACT_CHANGE_DETAIL WHERE contract_id = {0})
                                             GROUP BY t.k2_flag,
                                                 t.contract_change_display_id,
                                                 t.REMARK,
@@ -449,16 +450,17 @@ namespace CostSys.Common.DAL.CONTRACT
         public DataTable GetCHANGEByOCID(int obj_id, int contract_id)
         {
             string strSQL = string.Format(@"select a.*, b.login_name as oper_name, c.obj_name, c.cost_manage
-                                          from CONTRACT_CHANGE a, bas_user b, cost_obj c, contract_change_detail d
+                                          from CONTRACT_CHANGE a, bas_user b, cost_obj c
                                          where a.oper_id = b.user_id
                                            and a.obj_id = c.obj_id
-                                           and a.contract_change_id = d.contract_change_id
                                            and a.delete_flag='0'
                                            and b.delete_flag='0'
                                            and c.delete_flag='0'
                                            and a.obj_id = {0}
-                                           and d.delete_flag = '0'
-                                           and d.contract_id = {1}
+                                           and exists (select 1 from contract_change_detail d
+                                                        where d.contract_change_id = a.contract_change_id
+                                                          and d.delete_flag = '0'
+                                                          and d.contract_id = {1})
                                             ", obj_id, contract_id);
 
             return new CommonDAL().GetDataSet(strSQL).Tables[0];
