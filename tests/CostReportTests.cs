@@ -286,7 +286,7 @@ public class CostReportTests
         Assert.Equal(("rp" + u, "7900", "1000"), (F(mb, "OBJ_DISPLAY_NAME"), F(mb, "TARGET_SUM"), F(mb, "JZMJ")));
         Assert.Equal("1", Soap.Call("REPORTService", "GetDTCBList", ("company_id", company.ToString())).Text("resultCode"));
         var kf = ByCompany("GetKFList", "CBJCQKTJBEntity");
-        Assert.Equal((obj.ToString(), "15800", "15800", "0"), (F(kf, "OBJ_ID"), F(kf, "KF_MONTH"), F(kf, "KF_TARGET"), F(kf, "KF_JC")));
+        Assert.Equal((obj.ToString(), "7900", "7900", "0"), (F(kf, "OBJ_ID"), F(kf, "KF_MONTH"), F(kf, "KF_TARGET"), F(kf, "KF_JC")));
         Assert.Equal("4800", F(ByCompany("GetJAList", "CBJCQKTJBEntity"), "JA_TARGET"));
 
         var yd = Report("GetYDDTCBXXBList", "YDDTCBXXBEntity");

@@ -17,13 +17,16 @@ namespace CostSys.Common.DAL.REPORT
             #region sql
 
             string sqlstr = string.Format(@"select  a.company_id,a.obj_id as OBJ_ID, a.obj_name as OBJ_DISPLAY_NAME,
-round(sum(b.cost_sum+b.cost_change_sum),2) as KF_MONTH,round(sum(e.cost_sum+e.change_sum),2) as KF_TARGET,
-round(sum(e.cost_sum+e.change_sum)-sum(b.cost_sum+b.cost_change_sum),2) as KF_JC,
-round((sum(e.cost_sum+e.change_sum)-sum(b.cost_sum+b.cost_change_sum))/sum(b.cost_sum+b.cost_change_sum),2) as KF_JCBL
-from cost_obj a, t_dtcb b,pro_cost_target d, pro_cost_target_detail e
+round(sum(b.month_sum),2) as KF_MONTH,round(sum(e.target_sum),2) as KF_TARGET,
+round(sum(e.target_sum)-sum(b.month_sum),2) as KF_JC,
+round((sum(e.target_sum)-sum(b.month_sum))/nullif(sum(b.month_sum),0),2) as KF_JCBL
+from cost_obj a,
+     (select obj_id, sum(cost_sum+cost_change_sum) as month_sum from t_dtcb group by obj_id) b,
+     (select d.obj_id, sum(e.cost_sum+e.change_sum) as target_sum from pro_cost_target d, pro_cost_target_detail e
+       where d.obj_id=e.obj_id and d.target_id=e.target_id group by d.obj_id) e
 where  a.company_id in ({0})
       and a.obj_id=b.obj_id
-      and a.obj_id=d.obj_id and d.obj_id=e.obj_id and d.target_id=e.target_id  
+      and a.obj_id=e.obj_id
 group by a.company_id,a.obj_id, a.obj_name
 order by a.company_id,a.obj_id", company_id);
 
@@ -45,15 +48,20 @@ order by a.company_id,a.obj_id", company_id);
             #region sql
 
             string sqlstr = string.Format(@"select  a.company_id,a.obj_id as OBJ_ID, a.obj_name as OBJ_DISPLAY_NAME,
-round(sum(b.cost_sum+b.cost_change_sum),2) as JA_MONTH,round(sum(e.cost_sum+e.change_sum),2) as JA_TARGET,
-round(sum(e.cost_sum+e.change_sum)-sum(b.cost_sum+b.cost_change_sum),2) as JA_JC,
-round((sum(e.cost_sum+e.change_sum)-sum(b.cost_sum+b.cost_change_sum))/sum(b.cost_sum+b.cost_change_sum),2) as JA_JCBL
-from cost_obj a, t_dtcb b,pro_cost_target d, pro_cost_target_detail e
+round(sum(b.month_sum),2) as JA_MONTH,round(sum(e.target_sum),2) as JA_TARGET,
+round(sum(e.target_sum)-sum(b.month_sum),2) as JA_JC,
+round((sum(e.target_sum)-sum(b.month_sum))/nullif(sum(b.month_sum),0),2) as JA_JCBL
+from cost_obj a,
+     (select obj_id, sum(cost_sum+cost_change_sum) as month_sum from t_dtcb
+       where account_id in (select ACCOUNT_ID from bas_cost_account where (ACCOUNT_NAME = '建筑工程' or ACCOUNT_NAME= '安装工程'))
+       group by obj_id) b,
+     (select d.obj_id, sum(e.cost_sum+e.change_sum) as target_sum from pro_cost_target d, pro_cost_target_detail e
+       where d.obj_id=e.obj_id and d.target_id=e.target_id
+       and e.account_id in (select ACCOUNT_ID from bas_cost_account where (ACCOUNT_NAME = '建筑工程' or ACCOUNT_NAME= '安装工程'))
+       group by d.obj_id) e
 where  a.company_id in ({0})
       and a.obj_id=b.obj_id
-      and b.account_id in (select ACCOUNT_ID from bas_cost_account where (ACCOUNT_NAME = '建筑工程' or ACCOUNT_NAME= '安装工程'))
-       and a.obj_id=d.obj_id and d.obj_id=e.obj_id and d.target_id=e.target_id
-      and e.account_id in (select ACCOUNT_ID from bas_cost_account where (ACCOUNT_NAME = '建筑工程' or ACCOUNT_NAME= '安装工程'))
+      and a.obj_id=e.obj_id
 group by a.company_id,a.obj_id, a.obj_name
 order by a.company_id,a.obj_id", company_id);
             #endregion
