@@ -5,9 +5,13 @@ namespace CostSys.Common.DAL.REPORT
 {
     public class CBJSMXDAL
     {
+        private static string SqlLiteral(string value)
+        {
+            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+        }
         public DataTable GetCBJSMXInfo(string obj_id)
         {
-            string strSql = string.Format(@"select * From bas_yt_account where obj_id = {0} and delete_flag = 0", obj_id);
+            string strSql = string.Format(@"select * From bas_yt_account where obj_id = {0} and delete_flag = 0", SqlLiteral(obj_id));
             DataTable dt = new CommonDAL().GetDataSet(strSql).Tables[0];
             string sqlstr = string.Empty;
 
@@ -43,7 +47,7 @@ left join (select obj_id, sum(cost_sum) QQFF from t_dtcb a, bas_cost_account b
  and a.account_id=b.account_id group by obj_id) p on a.obj_id= p.obj_id
  left join cost_obj_yt g on a.obj_id =g.obj_id 
 left join bas_yt h on g.yt_id=h.yt_id
-where a.obj_id ={0}", obj_id);
+where a.obj_id ={0}", SqlLiteral(obj_id));
             }
             else
             {
@@ -71,7 +75,7 @@ left join (select obj_id, sum(cost_sum) QQFF from t_dtcb a, bas_cost_account b
  where   a.obj_id ={0} and a.account_display_id like '01-09%'
  and a.account_id=b.account_id group by obj_id) p on a.obj_id= p.obj_id
  left join cost_obj_yt g on a.obj_id =g.obj_id 
-    where a.obj_id ={0}", obj_id);
+    where a.obj_id ={0}", SqlLiteral(obj_id));
             }
 
             CostSys.Common.DAL.CommonDAL cost = new CommonDAL();
