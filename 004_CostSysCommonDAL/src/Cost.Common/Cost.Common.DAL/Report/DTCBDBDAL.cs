@@ -16,8 +16,8 @@ namespace CostSys.Common.DAL.REPORT
 
 
             string sqlstr = string.Format(@"select  a.company_id,a.obj_id as OBJ_ID, a.obj_name as OBJ_DISPLAY_NAME,a.building_area  as JZMJ,
-sum(c.cost_sum+c.cost_change_sum)  as SYDTCB_SUM,sum(b.cost_sum+b.cost_change_sum) as BYDTCB_SUM
-from cost_obj a, t_dtcb_temp c, t_dtcb b
+sum(c.SYDTCB_SUM)  as SYDTCB_SUM,sum(b.BYDTCB_SUM) as BYDTCB_SUM
+from cost_obj a, (select obj_id, sum(cost_sum+cost_change_sum) as SYDTCB_SUM from t_dtcb_temp group by obj_id) c, (select obj_id, sum(cost_sum+cost_change_sum) as BYDTCB_SUM from t_dtcb group by obj_id) b
 where  a.company_id in ({0})
       and a.obj_id=c.obj_id and a.obj_id=b.obj_id
 group by a.company_id,a.obj_id, a.obj_name,a.building_area
