@@ -14,8 +14,8 @@ from pro_cost_target a ,pro_cost_target_detail b, cost_obj c, bas_cost_account d
 where a.obj_id=b.obj_id and a.target_id=b.target_id and a.delete_flag='0'
 and a.obj_id = c.obj_id and b.account_id = d.account_id
 and b.obj_id = e.obj_id(+) and b.account_id=e.account_id(+)
-and a.obj_id = {0}
-order by d.account_display_id", obj_id);
+and a.obj_id = '{0}'
+order by d.account_display_id", obj_id.Replace("'", "''"));
 
             CommonDAL dao = new CommonDAL();
             DataSet ds = dao.GetDataSet(sqlstr);
