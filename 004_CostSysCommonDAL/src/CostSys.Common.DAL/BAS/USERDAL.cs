@@ -398,15 +398,15 @@ select b.user_id||'|'||b.user_name as obj_id,
         }
 
         public int GetK2_FlagHYGHByID(string tablename, string keyname, string keyvalue) {
-            string sql = string.Format(@"select count(*) from " + tablename + " where  pcp_id in (select pcp_id From pro_contract_plan where " + keyname + "='{0}' and delete_flag = '0') and delete_flag = '0' and k2_flag='1' or k2_flag='2'", EscapeSql(keyvalue));
+            string sql = string.Format(@"select count(*) from " + tablename + " where  pcp_id in (select pcp_id From pro_contract_plan where " + keyname + "='{0}' and delete_flag = '0') and delete_flag = '0' and (k2_flag='1' or k2_flag='2')", EscapeSql(keyvalue));
 
-            return new CommonDAL().ExeSQLOperate(sql);
+            return int.Parse(new CommonDAL().GetDataSet(sql).Tables[0].Rows[0][0].ToString());
         }
 
         public int GetK2_FlagHYGH_CancelByID(string tablename, string keyname, string keyvalue) {
-            string sql = string.Format(@"select count(*) from " + tablename + " where  pcp_id in (select pcp_id From pro_contract_plan where " + keyname + "='{0}' and delete_flag = '0') and delete_flag = '0' and k2_flag='1' or k2_flag='2'", EscapeSql(keyvalue));
+            string sql = string.Format(@"select count(*) from " + tablename + " where  pcp_id in (select pcp_id From pro_contract_plan where " + keyname + "='{0}' and delete_flag = '0') and delete_flag = '0' and (k2_flag='1' or k2_flag='2')", EscapeSql(keyvalue));
 
-            return new CommonDAL().ExeSQLOperate(sql);
+            return int.Parse(new CommonDAL().GetDataSet(sql).Tables[0].Rows[0][0].ToString());
         }
 
         public DataTable GetOPER_IDByID(string tablename, string keyname, string keyvalue) {
