@@ -426,11 +426,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                strSql.AppendFormat(@" and a.contract_date>={0}", contract_date_start);
+                strSql.AppendFormat(@" and a.contract_date>='{0}'", EscapeSql(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                strSql.AppendFormat(@" and a.contract_date<={0}", contract_date_end);
+                strSql.AppendFormat(@" and a.contract_date<='{0}'", EscapeSql(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {
@@ -564,11 +564,11 @@ and t1.requestpay_id is null
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                strSql.AppendFormat(@" and a.contract_date>={0}", contract_date_start);
+                strSql.AppendFormat(@" and a.contract_date>='{0}'", EscapeSql(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                strSql.AppendFormat(@" and a.contract_date<={0}", contract_date_end);
+                strSql.AppendFormat(@" and a.contract_date<='{0}'", EscapeSql(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {

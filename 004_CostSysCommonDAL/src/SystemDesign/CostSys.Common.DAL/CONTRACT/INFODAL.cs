@@ -87,11 +87,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                str.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                str.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                str.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                str.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {
@@ -200,11 +200,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                str.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                str.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                str.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                str.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {
@@ -335,11 +335,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                str.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                str.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                str.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                str.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {
@@ -578,11 +578,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                str.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                str.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                str.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                str.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {

@@ -599,11 +599,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sb.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sb.AppendFormat(" and a.contract_date>='{0}'", contract_date_start.Replace("'", "''"));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sb.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sb.AppendFormat(" and a.contract_date<='{0}'", contract_date_end.Replace("'", "''"));
             }
             return new CommonDAL().GetDataSet(sb.ToString()).Tables[0];
         }

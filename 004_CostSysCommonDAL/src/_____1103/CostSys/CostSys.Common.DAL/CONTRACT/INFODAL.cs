@@ -119,11 +119,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sbSql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sbSql.AppendFormat(" and a.contract_date>='{0}'", EscapeSql(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sbSql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sbSql.AppendFormat(" and a.contract_date<='{0}'", EscapeSql(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {
@@ -255,11 +255,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sbSql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sbSql.AppendFormat(" and a.contract_date>='{0}'", EscapeSql(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sbSql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sbSql.AppendFormat(" and a.contract_date<='{0}'", EscapeSql(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {
@@ -418,11 +418,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sbSql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sbSql.AppendFormat(" and a.contract_date>='{0}'", EscapeSql(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sbSql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sbSql.AppendFormat(" and a.contract_date<='{0}'", EscapeSql(contract_date_end));
             }
             if (!string.IsNullOrEmpty(js_flag))
             {
@@ -604,11 +604,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sbSql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sbSql.AppendFormat(" and a.contract_date>='{0}'", EscapeSql(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sbSql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sbSql.AppendFormat(" and a.contract_date<='{0}'", EscapeSql(contract_date_end));
             }
 
             if (wf_state == "0")

@@ -122,11 +122,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sql.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sql.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
 
             if (!string.IsNullOrEmpty(js_flag))
@@ -286,11 +286,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sql.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sql.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
 
             if (!string.IsNullOrEmpty(js_flag))
@@ -450,11 +450,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sql.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sql.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
 
             if (!string.IsNullOrEmpty(js_flag))
@@ -609,11 +609,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sql.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sql.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
 
             if (!string.IsNullOrEmpty(js_flag))
@@ -758,11 +758,11 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
-                sql.AppendFormat(" and a.contract_date>={0}", contract_date_start);
+                sql.AppendFormat(" and a.contract_date>='{0}'", EscapeSqlLiteral(contract_date_start));
             }
             if (!string.IsNullOrEmpty(contract_date_end))
             {
-                sql.AppendFormat(" and a.contract_date<={0}", contract_date_end);
+                sql.AppendFormat(" and a.contract_date<='{0}'", EscapeSqlLiteral(contract_date_end));
             }
 
             if (!string.IsNullOrEmpty(js_flag))
