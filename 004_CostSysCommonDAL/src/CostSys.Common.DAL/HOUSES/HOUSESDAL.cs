@@ -164,7 +164,7 @@ namespace CostSys.Common.DAL.HOUSES
 
             if (!string.IsNullOrEmpty(balcony_id))
             {
-                strSql += string.Format(" and a.balcony_id in ({0})", balcony_id);
+                strSql += string.Format(" and a.balcony_id in ({0})", ToIdList(balcony_id));
             }
             
             strSql += " order by a.balcony_id,a.element,a.houses_id,a.houses_name";
@@ -294,6 +294,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetHOUHOUSESCOUNTS(int obj_id, string balcony_ids)
         {
+            balcony_ids = ToIdList(balcony_ids);
             string strSql = string.Format(@"select b.balcony_id,b.balcony_name, count(a.balcony_id) housescounts
                                             from bas_houses a,bas_balcony b 
                                             where a.balcony_id = b.balcony_id and a.obj_id = {0} and a.status <> 1", obj_id);
@@ -316,6 +317,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetHOUSESAREAS(int obj_id, string balcony_ids)
         {
+            balcony_ids = ToIdList(balcony_ids);
             string strSql = string.Format(@"select b.balcony_id, b.balcony_name, sum(a.sales_area) sales_area
                                             from bas_houses a,bas_balcony b 
                                             where a.balcony_id = b.balcony_id and a.obj_id = {0} and a.status <> 1", obj_id);
@@ -338,6 +340,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetHOUSEAVGPRICE(int obj_id, string balcony_ids)
         {
+            balcony_ids = ToIdList(balcony_ids);
             string strSql = string.Format(@"select  b.balcony_id,b.balcony_name, round(sum(c.total_price) /sum(a.sales_area),4) unit_price
                                             from bas_houses a,bas_balcony b ,houses_price_detail c
                                             where a.balcony_id = b.balcony_id and c.houses_id = a.houses_id
@@ -364,8 +367,12 @@ namespace CostSys.Common.DAL.HOUSES
             string strSql = string.Format(@"select   round(sum(c.total_price) /sum(a.sales_area),4) unit_price_total
                                             from bas_houses a,bas_balcony b ,houses_price_detail c
                                             where a.balcony_id = b.balcony_id and c.houses_id = a.houses_id
-                                            and a.obj_id = {0} and a.status <> 1
-                                            order by b.balcony_id", obj_id);
+                                            and a.obj_id = {0} and a.status <> 1", obj_id);
+
+            if (!string.IsNullOrEmpty(balcony_ids))
+            {
+                strSql += string.Format(" and b.balcony_id in ({0})", ToIdList(balcony_ids));
+            }
 
             return new CommonDAL().GetDataSet(strSql).Tables[0];
         }
@@ -378,6 +385,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetHOUSESSUMPRICE(int obj_id, string balcony_ids)
         {
+            balcony_ids = ToIdList(balcony_ids);
             string strSql = string.Format(@"select b.balcony_id, b.balcony_name, sum(c.total_price) total_price
                                             from bas_houses a,bas_balcony b ,houses_price_detail c
                                             where a.balcony_id = b.balcony_id and c.houses_id = a.houses_id
@@ -402,6 +410,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetHOUSESSALERATE(int obj_id, string balcony_ids, string date)
         {
+            balcony_ids = ToIdList(balcony_ids);
             string strSql = string.Format(@"select  b.balcony_id,b.balcony_name, round(count(d.subscription_id) /
                                                 (select count(bb.balcony_name)
                                                 from bas_houses aa,bas_balcony bb
@@ -438,6 +447,7 @@ namespace CostSys.Common.DAL.HOUSES
         /// <returns></returns>
         public DataTable GetHOUSESSALEINFO(int obj_id, string balcony_ids, string date)
         {
+            balcony_ids = ToIdList(balcony_ids);
             string strSql = string.Format(@"select  b.balcony_id,b.balcony_name, sum(d.subscription_total) subscription_total,
                                              (select sum(dd.sign_total)
                                                 from bas_houses aa,bas_balcony bb,houses_sign dd
@@ -543,6 +553,8 @@ namespace CostSys.Common.DAL.HOUSES
         public int UpdateHOUSESByName(CostSys.DataAccess.Entities.BAS.HOUSES houses)
         {
             var expr = CostSys.DataAccess.Entities.BAS.HOUSES.houses_name == houses.HOUSES_NAME;
+            if (houses.OBJ_ID > 0)
+                expr = expr & CostSys.DataAccess.Entities.BAS.HOUSES.obj_id == houses.OBJ_ID;
             return expr.Edit<CostSys.DataAccess.Entities.BAS.HOUSES>(o =>
             {
                 o.HOUSES_TYPE = houses.HOUSES_TYPE;
@@ -645,6 +657,13 @@ namespace CostSys.Common.DAL.HOUSES
         private static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static string ToIdList(string ids)
+        {
+            if (string.IsNullOrEmpty(ids))
+                return ids;
+            return string.Join(",", ids.Split(',').Select(s => int.Parse(s.Trim()).ToString()).ToArray());
         }
     }
 }

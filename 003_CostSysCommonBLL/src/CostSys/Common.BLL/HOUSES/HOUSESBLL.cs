@@ -388,6 +388,7 @@ namespace CostSys.Common.BLL.HOUSES
                 INNER_AREA = entity.INNER_AREA,
                 POOL_AREA = entity.POOL_AREA,
                 SALES_AREA = entity.SALES_AREA,
+                OBJ_ID = entity.OBJ_ID,
             };
             return houses;
         }
