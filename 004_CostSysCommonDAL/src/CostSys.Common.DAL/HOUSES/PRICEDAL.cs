@@ -184,8 +184,8 @@ namespace CostSys.Common.DAL.HOUSES
                 int ID = GetSequence();
                 string str3 = string.Format(@"insert into houses_price(price_id, price_name, price_date, price_type, obj_id, balcony_name, k2_flag, k2_time, delete_flag, oper_id, oper_time)
                                                      values({0}, '{1}', '{2}', '{3}', {4}, '{5}', '{6}', '{7}', '{8}', {9}, '{10}')",
-                                                      ID, EscapeSqlText(model.PRICE_NAME), model.PRICE_DATE, model.PRICE_TYPE, model.OBJ_ID, EscapeSqlText(model.BALCONY_NAME),
-                                                      model.K2_FLAG, model.K2_TIME, '0', model.OPER_ID, model.OPER_TIME);
+                                                      ID, EscapeSqlText(model.PRICE_NAME), EscapeSqlText(model.PRICE_DATE), EscapeSqlText(model.PRICE_TYPE), model.OBJ_ID, EscapeSqlText(model.BALCONY_NAME),
+                                                      EscapeSqlText(model.K2_FLAG), EscapeSqlText(model.K2_TIME), '0', model.OPER_ID, EscapeSqlText(model.OPER_TIME));
                 OracleOperator.ExecuteNonQuery(op, str3, ref error);
                 if (!string.IsNullOrEmpty(error))
                 {
@@ -198,8 +198,9 @@ namespace CostSys.Common.DAL.HOUSES
                                                             values ({0}, {1}, {2}, {3}, {4})",
                                                         ID1, ID, entity.HOUSES_ID, entity.UNIT_PRICE, entity.TOTAL_PRICE);
                     OracleOperator.ExecuteNonQuery(op, str4, ref error);
-                    if (string.IsNullOrEmpty(error))
-                        ret ++;
+                    if (!string.IsNullOrEmpty(error))
+                        return -1;
+                    ret ++;
                 }
                 return ret;
             }
