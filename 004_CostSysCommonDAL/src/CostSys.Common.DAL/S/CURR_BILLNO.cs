@@ -55,7 +55,7 @@ namespace CostSys.Common.DAL.S
         /// <returns></returns>
         public int UpdateCURR_BILLNO(CURR_BILLNO curr_billno)
         {
-            Expression expression = CURR_BILLNO.bill_type == curr_billno.BILL_TYPE;
+            Expression expression = CURR_BILLNO.bill_type == curr_billno.BILL_TYPE & CURR_BILLNO.param == curr_billno.PARAM;
             return expression.Edit<CURR_BILLNO>(o =>
                                  {
                                      o.CURR_VALUE = curr_billno.CURR_VALUE;
