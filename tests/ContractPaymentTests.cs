@@ -281,6 +281,7 @@ public class ContractPaymentTests
         Assert.Equal("2", Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_COUNT", unit).Text("resultData"));
         Assert.Equal(2, Items(Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_COUNT_TZ", unit), "REQUESTPAYEntity2").Count);
         Assert.Single(Items(Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_FY", With(unit, ("pageIndex", 1), ("pageSize", 1))), "REQUESTPAYEntity2"));
+        Assert.Single(Items(Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_FY", With(unit, ("pageIndex", 2), ("pageSize", 1))), "REQUESTPAYEntity2"));   // page 2 starts after page 1's row
         Assert.Equal("900", Soap.Call(S, "GetNewestTotalProductionValue", ("obj_id", obj), ("requestpay_id", 0), ("contract_id", c)).Text("TOTAL_PRODUCTION_VALUE"));
         Assert.Equal("500", Soap.Call(S, "GetNewestTotalProductionValue", ("obj_id", obj), ("requestpay_id", r2), ("contract_id", c)).Text("TOTAL_PRODUCTION_VALUE"));
         // saving again keeps the lines sent back (by GLIDE_NO) and drops the others; approval opens it to payment

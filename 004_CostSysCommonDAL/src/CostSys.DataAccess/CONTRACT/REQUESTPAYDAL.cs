@@ -815,7 +815,7 @@ namespace CostSys.Common.DAL.CONTRACT
 
             sql += "  order by oper_time desc ";
 
-            sql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>={0} ", (pageindex - 1) * pagesize, pageindex * pagesize);
+            sql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>{0} ", (pageindex - 1) * pagesize, pageindex * pagesize);
 
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }
@@ -1233,7 +1233,7 @@ namespace CostSys.Common.DAL.CONTRACT
 
             sql += "  order by oper_time desc ";
 
-            sql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>={0} ", (pageindex - 1) * pagesize, pageindex * pagesize);
+            sql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>{0} ", (pageindex - 1) * pagesize, pageindex * pagesize);
 
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }
