@@ -561,6 +561,7 @@ namespace CostSys.Common.DAL.CONTRACT
                                                    and b.account_id = d.yt_id
                                                    and d.account_id = c.account_id
                                                    and t1.delete_flag = 0 and b.delete_flag = 0 and c.delete_flag = 0 and d.delete_flag = 0
+                                                   and t1.source_flag = '0'
                                                    and t1.contract_id = {0}", id);
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }
@@ -574,6 +575,7 @@ namespace CostSys.Common.DAL.CONTRACT
                                                    and b.account_id = d.yt_id
                                                    and d.account_id = c.account_id
                                                    and t1.delete_flag = 0 and b.delete_flag = 0 and c.delete_flag = 0 and d.delete_flag = 0
+                                                   and t1.source_flag = '0'
                                                    and t1.contract_id = {0}", id);
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }
