@@ -162,7 +162,8 @@ namespace CostSys.Common.DAL.CONTRACT
                         , user_id, SqlText(user.USER_NAME), SqlText(user.USER_TYPE), user.USER_SUPPLY_ID, SqlText(user.USER_PHONE), SqlText(user.USER_OPENID)
                         , "0", user.OPER_ID, SqlText(user.OPER_TIME));
                     OracleOperator.ExecuteNonQuery(oo, cmdText2, ref error);
-                    if (string.IsNullOrEmpty(error)) result++;
+                    if (!string.IsNullOrEmpty(error)) return -1;
+                    result++;
                 }
                 return result;
             }
