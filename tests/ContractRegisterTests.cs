@@ -302,6 +302,7 @@ public class ContractRegisterTests
             .Concat(Filters("contact_display_id", "partnerb_unit", "contract_display_id", "confrim_display_id", "wf_state")).Append(("user_id", c.User.ToString())).ToArray();
         Assert.Equal(new[] { "QR1-" + n, "QR2-" + n }, Soap.Call(S, "GetCONFIRM_FLOWByCID", args).Descendants(Soap.Ns + "CONTRACT_CONFIRM_DISPLAY_ID").Select(e => e.Value).OrderBy(x => x));
         Assert.Equal("2", Soap.Call(S, "GetCONFIRM_FLOWByCID_COUNT", args).Text("resultData"));
+        Assert.Single(Items(Soap.Call(S, "GetCONFIRM_FLOWByCID_FY", args.Append(("pageIndex", (object)2)).Append(("pageSize", 1)).ToArray()), "CONFIRM_FLOWEntity2"));
         // summary confirmation
         var sum = F(("CONTRACT_CONFIRM_SUM_ID", 0), ("CONTRACT_CONFIRM_ID", q1), ("CONTRACT_CHANGE_ID", change), ("CONFIRM_DECLEAR_SUM", 120), ("K2_FLAG", "0"), ("OPER_ID", c.User));
         int s1 = Id(Soap.Call(S, "UpdateCONFIRM_SUM_FLOW", ("entity", sum)));

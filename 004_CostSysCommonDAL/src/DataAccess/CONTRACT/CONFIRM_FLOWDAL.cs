@@ -399,7 +399,7 @@ namespace CostSys.Common.DAL.CONTRACT
                 sql += string.Format(@" and a.k2_flag='{0}' ", EscapeSqlValue(wf_state));
             }
             sql += " order by a.oper_time desc ";
-            sql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>={0} ", (pageindex - 1) * pagesize, (pageindex) * pagesize);
+            sql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>{0} ", (pageindex - 1) * pagesize, (pageindex) * pagesize);
             return new CommonDAL().GetDataSet(sql).Tables[0];
         }
 
