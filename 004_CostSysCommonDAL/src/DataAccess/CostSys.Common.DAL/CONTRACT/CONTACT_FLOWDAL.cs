@@ -300,7 +300,7 @@ namespace CostSys.Common.DAL.CONTRACT
         /// </summary>
         public DataTable GetCONTACT_FLOWByC_ID(int contract_id)
         {
-            string strSql = string.Format(@"select a.* From contract_contact_flow a where contract_id = {0}  and a.k2_flag = 2
+            string strSql = string.Format(@"select a.* From contract_contact_flow a where contract_id = {0}  and a.k2_flag = 2 and a.delete_flag = '0'
 and not exists(select 1 from contract_confirm_flow d where d.contract_contact_id=a.contact_id and d.delete_flag='0' and k2_flag<>'3' and k2_flag = '2')", contract_id);
             return new CommonDAL().GetDataSet(strSql).Tables[0];
 
@@ -441,16 +441,12 @@ and not exists(select 1 from contract_confirm_flow d where d.contract_contact_id
 
             if (!string.IsNullOrEmpty(remark))
             {
-                strSql += string.Format(" AND A.REMARK LIKE '%{0}%'", EscapeSql(remark));
+                strSql += string.Format(" AND E.CONTRACT_CHANGE_REASON LIKE '%{0}%'", EscapeSql(remark));
             }
 
-            if (wf_state == "0")
+            if (!string.IsNullOrEmpty(wf_state))
             {
-                strSql += string.Format(" and a.k2_flag = '0' and a.oper_id='{0}'", EscapeSql(user_id));
-            }
-            if (wf_state == "1")
-            {
-                strSql += string.Format(" and nvl(a.k2_flag,'0') <> '0' and a.oper_id = '{0}' ", EscapeSql(user_id));
+                strSql += string.Format(" and a.k2_flag = '{0}' ", EscapeSql(wf_state));
             }
 
             if (!string.IsNullOrEmpty(nature))
