@@ -429,7 +429,7 @@ public class BasOrganisationTests
             ("CONDITION", "合同终止日期-当前日期"), ("COMPARE", "大于等于,小于"), ("COMPARE_MINVALUE", min), ("COMPARE_MAXVALUE", max)));
         Assert.Equal("1", Bas("SaveWARNING_CONDITION", ("entity", F(("CONDITION_ID", 0), ("CONDITION_TYPE", "1"), ("MANAGEMENTSYSTEM", "02"), ("CONDITION_NAME", "K" + u), ("OPER_ID", a))),
             ("mxList", F(Level("一级预警", 0, 30), Level("二级预警", 30, 60))), ("jsList", F(("WARNING_CONDITION_ROLEEntity", F(("ROLE_ID", role)))))).Text("resultCode"));
-        var cond = Bas("getWARNING_CONDITIONByParams", ("management", "02"), ("status", "1"), ("name", "K" + u));
+        var cond = Bas("getWARNING_CONDITIONByParams", ("management", "02"), ("status", "0"), ("name", "K" + u));
         Assert.Equal(("物业", "合同有效期", "启用", "La" + u), (cond.Text("MANAGEMENTSYSTEM"), cond.Text("CONDITION_TYPE"), cond.Text("STATUS"), cond.Text("OPER_NAME")));
         int cid = int.Parse(cond.Text("CONDITION_ID"));
         var levels = Row($"select string_agg(condition_level || ':' || compare || ':' || condition, ',' order by condition_level) l from warning_condition_detail where condition_id = {cid}");

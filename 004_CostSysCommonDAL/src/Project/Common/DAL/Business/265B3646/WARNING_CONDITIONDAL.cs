@@ -124,7 +124,7 @@ namespace CostSys.Common.DAL.BAS
             }
             if (!string.IsNullOrEmpty(status))
             {
-                sql += string.Format(" and t.condition_type = '{0}' ", Quote(status));
+                sql += string.Format(" and t.status = '{0}' ", Quote(status));
             }
             if (!string.IsNullOrEmpty(name))
             {
