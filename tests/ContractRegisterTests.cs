@@ -93,6 +93,11 @@ public class ContractRegisterTests
         Assert.Equal("2", Soap.Call(S, "GetAllINFOListByID2_Count", args).Text("resultData"));
         var page = Soap.Call(S, "GetAllINFOListByID2_FY", args.Concat(new (string, object)[] { ("pageIndex", 1), ("pagesize", 1) }).ToArray());
         Assert.Single(Items(page, "INFOEntity2"));
+        // purchase contracts: listed once, and only for their own company
+        int cg = NewContract("G" + n, ("ISPURCHASE", "1"));
+        IEnumerable<string> Cg(int company) => Items(Soap.Call(S, "GetAllINFOListByIDByCG_FP", ("company_id", company.ToString()), ("contract_name", "G" + n), ("contract_flag", "0")), "INFOEntity2").Select(e => e.Text("CONTRACT_ID"));
+        Assert.Equal(new[] { cg.ToString() }, Cg(c.Company));
+        Assert.Empty(Cg(c.Company + 1));
     }
 
     [Fact]

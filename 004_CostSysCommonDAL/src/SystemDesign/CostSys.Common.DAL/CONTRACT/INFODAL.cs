@@ -9,7 +9,7 @@ namespace CostSys.Common.DAL.CONTRACT
         public DataTable GetAllINFOListByIDByCG_FP(string obj_id,string company_id, string contract_name, string contract_display_id, string contract_type, string contract_sub_type, string contract_nature, string ismain, string main_contract_id, string contract_date_start, string contract_date_end, string wf_state, string user_id, string contract_flag, string k2_flag, string qk_flag,string partnerB, string operName, string js_flag)
         {
             StringBuilder str = new StringBuilder();
-            str.AppendFormat(@"select rownum, a.contract_id,
+            str.AppendFormat(@"select rownum, t.* from (select a.contract_id,
                                            a.contract_display_id,
                                            a.contract_name,
                                            a.k2_flag,
@@ -51,11 +51,11 @@ namespace CostSys.Common.DAL.CONTRACT
                                        and e.delete_flag = '0' ");
             if (!string.IsNullOrEmpty(company_id))
             {
-                str.AppendFormat(" and e.company_id ={0} ", company_id);
+                str.AppendFormat(" and e.company_id ='{0}' ", EscapeSqlLiteral(company_id));
             }
             if (!string.IsNullOrEmpty(obj_id))
             {
-                str.AppendFormat(" and a.obj_id ={0} ", obj_id);
+                str.AppendFormat(" and a.obj_id ='{0}' ", EscapeSqlLiteral(obj_id));
             }
             if (!string.IsNullOrEmpty(contract_display_id))
             {
@@ -100,15 +100,15 @@ namespace CostSys.Common.DAL.CONTRACT
             #region 根据K2审批状态查询
             if (wf_state == "0")
             {
-                str.AppendFormat(" and (( a.gh_flag='0' and a.oper_id={0}) or ( a.gh_flag='1' and e.cost_manage={0})) ", user_id);
+                str.AppendFormat(" and (( a.gh_flag='0' and a.oper_id='{0}') or ( a.gh_flag='1' and e.cost_manage='{0}')) ", EscapeSqlLiteral(user_id));
             }
             if (wf_state == "1")
             {
-                str.AppendFormat(" and (( a.gh_flag='1' and a.oper_id={0}) or ( a.gh_flag='2' and e.cost_manage={0})) ", user_id);
+                str.AppendFormat(" and (( a.gh_flag='1' and a.oper_id='{0}') or ( a.gh_flag='2' and e.cost_manage='{0}')) ", EscapeSqlLiteral(user_id));
             }
             if (!string.IsNullOrEmpty(k2_flag))
             {
-                str.AppendFormat(" and a.k2_flag={0}", k2_flag);
+                str.AppendFormat(" and a.k2_flag='{0}'", EscapeSqlLiteral(k2_flag));
             }
             #endregion
             if (!string.IsNullOrEmpty(qk_flag))
@@ -126,7 +126,7 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 str.AppendFormat(" and d.login_name like '%{0}%' ", EscapeSqlLiteral(operName));
             }
-            str.AppendFormat(@" union select rownum, a.contract_id,
+            str.AppendFormat(@" union select a.contract_id,
                                            a.contract_display_id,
                                            a.contract_name,
                                            a.k2_flag,
@@ -166,9 +166,13 @@ namespace CostSys.Common.DAL.CONTRACT
                                        and a.delete_flag = '0'
                                        and d.delete_flag = '0'
                                        and e.delete_flag = '0' ");
+            if (!string.IsNullOrEmpty(company_id))
+            {
+                str.AppendFormat(" and a.contract_id in(select ca.contract_id From contract_allot ca, cost_obj co where ca.obj_id = co.obj_id and co.company_id = '{0}' and ca.delete_flag = 0 and ca.obj_type = 1)  ", EscapeSqlLiteral(company_id));
+            }
             if (!string.IsNullOrEmpty(obj_id))
             {
-                str.AppendFormat(" and a.contract_id in(select contract_id From contract_allot where obj_id = {0} and delete_flag = 0 and obj_type = 1)  ", obj_id);
+                str.AppendFormat(" and a.contract_id in(select contract_id From contract_allot where obj_id = '{0}' and delete_flag = 0 and obj_type = 1)  ", EscapeSqlLiteral(obj_id));
             }
             if (!string.IsNullOrEmpty(contract_display_id))
             {
@@ -213,15 +217,15 @@ namespace CostSys.Common.DAL.CONTRACT
             #region 根据K2审批状态查询
             if (wf_state == "0")
             {
-                str.AppendFormat(" and (( a.gh_flag='0' and a.oper_id={0}) or ( a.gh_flag='1' and e.cost_manage={0})) ", user_id);
+                str.AppendFormat(" and (( a.gh_flag='0' and a.oper_id='{0}') or ( a.gh_flag='1' and e.cost_manage='{0}')) ", EscapeSqlLiteral(user_id));
             }
             if (wf_state == "1")
             {
-                str.AppendFormat(" and (( a.gh_flag='1' and a.oper_id={0}) or ( a.gh_flag='2' and e.cost_manage={0})) ", user_id);
+                str.AppendFormat(" and (( a.gh_flag='1' and a.oper_id='{0}') or ( a.gh_flag='2' and e.cost_manage='{0}')) ", EscapeSqlLiteral(user_id));
             }
             if (!string.IsNullOrEmpty(k2_flag))
             {
-                str.AppendFormat(" and a.k2_flag={0}", k2_flag);
+                str.AppendFormat(" and a.k2_flag='{0}'", EscapeSqlLiteral(k2_flag));
             }
             #endregion
             if (!string.IsNullOrEmpty(qk_flag))
@@ -239,6 +243,7 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 str.AppendFormat(" and d.login_name like '%{0}%' ", EscapeSqlLiteral(operName));
             }
+            str.Append(" ) t ");
             return new CommonDAL().GetDataSet(str.ToString()).Tables[0];
         }
 
@@ -282,20 +287,20 @@ namespace CostSys.Common.DAL.CONTRACT
                                        and a.contract_type = c1.type_no(+)
                                        and a.oper_id = d.user_id
                                        and a.obj_id = e.obj_id
-                                       and a.NO_CONTRACT_FLAG = {0}
+                                       and a.NO_CONTRACT_FLAG = '{0}'
                                        --and b.usable_flag(+) = '1'
                                        --and c.usable_flag(+) = '1'
                                        and a.delete_flag = '0'
                                        and d.delete_flag = '0'
                                        and e.delete_flag = '0'                               
-                                            ", contract_flag);
+                                            ", EscapeSqlLiteral(contract_flag));
             if (!string.IsNullOrEmpty(company_id))
             {
-                str.AppendFormat(" and e.company_id ={0} ", company_id);
+                str.AppendFormat(" and e.company_id ='{0}' ", EscapeSqlLiteral(company_id));
             }
             if (!string.IsNullOrEmpty(obj_id))
             {
-                str.AppendFormat(" and a.obj_id ={0} ", obj_id);
+                str.AppendFormat(" and a.obj_id ='{0}' ", EscapeSqlLiteral(obj_id));
             }
             if (contract_flag.Equals("0"))
             {
@@ -352,7 +357,7 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(k2_flag))
             {
-                str.AppendFormat(" and a.k2_flag={0}", k2_flag);
+                str.AppendFormat(" and a.k2_flag='{0}'", EscapeSqlLiteral(k2_flag));
             }
             #endregion
             if (!string.IsNullOrEmpty(qk_flag))
@@ -525,20 +530,20 @@ namespace CostSys.Common.DAL.CONTRACT
                                        and a.contract_type = c1.type_no(+)
                                        and a.oper_id = d.user_id
                                        and a.obj_id = e.obj_id
-                                       and a.NO_CONTRACT_FLAG = {0}
+                                       and a.NO_CONTRACT_FLAG = '{0}'
                                        and b.usable_flag(+) = '1'
                                        and c.usable_flag(+) = '1'
                                        and a.delete_flag = '0'
                                        and d.delete_flag = '0'
                                        and e.delete_flag = '0'                               
-                                            ", contract_flag);
+                                            ", EscapeSqlLiteral(contract_flag));
             if (!string.IsNullOrEmpty(company_id))
             {
-                str.AppendFormat(" and e.company_id ={0} ", company_id);
+                str.AppendFormat(" and e.company_id ='{0}' ", EscapeSqlLiteral(company_id));
             }
             if (!string.IsNullOrEmpty(obj_id))
             {
-                str.AppendFormat(" and a.obj_id ={0} ", obj_id);
+                str.AppendFormat(" and a.obj_id ='{0}' ", EscapeSqlLiteral(obj_id));
             }
             if (contract_flag.Equals("0"))
             {
@@ -588,18 +593,14 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 str.AppendFormat("  and nvl(a.js_flag,'0') = '{0}' ", EscapeSqlLiteral(js_flag));
             }
-            if (wf_state == "0")
+            if (!string.IsNullOrEmpty(wf_state))
             {
-                str.AppendFormat(" and a.k2_flag = '0' and a.oper_id={0}", user_id);
-            }
-            if (wf_state == "1")
-            {
-                str.AppendFormat(" and nvl(a.k2_flag,'0') <> '0' and a.oper_id = {0} ", user_id);
+                str.AppendFormat(" and a.k2_flag = '{0}' ", EscapeSqlLiteral(wf_state));
             }
 
             if (!string.IsNullOrEmpty(k2_flag))
             {
-                str.AppendFormat(" and a.k2_flag={0}", k2_flag);
+                str.AppendFormat(" and a.k2_flag='{0}'", EscapeSqlLiteral(k2_flag));
             }
             if (!string.IsNullOrEmpty(qk_flag))
             {
@@ -630,7 +631,7 @@ namespace CostSys.Common.DAL.CONTRACT
 
         public DataTable GetContractByMainContractID(string mcid)
         {
-            string sql = string.Format("select * From contract_info where main_contract_id = {0} and delete_flag = 0",mcid);
+            string sql = string.Format("select * From contract_info where main_contract_id = '{0}' and delete_flag = 0",EscapeSqlLiteral(mcid));
             return new CommonDAL().GetDataSet(sql.ToString()).Tables[0];
         }
     }
