@@ -587,15 +587,15 @@ namespace CostSys.Common.DAL.CONTRACT
             }
             if (!string.IsNullOrEmpty(contract_type))
             {
-                sb.AppendFormat(" and a.contract_type={0}", contract_type);
+                sb.AppendFormat(" and a.contract_type='{0}'", contract_type.Replace("'", "''"));
             }
             if (!string.IsNullOrEmpty(contract_sub_type))
             {
-                sb.AppendFormat(" and a.contract_sub_type={0}", contract_sub_type);
+                sb.AppendFormat(" and a.contract_sub_type='{0}'", contract_sub_type.Replace("'", "''"));
             }
             if (!string.IsNullOrEmpty(contract_nature))
             {
-                sb.AppendFormat(" and a.contract_nature={0}", contract_nature);
+                sb.AppendFormat(" and a.contract_nature='{0}'", contract_nature.Replace("'", "''"));
             }
             if (!string.IsNullOrEmpty(contract_date_start))
             {
