@@ -117,12 +117,11 @@ From bas_cost_contract_plan t,bas_cost_account t1,bas_YT_ACCOUNT t2
                     if (temp.ACCOUNT_ID == _yt.ACCOUNT_ID)
                     {
                         temp.APPORTION_SUM = _yt.APPORTION_SUM;
-                        Expression exp2 = YT_ACCOUNT.yt_id == temp.YT_ID;
+                        string sqlUpdate = string.Format(@"update bas_yt_account set apportion_sum = {0} where yt_id = {1}", _yt.APPORTION_SUM, temp.YT_ID);
 
-                        rows += exp2.Edit<YT_ACCOUNT>(o =>
-                        {
-                            o.APPORTION_SUM = _yt.APPORTION_SUM;
-                        });
+                        OracleOperator.ExecuteNonQuery(oracleOp, sqlUpdate, ref err);
+                        if (!string.IsNullOrEmpty(err)) return -1;
+                        rows++;
                     }
                     else
                     {
