@@ -422,6 +422,7 @@ public class ContractRegisterTests
         Assert.Equal(("HT-J1" + n, "950"), (found.Text("CONTRACT_DISPLAY_ID"), found.Text("AUTHORIZE_SUM")));
         Assert.Equal("1", Soap.Call(S, "GetSETTLEMENTBySCID_COUNT", args).Text("resultData"));
         Assert.Single(Items(Soap.Call(S, "GetSETTLEMENTBySCID_FY", args.Concat(new (string, object)[] { ("pageIndex", 1), ("pageSize", 10) }).ToArray()), "SETTLEMENTEntity1"));
+        Assert.Empty(Items(Soap.Call(S, "GetSETTLEMENTBySCID_FY", args.Concat(new (string, object)[] { ("pageIndex", 2), ("pageSize", 1) }).ToArray()), "SETTLEMENTEntity1"));
         var total = Soap.Call(S, "GetTotalSumByCID", ("contract_display_id", "HT-J1" + n));
         Assert.Equal("1000", total.Text("CONTRACT_SUM"));
         // a contract line and a plan line of their own

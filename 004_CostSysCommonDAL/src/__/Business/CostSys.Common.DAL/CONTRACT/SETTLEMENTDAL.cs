@@ -121,7 +121,7 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 sSql += string.Format("  and a.obj_id = '{0}' ", EscapeSql(obj_id));
             }
-            sSql += "order by a.oper_time desc";
+            sSql += "order by 1";
             DataTable dt = new CommonDAL().GetDataSet(sSql).Tables[0];
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -158,7 +158,7 @@ namespace CostSys.Common.DAL.CONTRACT
                 sSql += string.Format("  and a.obj_id = '{0}' ", EscapeSql(obj_id));
             }
             sSql += "order by a.oper_time desc";
-            sSql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>={0} ", (pageIndex - 1) * pageSize, pageIndex * pageSize);
+            sSql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>{0} ", (pageIndex - 1) * pageSize, pageIndex * pageSize);
             return new CommonDAL().GetDataSet(sSql).Tables[0];
         }
 
@@ -227,7 +227,7 @@ namespace CostSys.Common.DAL.CONTRACT
                 sSql += string.Format("  and b.partnera_unit like '%{0}%' ", EscapeSql(partnera_unit));
             }
             sSql += "order by a.oper_time desc";
-            sSql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>={0} ", (pageindex - 1) * pagesize, pageindex * pagesize);
+            sSql += string.Format(" ) a WHERE ROWNUM <={1} ) B WHERE rn>{0} ", (pageindex - 1) * pagesize, pageindex * pagesize);
             return new CommonDAL().GetDataSet(sSql).Tables[0];
         }
 
@@ -256,7 +256,7 @@ namespace CostSys.Common.DAL.CONTRACT
             {
                 sSql += string.Format("  and b.partnera_unit like '%{0}%' ", EscapeSql(partnera_unit));
             }
-            sSql += "order by a.oper_time desc";
+            sSql += "order by 1";
             DataTable dt = new CommonDAL().GetDataSet(sSql).Tables[0];
             if (dt != null && dt.Rows.Count > 0)
             {
