@@ -75,7 +75,7 @@ namespace CostSys.Common.DAL.PRO
                             rowsEffected++;
                     }
                 }
-                return rowsEffected;
+                return string.IsNullOrEmpty(msg) ? rowsEffected : -1;
             }
             catch (Exception exp)
             {
