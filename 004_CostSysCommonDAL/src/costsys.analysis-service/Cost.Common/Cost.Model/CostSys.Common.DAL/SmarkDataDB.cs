@@ -18,6 +18,7 @@ namespace CostSys.Common.DAL
         }
         public CommonDAL(string strconnection)
         {
+            m_ConnectString = strconnection;
             DBContext.SetConnectionString(m_ConnectionType, strconnection);
         }
 
