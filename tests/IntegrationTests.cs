@@ -297,8 +297,9 @@ public class IntegrationTests
                 ("CONTRACT_ID", a), ("NO_CONTRACT_FLAG", "0"), ("REQUESTPAY_TYPE", type), ("REAL_SUM", sum), ("APPLY_SUM", sum), ("K2_FLAG", k2), ("OPER_ID", user),
                 ("OPER_TIME", now), ("PARTNERB_UNIT", "7|乙方" + u))), ("list1", None), ("list2", None), ("cgddLst", None), ("paymentLst", None)).Text("resultCode"));
         int r1 = Convert.ToInt32(Soap.Scalar($"select requestpay_id from contract_requestpay where requestpay_display_id = 'R1{u}'"));
-        Assert.Equal("1", Soap.Call(C, "UpdatePAY", ("entity", F(("PAY_ID", 0), ("PAY_DISPLAY_ID", "F" + u), ("OBJ_ID", obj), ("COMPANY_ID", co), ("REQUESTPAY_ID", r1),
-            ("PAY_SUM", 120), ("K2_FLAG", "2"), ("OPER_ID", user))), ("list", None), ("cgddLst", None)).Text("resultCode"));
+        foreach (var (d, sum) in new[] { ("F", 100), ("G", 20) })   // one request paid twice
+            Assert.Equal("1", Soap.Call(C, "UpdatePAY", ("entity", F(("PAY_ID", 0), ("PAY_DISPLAY_ID", d + u), ("OBJ_ID", obj), ("COMPANY_ID", co), ("REQUESTPAY_ID", r1),
+                ("PAY_SUM", sum), ("K2_FLAG", "2"), ("OPER_ID", user))), ("list", None), ("cgddLst", None)).Text("resultCode"));
         foreach (var (type, sum) in new[] { ("0", 10), ("1", 20), ("1", 30) })
             Id(Soap.Call(C, "UpdateCHANGE", ("entity", F(("CONTRACT_CHANGE_ID", 0), ("CONTRACT_CHANGE_NAME", "V" + u), ("CONTRACT_CHANGE_TYPE", type), ("OBJ_ID", obj),
                 ("CHANGE_DECLEAR_SUM", sum), ("K2_FLAG", "2"), ("OPER_ID", user)))));

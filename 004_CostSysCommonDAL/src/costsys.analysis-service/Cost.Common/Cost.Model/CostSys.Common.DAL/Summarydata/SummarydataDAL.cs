@@ -55,9 +55,8 @@ namespace CostSys.Common.DAL.SUMARYDATA
         public DataTable GetRequestPayByOID(int obj_id)
         {
             string sqlstr = string.Format(@"select b.type_name,count(a.requestpay_id) REQUESTPAY_COUNT,sum(a.apply_sum) REQUESTPAY_SUM,sum(c.pay_sum) PAY_SUM 
-                                              From contract_requestpay a ,bas_qk_type b,contract_pay c 
+                                              From contract_requestpay a ,bas_qk_type b,(select requestpay_id, sum(pay_sum) pay_sum From contract_pay where k2_flag = 2 and delete_flag = 0 group by requestpay_id) c 
                                               where a.k2_flag = 2 and a.delete_flag = 0
-                                                and c.k2_flag = 2 and c.delete_flag = 0
                                                 and a.requestpay_id = c.requestpay_id
                                                 and a.requestpay_type = b.type_no and b.managementsystemid = '01'
                                                 and a.obj_id = '{0}'
@@ -124,7 +123,7 @@ namespace CostSys.Common.DAL.SUMARYDATA
                 {
                     var strSql = string.Format(@"insert into t_dtcb_summary
                                           (obj_id, cost_sum, cost_change_sum, cost_use, account_name)
-                                        values ({0}, {1}, {2}, {3}, '{4}')", obj_id, item.DTCB_COST_SUM, item.DTCB_COST_CHANGE_SUM, item.DTCB_COST_USE, item.DTCB_ACCOUNT_NAME);
+                                        values ({0}, {1}, {2}, {3}, '{4}')", obj_id, item.DTCB_COST_SUM, item.DTCB_COST_CHANGE_SUM, item.DTCB_COST_USE, (Convert.ToString(item.DTCB_ACCOUNT_NAME) ?? string.Empty).Replace("'", "''"));
                     OracleOperator.ExecuteNonQuery(ora, strSql,ref ErrMsg);
                     if (!string.IsNullOrEmpty(ErrMsg)) return;
                 }
