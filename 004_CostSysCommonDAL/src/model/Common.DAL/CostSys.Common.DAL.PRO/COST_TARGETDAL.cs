@@ -197,7 +197,7 @@ namespace CostSys.Common.DAL.PRO
             }
 
             sSQLupdate.Append("commit;");
-            sSQLupdate.Append("EXCEPTION  WHEN OTHERS THEN ROLLBACK;END;");
+            sSQLupdate.Append("EXCEPTION  WHEN OTHERS THEN ROLLBACK; RAISE;END;");
             var reslut = new CommonDAL().QueryResult<decimal>(sSQLupdate.ToString());
             return Int32.Parse(reslut.ToString());
         }
@@ -517,7 +517,7 @@ namespace CostSys.Common.DAL.PRO
         /// <returns></returns>
         public DataTable GetCOST_TARGETByOID2(int obj_id)
         {
-            string strSQL = string.Format(@"select * From bas_yt_account where obj_id = {0}", obj_id);
+            string strSQL = string.Format(@"select * From bas_yt_account where obj_id = {0} and delete_flag = 0", obj_id);
             DataTable dt = new CommonDAL().GetDataSet(strSQL).Tables[0];
             string strOther = "";
             if (dt != null && dt.Rows.Count > 0)
