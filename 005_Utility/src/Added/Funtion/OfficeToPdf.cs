@@ -34,7 +34,11 @@ namespace CostSys.Common.Utility.Funtion
             }
             string pdfPath = Path.Combine(outDir, Path.GetFileNameWithoutExtension(sourcePath) + ".pdf");
             if (pdfPath != Path.GetFullPath(targetPath) && File.Exists(pdfPath))
+            {
+                if (File.Exists(targetPath))
+                    File.Delete(targetPath);
                 File.Move(pdfPath, targetPath);
+            }
             return File.Exists(targetPath);
         }
     }
