@@ -52,7 +52,7 @@ namespace CostSys.Common.Utility.Funtion
             string pdfPath = BasePath + @"Upload/Document/pdf/" + fileName + ".pdf";
             if (FileType == "pdf")
             {
-                pdfPath = sourceFile;
+                pdfPath = BasePath + sourceFile;
             }
             string swfPath = BasePath + @"Upload/Document/swf/" + fileName + ".swf";
             sourceFile = BasePath + sourceFile;
@@ -249,7 +249,7 @@ namespace CostSys.Common.Utility.Funtion
         /// <returns></returns>
         public static string FormateDate(this DateTime dateTime)
         {
-            return dateTime.ToString("yyyy M d hh:mm:ss");
+            return dateTime.ToString("yyyy M d HH:mm:ss");
         }
         /// <summary>
         /// 将数据库中的时间20111111120112格式化为2011-11-12
@@ -455,7 +455,7 @@ namespace CostSys.Common.Utility.Funtion
             PropertyInfo[] pro = typeof(T).GetProperties();
             foreach (PropertyInfo info in pro)
             {
-                if (dataTable.Columns.Contains(info.Name))
+                if (dataTable.Columns.Contains(info.Name) && row[info.Name] != DBNull.Value)
                 {
                     info.SetValue(obj, Convert.ChangeType(row[info.Name], info.PropertyType));
                 }
