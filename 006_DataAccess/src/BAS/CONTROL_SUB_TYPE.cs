@@ -79,6 +79,6 @@ namespace CostSys.DataAccess.Entities.BAS
         public static FieldInfo type_no = new FieldInfo("BAS_CONTROL_SUB_TYPE", "TYPE_NO");
         public static FieldInfo sub_type_name = new FieldInfo("BAS_CONTROL_SUB_TYPE", "SUB_TYPE_NAME");
         public static FieldInfo usable_flag = new FieldInfo("BAS_CONTROL_SUB_TYPE", "USABLE_FLAG");
-        public static FieldInfo managementsystemid = new FieldInfo("BAS_CONTROL_TYPE", "MANAGEMENTSYSTEMID");	
+        public static FieldInfo managementsystemid = new FieldInfo("BAS_CONTROL_SUB_TYPE", "MANAGEMENTSYSTEMID");	
     }
 }	
