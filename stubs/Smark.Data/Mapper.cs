@@ -20,7 +20,6 @@ namespace Smark.Data
         {
             { "CostSys.DataAccess.Entities.PRO.CONTRACT_PLAN_ACCOUNT", "PRO_CONTRACT_PLAN_ACCOUNT" },
             { "CostSys.DataAccess.Entities.CONTRACT.REQUESTPAY_PAYTYPE", "CONTRACT_REQUESTPAY_PAYTYPE" },
-            { "CostSys.DataAccess.Entities.CONTRACT.PAY_SETTLEMENT", "CONTRACT_PAY_SETTLEMENT" },
         };
         private static readonly ConcurrentDictionary<Type, Meta> Cache = new ConcurrentDictionary<Type, Meta>();
 

@@ -17,14 +17,14 @@ namespace CostSys.DataAccess.Entities.CONTRACT
         static PAY_SETTLEMENT()
         {
 
-            settlement_id = new FieldInfo("CONTRACT_PAY", "SETTLEMENT_ID");
-            settlement_display_id = new FieldInfo("CONTRACT_PAY", "SETTLEMENT_DISPLAY_ID");
-            requestpay_id = new FieldInfo("CONTRACT_PAY", "REQUESTPAY_ID");
-            ncc_status = new FieldInfo("CONTRACT_PAY", "NCC_STATUS");
-            parmal_money = new FieldInfo("CONTRACT_PAY", "PARMAL_MONEY");
-            bill_maker = new FieldInfo("CONTRACT_PAY", "BILL_MAKER");
-            oper_time = new FieldInfo("CONTRACT_PAY", "OPER_TIME");
-            delete_flag = new FieldInfo("CONTRACT_PAY", "DELETE_FLAG");
+            settlement_id = new FieldInfo("CONTRACT_PAY_SETTLEMENT", "SETTLEMENT_ID");
+            settlement_display_id = new FieldInfo("CONTRACT_PAY_SETTLEMENT", "SETTLEMENT_DISPLAY_ID");
+            requestpay_id = new FieldInfo("CONTRACT_PAY_SETTLEMENT", "REQUESTPAY_ID");
+            ncc_status = new FieldInfo("CONTRACT_PAY_SETTLEMENT", "NCC_STATUS");
+            parmal_money = new FieldInfo("CONTRACT_PAY_SETTLEMENT", "PARMAL_MONEY");
+            bill_maker = new FieldInfo("CONTRACT_PAY_SETTLEMENT", "BILL_MAKER");
+            oper_time = new FieldInfo("CONTRACT_PAY_SETTLEMENT", "OPER_TIME");
+            delete_flag = new FieldInfo("CONTRACT_PAY_SETTLEMENT", "DELETE_FLAG");
 
         }
 
