@@ -11,7 +11,7 @@ psql_pg "-c 'drop database if exists $db'"
 psql_pg "-c 'create database $db owner costsys'"
 psql_pg "-d $db -c 'create extension orafce'"
 psql_pg "-d $db -c \"alter database $db set search_path = oracle, \\\"\\\$user\\\", public, pg_catalog\""
-schema="$here/006_DataAccess/Database/costsys.sql"
+schema="$here/CostSys.DataAccess.Entities/Database/costsys.sql"
 if [ -f "$schema" ]; then
   PGPASSWORD=costsys psql -h 127.0.0.1 -U costsys -d $db -v ON_ERROR_STOP=1 -q -f "$schema" >/dev/null
 fi

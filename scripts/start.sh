@@ -7,7 +7,7 @@ root=$(cd "$(dirname "$0")/.." && pwd)
 n=${1:-0}
 web=$((8080 + 10 * n)); out=$((8081 + 10 * n)); db=costsys; [ "$n" = 0 ] || db=costsys_$n
 run="$root/run/$n"; mkdir -p "$run"
-services="$root/002_CostSysBusinessService"; outside="$root/stubs/OutsideSystems"
+services="$root/CostSys.BusinessService"; outside="$root/stubs/OutsideSystems"
 if [ "$n" != 0 ]; then # copies of the two web roots, pointed at this instance's database and stand-in
   rm -rf "$run/web" "$run/outside"; mkdir -p "$run/web" "$run/outside"
   cp -r "$services"/*.asmx "$services"/Web.config "$services"/bin "$run/web/"
