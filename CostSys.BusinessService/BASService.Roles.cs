@@ -31,36 +31,36 @@ namespace CostSys.BusinessService
         [WebMethod]
         public OBJ_USER_ROLEQuery RemoveOBJ_USER_ROLE(string ids)
         {
-            OBJ_USER_ROLEQuery sesult = new OBJ_USER_ROLEQuery();
+            OBJ_USER_ROLEQuery res = new OBJ_USER_ROLEQuery();
             OBJ_USER_ROLEBLL bll = new OBJ_USER_ROLEBLL();
             try
             {
 				string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 				
 				LogHelper.WriteLog(typeof(BASService), "调用RemoveOBJ_USER_ROLE:传入参数ids=" + ids);
                 List<string> lst = ids.Split(',').ToList();
                 if (bll.RemoveOBJ_USER_ROLE(lst) > 0)
                 {
-                    sesult.resultCode = "1";
+                    res.resultCode = "1";
                 } 
 				else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
 
@@ -74,34 +74,34 @@ namespace CostSys.BusinessService
         [WebMethod]
         public OBJ_USER_ROLEQuery RemoveOBJ_USER_ROLEByOUID(int obj_id, int user_id)
         {
-            OBJ_USER_ROLEQuery sesult = new OBJ_USER_ROLEQuery();
+            OBJ_USER_ROLEQuery res = new OBJ_USER_ROLEQuery();
             OBJ_USER_ROLEBLL bll = new OBJ_USER_ROLEBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveOBJ_USER_ROLEByOUID:传入参数obj_id=" + obj_id + " user_id=" + user_id);
                 if (bll.RemoveOBJ_USER_ROLEByOUID(obj_id, user_id) > 0)
                 {
-                    sesult.resultCode = "1";
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
         
@@ -114,7 +114,7 @@ namespace CostSys.BusinessService
         [WebMethod]
         public OBJ_USER_ROLEQuery UpdateOBJ_USER_ROLE(OBJ_USER_ROLEEntity[] lst)
         {
-            OBJ_USER_ROLEQuery sesult = new OBJ_USER_ROLEQuery();
+            OBJ_USER_ROLEQuery res = new OBJ_USER_ROLEQuery();
             OBJ_USER_ROLEBLL bll = new OBJ_USER_ROLEBLL();
             int id = 0;
 
@@ -123,9 +123,9 @@ namespace CostSys.BusinessService
 				string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 				
 				LogHelper.WriteLog(typeof(BASService), "调用UpdateOBJ_USER_ROLE:传入参数list=" + lst);
@@ -134,26 +134,26 @@ namespace CostSys.BusinessService
                     OBJ_USER_ROLEEntity entity = lst[i];
                     if (bll.UpdateOBJ_USER_ROLE(entity, ref id) > 0)
                     {
-                        if (sesult.resultCode != "0")
+                        if (res.resultCode != "0")
                         {
-                            sesult.resultCode = "1";
+                            res.resultCode = "1";
                         }
-                        sesult.resultData = id;
+                        res.resultData = id;
                     }
                     else
                     {
-                        sesult.resultCode = "0";
+                        res.resultCode = "0";
                     }
                 }
                
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
         #endregion
         #region ROLE_DETAIL 角色明细表
@@ -166,37 +166,37 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLE_DETAILList GetAllROLE_DETAILList()
         {
-            ROLE_DETAILList sesult = new ROLE_DETAILList();
+            ROLE_DETAILList res = new ROLE_DETAILList();
             ROLE_DETAILBLL bll = new ROLE_DETAILBLL();
             try
             {
 				string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 				
 				LogHelper.WriteLog(typeof(BASService), "调用GetAllROLE_DETAILList");
                 List<ROLE_DETAILEntity> lst = bll.GetAllROLE_DETAILList();
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
         
@@ -208,15 +208,15 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLE_DETAILList GetROLE_DETAILByID(int id)
         {
-            ROLE_DETAILList sesult = new ROLE_DETAILList();
+            ROLE_DETAILList res = new ROLE_DETAILList();
             try
             {
 				string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 				
 				LogHelper.WriteLog(typeof(BASService), "调用GetROLE_DETAILByID:传入参数id=" + id);
@@ -224,21 +224,21 @@ namespace CostSys.BusinessService
 				lst.Add(new ROLE_DETAILBLL().GetROLE_DETAILByID(id));
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 		/// <summary>
 		/// 根据指定的ID集合来删除记录.
@@ -249,36 +249,36 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLE_DETAILQuery RemoveROLE_DETAIL(string ids)
         {
-            ROLE_DETAILQuery sesult = new ROLE_DETAILQuery();
+            ROLE_DETAILQuery res = new ROLE_DETAILQuery();
             ROLE_DETAILBLL bll = new ROLE_DETAILBLL();
             try
             {
 				string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 				
 				LogHelper.WriteLog(typeof(BASService), "调用RemoveROLE_DETAIL:传入参数ids=" + ids);
                 List<string> lst = ids.Split(',').ToList();
                 if (bll.RemoveROLE_DETAIL(lst) > 0)
                 {
-                    sesult.resultCode = "1";
+                    res.resultCode = "1";
                 } 
 				else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
         
 		/// <summary>
@@ -290,7 +290,7 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLE_DETAILQuery UpdateROLE_DETAIL(ROLE_DETAILEntity entity)
         {
-            ROLE_DETAILQuery sesult = new ROLE_DETAILQuery();
+            ROLE_DETAILQuery res = new ROLE_DETAILQuery();
             ROLE_DETAILBLL bll = new ROLE_DETAILBLL();
             int id = 0;
 
@@ -299,29 +299,29 @@ namespace CostSys.BusinessService
 				string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 				
 				LogHelper.WriteLog(typeof(BASService), "调用UpdateROLE_DETAIL:传入参数entity=" + entity);
                 if (bll.UpdateROLE_DETAIL(entity, ref id) > 0)
                 {
-                    sesult.resultCode = "1";
-                    sesult.resultData = id;
+                    res.resultCode = "1";
+                    res.resultData = id;
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
         #endregion
         
@@ -333,74 +333,74 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLE_DETAILList2 GetMenuByRoleID(int role_id)
         {
-            ROLE_DETAILList2 sesult = new ROLE_DETAILList2();
+            ROLE_DETAILList2 res = new ROLE_DETAILList2();
             ROLE_DETAILBLL bll = new ROLE_DETAILBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用GetMenuByRoleID:传入参数role_id=" + role_id);
                 List<ROLE_DETAILEntity2> lst = bll.GetMenuByRoleID(role_id);
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
         #region ROLE_USER 用户角色视图
         [SoapHeader("costHeader")]
         [WebMethod]
         public ROLE_USERList GetAllROLE_USERList()
         {
-            ROLE_USERList sesult = new ROLE_USERList();
+            ROLE_USERList res = new ROLE_USERList();
             ROLE_USERBLL bll = new ROLE_USERBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用GetAllROLE_USERList");
                 List<ROLE_USEREntity> lst = bll.GetAllROLE_USERList();
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
 
@@ -408,15 +408,15 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLE_USERList GetROLE_USERByID(int id)
         {
-            ROLE_USERList sesult = new ROLE_USERList();
+            ROLE_USERList res = new ROLE_USERList();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用GetROLE_USERByID:传入参数id=" + id);
@@ -424,64 +424,64 @@ namespace CostSys.BusinessService
                 lst.Add(new ROLE_USERBLL().GetROLE_USERByID(id));
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
         [SoapHeader("costHeader")]
         [WebMethod]
         public ROLE_USERQuery RemoveROLE_USER(string ids)
         {
-            ROLE_USERQuery sesult = new ROLE_USERQuery();
+            ROLE_USERQuery res = new ROLE_USERQuery();
             ROLE_USERBLL bll = new ROLE_USERBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveROLE_USER:传入参数ids=" + ids);
                 List<string> lst = ids.Split(',').ToList();
                 if (bll.RemoveROLE_USER(lst) > 0)
                 {
-                    sesult.resultCode = "1";
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
         [SoapHeader("costHeader")]
         [WebMethod]
         public ROLE_USERQuery UpdateROLE_USER(ROLE_USEREntity entity)
         {
-            ROLE_USERQuery sesult = new ROLE_USERQuery();
+            ROLE_USERQuery res = new ROLE_USERQuery();
             ROLE_USERBLL bll = new ROLE_USERBLL();
             int id = 0;
 
@@ -490,65 +490,65 @@ namespace CostSys.BusinessService
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateROLE_USER:传入参数entity=" + entity);
                 if (bll.UpdateROLE_USER(entity, ref id) > 0)
                 {
-                    sesult.resultCode = "1";
-                    sesult.resultData = id;
+                    res.resultCode = "1";
+                    res.resultData = id;
                 }
                 else
                 {
-                    sesult.resultCode = "0";
-                    sesult.resultMsg = string.Empty;
+                    res.resultCode = "0";
+                    res.resultMsg = string.Empty;
                 }
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
         [SoapHeader("costHeader")]
         [WebMethod]
         public USERROLEList GetAllUserRoleList()
         {
-            USERROLEList sesult = new USERROLEList();
+            USERROLEList res = new USERROLEList();
             ROLE_USERBLL bll = new ROLE_USERBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
                 LogHelper.WriteLog(typeof(BASService), "GetAllUserRoleList");
                 List<USERROLEEntity> lst = bll.GetAllUserRoleList();
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
         #endregion
         #region ROLE 角色表
@@ -560,37 +560,37 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLEList GetAllROLEList()
         {
-            ROLEList sesult = new ROLEList();
+            ROLEList res = new ROLEList();
             ROLEBLL bll = new ROLEBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用GetAllROLEList");
                 List<ROLEEntity> lst = bll.GetAllROLEList();
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
 
@@ -602,15 +602,15 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLEList GetROLEByID(int role_id)
         {
-            ROLEList sesult = new ROLEList();
+            ROLEList res = new ROLEList();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用GetROLEByID:传入参数role_id=" + role_id);
@@ -618,21 +618,21 @@ namespace CostSys.BusinessService
                 lst.Add(new ROLEBLL().GetROLEByID(role_id));
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
         /// <summary>
         /// 根据指定的ID集合来删除记录.
@@ -643,36 +643,36 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLEQuery RemoveROLE(string role_ids)
         {
-            ROLEQuery sesult = new ROLEQuery();
+            ROLEQuery res = new ROLEQuery();
             ROLEBLL bll = new ROLEBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用RemoveROLE:传入参数role_ids=" + role_ids);
                 List<string> lst = role_ids.Split(',').ToList();
                 if (bll.RemoveROLE(lst) > 0)
                 {
-                    sesult.resultCode = "1";
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLEQuery UpdateROLE(ROLEEntity entity)
         {
-            ROLEQuery sesult = new ROLEQuery();
+            ROLEQuery res = new ROLEQuery();
             ROLEBLL bll = new ROLEBLL();
             int id = 0;
 
@@ -693,40 +693,40 @@ namespace CostSys.BusinessService
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateROLE:传入参数entity=" + entity);
                 ROLEEntity roleEn = bll.GetROLEByRName(entity.ROLE_NAME);
                 if (entity.ROLE_ID == 0 && roleEn != null)
                 {
-                    sesult.resultMsg = "角色已存在。"; sesult.resultCode = "0";
+                    res.resultMsg = "角色已存在。"; res.resultCode = "0";
                 }
                 else if (entity.ROLE_ID != 0 && roleEn != null && !(roleEn.ROLE_ID == entity.ROLE_ID))
                 {
-                    sesult.resultMsg = "角色已存在。"; sesult.resultCode = "0";
+                    res.resultMsg = "角色已存在。"; res.resultCode = "0";
                 }
                 else
                 {
                     if (bll.UpdateROLE(entity, ref id) > 0)
                     {
-                        sesult.resultCode = "1";
-                        sesult.resultData = id;
+                        res.resultCode = "1";
+                        res.resultData = id;
                     }
                     else
                     {
-                        sesult.resultCode = "0";
+                        res.resultCode = "0";
                     }
                 }
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
         #endregion
         /// <summary>
@@ -737,15 +737,15 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLETYPEList GetRoleType()
         {
-            ROLETYPEList sesult = new ROLETYPEList();
+            ROLETYPEList res = new ROLETYPEList();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用GetRoleType");
@@ -753,21 +753,21 @@ namespace CostSys.BusinessService
                 lst = new USERBLL().GetRoleType();
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
 
@@ -779,15 +779,15 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLETYPEList2 GetRoleTypeUserLst(string type_no)
         {
-            ROLETYPEList2 sesult = new ROLETYPEList2();
+            ROLETYPEList2 res = new ROLETYPEList2();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用GetRoleTypeUserLst: type_no=" + type_no);
@@ -795,78 +795,78 @@ namespace CostSys.BusinessService
                 lst = new USERBLL().GetRoleTypeUserLst(type_no);
                 if (lst != null)
                 {
-                    sesult.resultData = lst;
-                    sesult.resultCode = "1";
+                    res.resultData = lst;
+                    res.resultCode = "1";
                 }
                 else
                 {
-                    sesult.resultCode = "0";
+                    res.resultCode = "0";
                 }
-                sesult.resultMsg = string.Empty;
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
         [SoapHeader("costHeader")]
         [WebMethod]
         public ROLETYPEQuery2 UpdateRoleType(List<ROLETYPEEntity2> lst)
         {
-            ROLETYPEQuery2 sesult = new ROLETYPEQuery2();
+            ROLETYPEQuery2 res = new ROLETYPEQuery2();
             USERBLL bll = new USERBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
 
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateRoleType:传入参数list=" + lst);
                 bll.UpdateRoleTypeLst1(lst);
-                sesult.resultCode = "1";
-                sesult.resultMsg = string.Empty;
+                res.resultCode = "1";
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
 
         [SoapHeader("costHeader")]
         [WebMethod]
         public ROLETYPEQuery2 DeleteRoleType(string role_id)
         {
-            ROLETYPEQuery2 sesult = new ROLETYPEQuery2();
+            ROLETYPEQuery2 res = new ROLETYPEQuery2();
             USERBLL bll = new USERBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
                 LogHelper.WriteLog(typeof(BASService), "调用DeleteRoleType:传入参数role_id=" + role_id);
                 bll.DeleteRoleType(role_id);
-                sesult.resultCode = "1";
-                sesult.resultMsg = string.Empty;
+                res.resultCode = "1";
+                res.resultMsg = string.Empty;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
         /// <summary>
         /// 更新用户数据权限
@@ -878,35 +878,35 @@ namespace CostSys.BusinessService
         [WebMethod]
         public ROLETYPEQuery2 UpdateRoleUserOBJ(int user_id, List<string> lst)
         {
-            ROLETYPEQuery2 sesult = new ROLETYPEQuery2();
+            ROLETYPEQuery2 res = new ROLETYPEQuery2();
             OBJ_USER_ROLEBLL bll = new OBJ_USER_ROLEBLL();
             try
             {
                 string validMes = "";
                 if (!costHeader.IsValid(ref validMes))
                 {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = validMes;
-                    return sesult;
+                    res.resultCode = "-1";
+                    res.resultMsg = validMes;
+                    return res;
                 }
                 LogHelper.WriteLog(typeof(BASService), "调用UpdateRoleUserOBJ:传入参数user_id=" + user_id);
                 int result = bll.UpdateOBJ_USER_ROLE(user_id, lst);
                 if (result > 0)
                 {
-                    sesult.resultCode = "1";
-                    sesult.resultMsg = string.Empty;
+                    res.resultCode = "1";
+                    res.resultMsg = string.Empty;
                 }
                 else {
-                    sesult.resultCode = "-1";
-                    sesult.resultMsg = "保存权限失败！";
+                    res.resultCode = "-1";
+                    res.resultMsg = "保存权限失败！";
                 }
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
-                sesult.resultCode = "-1";
+                res.resultCode = "-1";
             }
-            return sesult;
+            return res;
         }
     }
 }

@@ -262,12 +262,12 @@ namespace CostSys.BusinessService
                         {
                             try
                             {
-                                REQUESTPAYBLL requesrPAYBLL = new REQUESTPAYBLL();
-                                if (requesrPAYBLL.ApprovalREQUESTPAYByID(int.Parse(info.pkid), info.K2_Flag, info.K2_Time) > 0)
+                                REQUESTPAYBLL requestPAYBLL = new REQUESTPAYBLL();
+                                if (requestPAYBLL.ApprovalREQUESTPAYByID(int.Parse(info.pkid), info.K2_Flag, info.K2_Time) > 0)
                                 {
-                                    REQUESTPAYEntity3 reqqpay = new REQUESTPAYBLL().GetREQUESTINFOByID(info.pkid);
+                                    REQUESTPAYEntity3 reqpay = new REQUESTPAYBLL().GetREQUESTINFOByID(info.pkid);
                                     //对应请款关联的扣款单失效
-                                    new WITHHOLDBLL().ApprovalWITHHOLDByCID(reqqpay.CONTRACT_ID, info.K2_Flag, DateTime.Now.ToString("yyyyMMddHHmmss"));
+                                    new WITHHOLDBLL().ApprovalWITHHOLDByCID(reqpay.CONTRACT_ID, info.K2_Flag, DateTime.Now.ToString("yyyyMMddHHmmss"));
                                     //处理类型和金额
                                     if (info.K2_Flag == "2")//审核通过之后，处理请款单
                                     {
@@ -314,17 +314,17 @@ namespace CostSys.BusinessService
                                             }
                                         }
                                         //推送对成本推送请款
-                                        if (!string.IsNullOrEmpty(reqqpay.C_GUID))
+                                        if (!string.IsNullOrEmpty(reqpay.C_GUID))
                                         {
-                                            new K2Service().CostCallBack(reqqpay.C_GUID);//NCC
+                                            new K2Service().CostCallBack(reqpay.C_GUID);//NCC
                                         }
                                         //系统间接口 对集团推送
-                                        if (!string.IsNullOrEmpty(reqqpay.ISPURCHASE))//采购订单
+                                        if (!string.IsNullOrEmpty(reqpay.ISPURCHASE))//采购订单
                                         {
-                                            new K2Service().NccCallBack(reqqpay);
+                                            new K2Service().NccCallBack(reqpay);
                                         }
 
-                                        CostSys.Business.Entities.COST.OBJEntity objModel = new CostSys.Common.BLL.COST.OBJBLL().GetOBJByID(reqqpay.OBJ_ID);
+                                        CostSys.Business.Entities.COST.OBJEntity objModel = new CostSys.Common.BLL.COST.OBJBLL().GetOBJByID(reqpay.OBJ_ID);
                                         if (objModel.NCC_PAY == "1")//NCC付款单
                                         {
                                             new K2Service().NccPayService(int.Parse(info.pkid));

@@ -176,20 +176,20 @@ namespace CostSys.BusinessService
                 entity.REMARK = string.IsNullOrEmpty(entity.REMARK) ? "" : entity.REMARK.Length > 9 ? entity.REMARK.Substring(0, 9) : entity.REMARK;
             }
             sb.Append("<memo>" + entity.REMARK +"</memo>");         //表头备注
-            string fimdtypestr = entity.FUND_TYPE;
-            switch (fimdtypestr)
+            string fundtypestr = entity.FUND_TYPE;
+            switch (fundtypestr)
             {
                 case "活期资金":
-                    fimdtypestr = "01";
+                    fundtypestr = "01";
                     break;
                 case "受限资金":
-                    fimdtypestr = "02";
+                    fundtypestr = "02";
                     break;
                 case "不可动用资金":
-                    fimdtypestr = "03";
+                    fundtypestr = "03";
                     break;
             }
-            sb.Append("<def3>" + fimdtypestr + "</def3>");   //资金来源类型
+            sb.Append("<def3>" + fundtypestr + "</def3>");   //资金来源类型
             sb.Append("<inoutbusiclass_code>" + entity.INOUT_NAME.Split(' ')[0] + "</inoutbusiclass_code>");
             sb.Append("<supplier_code>" + supply.SUPPLY_SAP_ID + "</supplier_code>");
             if (requestpay.PARTNERB_CARD_NO.Equals("代扣") || requestpay.PARTNERB_CARD_NO.Equals("支票"))
@@ -249,20 +249,20 @@ namespace CostSys.BusinessService
                 //插入单据类型
                 sb.Append("<def4>250</def4>");
 
-                string fimdtypestr = entity.FUND_TYPE;
-                switch (fimdtypestr)
+                string fundtypestr = entity.FUND_TYPE;
+                switch (fundtypestr)
                 {
                     case "活期资金":
-                        fimdtypestr = "01";
+                        fundtypestr = "01";
                         break;
                     case "受限资金":
-                        fimdtypestr = "02";
+                        fundtypestr = "02";
                         break;
                     case "不可动用资金":
-                        fimdtypestr = "03";
+                        fundtypestr = "03";
                         break;
                 }
-                sb.Append("<def1>" + fimdtypestr + "</def1>");
+                sb.Append("<def1>" + fundtypestr + "</def1>");
                 sb.Append("<supplier>" + supply.SUPPLY_SAP_ID + "</supplier>");
                 sb.Append("<pk_deptid_v>" + entity.DEPTCODE.Split(' ')[0] + "</pk_deptid_v>");
                 //插入经办人

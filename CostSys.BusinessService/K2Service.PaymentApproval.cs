@@ -56,7 +56,7 @@ namespace CostSys.BusinessService
                 {
                     result.resultCode = "1";//1-成功
                     DataTable dt = bll.GetFEE_CONFIRM_FLOW_K2ByID(id);
-                    DataTable dt_deatil = bll_2.GetFEE_CONFIRM_DETAIL_K2ByID(id);
+                    DataTable dt_detail = bll_2.GetFEE_CONFIRM_DETAIL_K2ByID(id);
                     DataTable dt_Plan = new DataTable();
                     List<HYGHWHEntity> listHY = new COST_CONTRACT_PLANBLL().GetCOST_CONTRACT_PLAN_HT(Convert.ToInt32(dt.Rows[0]["obj_id"]));
                     if (listHY != null && listHY.Count > 0)//计划为合约规划，取出合约规划变更后的值
@@ -127,9 +127,9 @@ namespace CostSys.BusinessService
 
                     //构建明细单表信息
                     CostSBXMLData.Append("<items>");
-                    for (int i = 0; i < dt_deatil.Rows.Count; i++)
+                    for (int i = 0; i < dt_detail.Rows.Count; i++)
                     {
-                        DataRow dr = dt_deatil.Rows[i];
+                        DataRow dr = dt_detail.Rows[i];
                         CostSBXMLData.Append("<item1>");
                         CostSBXMLData.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
                         CostSBXMLData.Append("<fee_confirm_id>" + dr["fee_confirm_id"].ToString() + "</fee_confirm_id>");//变更确认单主表ID

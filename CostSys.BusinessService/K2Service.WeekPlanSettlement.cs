@@ -71,36 +71,36 @@ namespace CostSys.BusinessService
                         }
 
                     }
-                    StringBuilder xmlRalatedEmailSB = new StringBuilder();
-                    xmlRalatedEmailSB.Append("<?xml version='1.0' encoding='utf-16'?>");
-                    xmlRalatedEmailSB.Append("<document>");
-                    xmlRalatedEmailSB.Append("<startuserno>" + f_userno + "</startuserno>");
-                    xmlRalatedEmailSB.Append("<starttime>" + DateTime.Now.ToString() + " </starttime>");
-                    xmlRalatedEmailSB.Append("<guid>" + (Guid.NewGuid()).ToString() + "</guid>");
-                    xmlRalatedEmailSB.Append("<pkid>" + id + "</pkid>");
-                    xmlRalatedEmailSB.Append("<companyno>" + f_companyno + "</companyno>");
-                    xmlRalatedEmailSB.Append("<managementsystem>" + f_managementsystem + "</managementsystem>");
-                    xmlRalatedEmailSB.Append("<header>");
-                    xmlRalatedEmailSB.Append("<request_revise_id>" + account_update.AU_ID.ToString() + "</request_revise_id>");
-                    xmlRalatedEmailSB.Append("<request_revise_display_id>" + account_update.AU_DISPLAY_ID.ToString() + "</request_revise_display_id>");
-                    xmlRalatedEmailSB.Append("<obj_id>" + account_update.OBJ_ID.ToString() + "</obj_id>");
-                    xmlRalatedEmailSB.Append("<obj_display_id>" + account_update.OBJ_DISPLAY_ID.ToString() + "</obj_display_id>");
-                    xmlRalatedEmailSB.Append("<obj_name>" + account_update.OBJ_NAME.ToString() + "</obj_name>");
-                    xmlRalatedEmailSB.Append("<requestpay_id>" + paylists + "</requestpay_id>");
-                    xmlRalatedEmailSB.Append("<requestpay_display_id>" + account_update.REQUESTPAY_DISPLAY_ID.ToString() + "</requestpay_display_id>");
-                    xmlRalatedEmailSB.Append("<partner_unit>" + account_update.OLD_PARTNER_UNIT.ToString() + "</partner_unit>");
-                    xmlRalatedEmailSB.Append("<bank_account>" + account_update.OLD_BANK_ACCOUNT.ToString() + "</bank_account>");
-                    xmlRalatedEmailSB.Append("<partner_card_no>" + account_update.OLD_CARDNO.ToString() + "</partner_card_no>");
-                    xmlRalatedEmailSB.Append("<remark>" + account_update.REMARK.ToString() + "</remark>");
-                    xmlRalatedEmailSB.Append("<apply_sum>" + account_update.REAL_SUM.ToString() + "</apply_sum>");
-                    xmlRalatedEmailSB.Append("<partner_revise_unit>" + account_update.PARTNER_UNIT.ToString() + "</partner_revise_unit>");
-                    xmlRalatedEmailSB.Append("<partner_revisecard_no>" + account_update.PARTNER_CARD_NO.ToString() + "</partner_revisecard_no>");
-                    xmlRalatedEmailSB.Append("<bank_revise_account>" + account_update.BANK_ACCOUNT.ToString() + "</bank_revise_account>");
+                    StringBuilder xmlRelatedEmailSB = new StringBuilder();
+                    xmlRelatedEmailSB.Append("<?xml version='1.0' encoding='utf-16'?>");
+                    xmlRelatedEmailSB.Append("<document>");
+                    xmlRelatedEmailSB.Append("<startuserno>" + f_userno + "</startuserno>");
+                    xmlRelatedEmailSB.Append("<starttime>" + DateTime.Now.ToString() + " </starttime>");
+                    xmlRelatedEmailSB.Append("<guid>" + (Guid.NewGuid()).ToString() + "</guid>");
+                    xmlRelatedEmailSB.Append("<pkid>" + id + "</pkid>");
+                    xmlRelatedEmailSB.Append("<companyno>" + f_companyno + "</companyno>");
+                    xmlRelatedEmailSB.Append("<managementsystem>" + f_managementsystem + "</managementsystem>");
+                    xmlRelatedEmailSB.Append("<header>");
+                    xmlRelatedEmailSB.Append("<request_revise_id>" + account_update.AU_ID.ToString() + "</request_revise_id>");
+                    xmlRelatedEmailSB.Append("<request_revise_display_id>" + account_update.AU_DISPLAY_ID.ToString() + "</request_revise_display_id>");
+                    xmlRelatedEmailSB.Append("<obj_id>" + account_update.OBJ_ID.ToString() + "</obj_id>");
+                    xmlRelatedEmailSB.Append("<obj_display_id>" + account_update.OBJ_DISPLAY_ID.ToString() + "</obj_display_id>");
+                    xmlRelatedEmailSB.Append("<obj_name>" + account_update.OBJ_NAME.ToString() + "</obj_name>");
+                    xmlRelatedEmailSB.Append("<requestpay_id>" + paylists + "</requestpay_id>");
+                    xmlRelatedEmailSB.Append("<requestpay_display_id>" + account_update.REQUESTPAY_DISPLAY_ID.ToString() + "</requestpay_display_id>");
+                    xmlRelatedEmailSB.Append("<partner_unit>" + account_update.OLD_PARTNER_UNIT.ToString() + "</partner_unit>");
+                    xmlRelatedEmailSB.Append("<bank_account>" + account_update.OLD_BANK_ACCOUNT.ToString() + "</bank_account>");
+                    xmlRelatedEmailSB.Append("<partner_card_no>" + account_update.OLD_CARDNO.ToString() + "</partner_card_no>");
+                    xmlRelatedEmailSB.Append("<remark>" + account_update.REMARK.ToString() + "</remark>");
+                    xmlRelatedEmailSB.Append("<apply_sum>" + account_update.REAL_SUM.ToString() + "</apply_sum>");
+                    xmlRelatedEmailSB.Append("<partner_revise_unit>" + account_update.PARTNER_UNIT.ToString() + "</partner_revise_unit>");
+                    xmlRelatedEmailSB.Append("<partner_revisecard_no>" + account_update.PARTNER_CARD_NO.ToString() + "</partner_revisecard_no>");
+                    xmlRelatedEmailSB.Append("<bank_revise_account>" + account_update.BANK_ACCOUNT.ToString() + "</bank_revise_account>");
 
-                    xmlRalatedEmailSB.Append("<zhxgd_type>" + account_update.JBLX.ToString() + "</zhxgd_type>");
-                    xmlRalatedEmailSB.Append("</header>");
-                    xmlRalatedEmailSB.Append("</document>");
-                    string result = this.K2CostService.CostEntranceService("IFS_Cost_K2_16", xmlRalatedEmailSB.ToString());
+                    xmlRelatedEmailSB.Append("<zhxgd_type>" + account_update.JBLX.ToString() + "</zhxgd_type>");
+                    xmlRelatedEmailSB.Append("</header>");
+                    xmlRelatedEmailSB.Append("</document>");
+                    string result = this.K2CostService.CostEntranceService("IFS_Cost_K2_16", xmlRelatedEmailSB.ToString());
                     if (result.Equals("0"))
                     {
                         accountbll.ApprovalACCOUNT_UPDATEByID(id, "0", "");
@@ -172,34 +172,34 @@ namespace CostSys.BusinessService
                     }
 
 
-                    StringBuilder xmlRalatedEmailSB = new StringBuilder();
-                    xmlRalatedEmailSB.Append("<?xml version='1.0' encoding='utf-16'?>");
-                    xmlRalatedEmailSB.Append("<document>");
-                    xmlRalatedEmailSB.Append("<startuserno>" + f_userno + "</startuserno>");
-                    xmlRalatedEmailSB.Append("<starttime>" + DateTime.Now.ToString() + " </starttime>");
-                    xmlRalatedEmailSB.Append("<guid>" + (Guid.NewGuid()).ToString() + "</guid>");
-                    xmlRalatedEmailSB.Append("<pkid>" + id + "</pkid>");
-                    xmlRalatedEmailSB.Append("<companyno>" + f_companyno + "</companyno>");
-                    xmlRalatedEmailSB.Append("<managementsystem>" + f_managementsystem + "</managementsystem>");
-                    xmlRalatedEmailSB.Append("<header>");
+                    StringBuilder xmlRelatedEmailSB = new StringBuilder();
+                    xmlRelatedEmailSB.Append("<?xml version='1.0' encoding='utf-16'?>");
+                    xmlRelatedEmailSB.Append("<document>");
+                    xmlRelatedEmailSB.Append("<startuserno>" + f_userno + "</startuserno>");
+                    xmlRelatedEmailSB.Append("<starttime>" + DateTime.Now.ToString() + " </starttime>");
+                    xmlRelatedEmailSB.Append("<guid>" + (Guid.NewGuid()).ToString() + "</guid>");
+                    xmlRelatedEmailSB.Append("<pkid>" + id + "</pkid>");
+                    xmlRelatedEmailSB.Append("<companyno>" + f_companyno + "</companyno>");
+                    xmlRelatedEmailSB.Append("<managementsystem>" + f_managementsystem + "</managementsystem>");
+                    xmlRelatedEmailSB.Append("<header>");
                     #region 头
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             DataRow dr = dt.Rows[i];
-                            xmlRalatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
-                            xmlRalatedEmailSB.Append("<weekplan_display_id>" + dr["weekplan_display_id"].ToString() + "</weekplan_display_id>");
-                            xmlRalatedEmailSB.Append("<company_display_id>" + dr["company_display_id"].ToString() + "</company_display_id>");
-                            xmlRalatedEmailSB.Append("<company_name>" + dr["company_name"].ToString() + "</company_name>");
-                            xmlRalatedEmailSB.Append("<begin_date>" + dr["begin_date"].ToString() + "</begin_date>");
-                            xmlRalatedEmailSB.Append("<end_date>" + dr["end_date"].ToString() + "</end_date>");
-                            xmlRalatedEmailSB.Append("<bank_save>" + dr["bank_save"].ToString() + "</bank_save>");
-                            xmlRalatedEmailSB.Append("<plan_in>" + dr["plan_in"].ToString() + "</plan_in>");
-                            xmlRalatedEmailSB.Append("<plan_out>" + dr["plan_out"].ToString() + "</plan_out>");
-                            xmlRalatedEmailSB.Append("<lastweek_paid>" + dr["lastweek_paid"].ToString() + "</lastweek_paid>");
-                            xmlRalatedEmailSB.Append("<plan_balance>" + dr["plan_balance"].ToString() + "</plan_balance>");
-                            xmlRalatedEmailSB.Append("<remark>" + dr["remark"].ToString() + "</remark>");
+                            xmlRelatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
+                            xmlRelatedEmailSB.Append("<weekplan_display_id>" + dr["weekplan_display_id"].ToString() + "</weekplan_display_id>");
+                            xmlRelatedEmailSB.Append("<company_display_id>" + dr["company_display_id"].ToString() + "</company_display_id>");
+                            xmlRelatedEmailSB.Append("<company_name>" + dr["company_name"].ToString() + "</company_name>");
+                            xmlRelatedEmailSB.Append("<begin_date>" + dr["begin_date"].ToString() + "</begin_date>");
+                            xmlRelatedEmailSB.Append("<end_date>" + dr["end_date"].ToString() + "</end_date>");
+                            xmlRelatedEmailSB.Append("<bank_save>" + dr["bank_save"].ToString() + "</bank_save>");
+                            xmlRelatedEmailSB.Append("<plan_in>" + dr["plan_in"].ToString() + "</plan_in>");
+                            xmlRelatedEmailSB.Append("<plan_out>" + dr["plan_out"].ToString() + "</plan_out>");
+                            xmlRelatedEmailSB.Append("<lastweek_paid>" + dr["lastweek_paid"].ToString() + "</lastweek_paid>");
+                            xmlRelatedEmailSB.Append("<plan_balance>" + dr["plan_balance"].ToString() + "</plan_balance>");
+                            xmlRelatedEmailSB.Append("<remark>" + dr["remark"].ToString() + "</remark>");
                             string a = dr["weekplan_type"].ToString();
                             string b = "";
                             switch (a)
@@ -217,25 +217,25 @@ namespace CostSys.BusinessService
                                     b = "金工建经办";
                                     break;
                             }
-                            xmlRalatedEmailSB.Append("<weekplan_type>" + a + "</weekplan_type>");
-                            xmlRalatedEmailSB.Append("<weekplan_type_name>" + b + "</weekplan_type_name>");
+                            xmlRelatedEmailSB.Append("<weekplan_type>" + a + "</weekplan_type>");
+                            xmlRelatedEmailSB.Append("<weekplan_type_name>" + b + "</weekplan_type_name>");
                         }
                     }
                     #endregion
-                    xmlRalatedEmailSB.Append("</header>");
-                    xmlRalatedEmailSB.Append("<items>");
+                    xmlRelatedEmailSB.Append("</header>");
+                    xmlRelatedEmailSB.Append("<items>");
                     #region item1
                     if (dt1 != null && dt1.Rows.Count > 0)
                     {
                         for (int i = 0; i < dt1.Rows.Count; i++)
                         {
                             DataRow dr = dt1.Rows[i];
-                            xmlRalatedEmailSB.Append("<item1>");
-                            xmlRalatedEmailSB.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
-                            xmlRalatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
-                            xmlRalatedEmailSB.Append("<partner_card_no>" + dr["partner_card_no"].ToString() + "</partner_card_no>");
-                            xmlRalatedEmailSB.Append("<bank_balance>" + dr["bank_balance"].ToString() + "</bank_balance>");
-                            xmlRalatedEmailSB.Append("</item1>");
+                            xmlRelatedEmailSB.Append("<item1>");
+                            xmlRelatedEmailSB.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
+                            xmlRelatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
+                            xmlRelatedEmailSB.Append("<partner_card_no>" + dr["partner_card_no"].ToString() + "</partner_card_no>");
+                            xmlRelatedEmailSB.Append("<bank_balance>" + dr["bank_balance"].ToString() + "</bank_balance>");
+                            xmlRelatedEmailSB.Append("</item1>");
                         }
                     }
                     #endregion
@@ -245,12 +245,12 @@ namespace CostSys.BusinessService
                         for (int i = 0; i < dt2.Rows.Count; i++)
                         {
                             DataRow dr = dt2.Rows[i];
-                            xmlRalatedEmailSB.Append("<item2>");
-                            xmlRalatedEmailSB.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
-                            xmlRalatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
-                            xmlRalatedEmailSB.Append("<income_account>" + dr["income_account"].ToString() + "</income_account>");
-                            xmlRalatedEmailSB.Append("<income_sum>" + dr["income_sum"].ToString() + "</income_sum>");
-                            xmlRalatedEmailSB.Append("</item2>");
+                            xmlRelatedEmailSB.Append("<item2>");
+                            xmlRelatedEmailSB.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
+                            xmlRelatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
+                            xmlRelatedEmailSB.Append("<income_account>" + dr["income_account"].ToString() + "</income_account>");
+                            xmlRelatedEmailSB.Append("<income_sum>" + dr["income_sum"].ToString() + "</income_sum>");
+                            xmlRelatedEmailSB.Append("</item2>");
                         }
                     }
                     #endregion
@@ -260,23 +260,23 @@ namespace CostSys.BusinessService
                         for (int i = 0; i < dt3.Rows.Count; i++)
                         {
                             DataRow dr = dt3.Rows[i];
-                            xmlRalatedEmailSB.Append("<item3>");
-                            xmlRalatedEmailSB.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
-                            xmlRalatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
-                            xmlRalatedEmailSB.Append("<contract_request_flag>" + dr["contract_request_flag"].ToString() + "</contract_request_flag>");
-                            xmlRalatedEmailSB.Append("<requestpay_display_id>" + dr["requestpay_display_id"].ToString() + "</requestpay_display_id>");
-                            xmlRalatedEmailSB.Append("<check_date>" + dr["check_date"].ToString() + "</check_date>");
+                            xmlRelatedEmailSB.Append("<item3>");
+                            xmlRelatedEmailSB.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
+                            xmlRelatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
+                            xmlRelatedEmailSB.Append("<contract_request_flag>" + dr["contract_request_flag"].ToString() + "</contract_request_flag>");
+                            xmlRelatedEmailSB.Append("<requestpay_display_id>" + dr["requestpay_display_id"].ToString() + "</requestpay_display_id>");
+                            xmlRelatedEmailSB.Append("<check_date>" + dr["check_date"].ToString() + "</check_date>");
                             string comp=dr["company_name"].ToString() == "" ? "" : dr["company_name"].ToString().Split('|').Length == 2
                                             ? dr["company_name"].ToString().Split('|')[1]
                                             : dr["company_name"].ToString();
-                            xmlRalatedEmailSB.Append("<company_name>" + comp + "</company_name>");
-                            xmlRalatedEmailSB.Append("<pay_remark>" + dr["pay_remark"].ToString() + "</pay_remark>");
-                            xmlRalatedEmailSB.Append("<pay_sum>" + dr["pay_sum"].ToString() + "</pay_sum>");
-                            xmlRalatedEmailSB.Append("<remark>" + dr["remark"].ToString() + "</remark>");
-                            xmlRalatedEmailSB.Append("<sz_name>" + dr["plan_type"].ToString() + "</sz_name>");
+                            xmlRelatedEmailSB.Append("<company_name>" + comp + "</company_name>");
+                            xmlRelatedEmailSB.Append("<pay_remark>" + dr["pay_remark"].ToString() + "</pay_remark>");
+                            xmlRelatedEmailSB.Append("<pay_sum>" + dr["pay_sum"].ToString() + "</pay_sum>");
+                            xmlRelatedEmailSB.Append("<remark>" + dr["remark"].ToString() + "</remark>");
+                            xmlRelatedEmailSB.Append("<sz_name>" + dr["plan_type"].ToString() + "</sz_name>");
                             //增加供方类型
-                            xmlRalatedEmailSB.Append("<supply_type>" + dr["supply_type"].ToString() + "</supply_type>");
-                            xmlRalatedEmailSB.Append("</item3>");
+                            xmlRelatedEmailSB.Append("<supply_type>" + dr["supply_type"].ToString() + "</supply_type>");
+                            xmlRelatedEmailSB.Append("</item3>");
                         }
                     }
                     #endregion
@@ -286,24 +286,24 @@ namespace CostSys.BusinessService
                         for (int i = 0; i < dt4.Rows.Count; i++)
                         {
                             DataRow dr = dt4.Rows[i];
-                            xmlRalatedEmailSB.Append("<item4>");
-                            xmlRalatedEmailSB.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
-                            xmlRalatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
-                            xmlRalatedEmailSB.Append("<pay_display_id>" + dr["pay_display_id"].ToString() + "</pay_display_id>");
-                            xmlRalatedEmailSB.Append("<check_date>" + dr["check_date"].ToString() + "</check_date>");
+                            xmlRelatedEmailSB.Append("<item4>");
+                            xmlRelatedEmailSB.Append("<glide_no>" + dr["glide_no"].ToString() + "</glide_no>");
+                            xmlRelatedEmailSB.Append("<weekplan_id>" + dr["weekplan_id"].ToString() + "</weekplan_id>");
+                            xmlRelatedEmailSB.Append("<pay_display_id>" + dr["pay_display_id"].ToString() + "</pay_display_id>");
+                            xmlRelatedEmailSB.Append("<check_date>" + dr["check_date"].ToString() + "</check_date>");
                             string comp = dr["company_name"].ToString() == "" ? "" : dr["company_name"].ToString().Split('|').Length == 2
                                 ? dr["company_name"].ToString().Split('|')[1]
                                 : dr["company_name"].ToString();
-                            xmlRalatedEmailSB.Append("<company_name>" + comp + "</company_name>");
-                            xmlRalatedEmailSB.Append("<pay_remark>" + dr["pay_remark"].ToString() + "</pay_remark>");
-                            xmlRalatedEmailSB.Append("<pay_sum>" + dr["pay_sum"].ToString() + "</pay_sum>");
-                            xmlRalatedEmailSB.Append("</item4>");
+                            xmlRelatedEmailSB.Append("<company_name>" + comp + "</company_name>");
+                            xmlRelatedEmailSB.Append("<pay_remark>" + dr["pay_remark"].ToString() + "</pay_remark>");
+                            xmlRelatedEmailSB.Append("<pay_sum>" + dr["pay_sum"].ToString() + "</pay_sum>");
+                            xmlRelatedEmailSB.Append("</item4>");
                         }
                     }
                     #endregion
-                    xmlRalatedEmailSB.Append("</items>");
-                    xmlRalatedEmailSB.Append("</document>");
-                    string result = this.K2CostService.CostEntranceService("IFS_Cost_K2_18", xmlRalatedEmailSB.ToString());
+                    xmlRelatedEmailSB.Append("</items>");
+                    xmlRelatedEmailSB.Append("</document>");
+                    string result = this.K2CostService.CostEntranceService("IFS_Cost_K2_18", xmlRelatedEmailSB.ToString());
                     if (result.Equals("0"))
                     {
                         bll.ApprovalWEEKPLANByID(id, "0", "");
@@ -366,30 +366,30 @@ namespace CostSys.BusinessService
                             f_managementsystem = "";
                         }
                     }
-                    StringBuilder xmlRalatedEmailSB = new StringBuilder();
-                    xmlRalatedEmailSB.Append("<?xml version='1.0' encoding='utf-16'?>");
-                    xmlRalatedEmailSB.Append("<document>");
-                    xmlRalatedEmailSB.Append("<startuserno>" + f_userno + "</startuserno>");
-                    xmlRalatedEmailSB.Append("<starttime>" + DateTime.Now.ToString() + " </starttime>");
-                    xmlRalatedEmailSB.Append("<guid>" + (Guid.NewGuid()).ToString() + "</guid>");
-                    xmlRalatedEmailSB.Append("<pkid>" + id + "</pkid>");
-                    xmlRalatedEmailSB.Append("<companyno>" + f_companyno + "</companyno>");
-                    xmlRalatedEmailSB.Append("<managementsystem>" + f_managementsystem + "</managementsystem>");
-                    xmlRalatedEmailSB.Append("<header>");
+                    StringBuilder xmlRelatedEmailSB = new StringBuilder();
+                    xmlRelatedEmailSB.Append("<?xml version='1.0' encoding='utf-16'?>");
+                    xmlRelatedEmailSB.Append("<document>");
+                    xmlRelatedEmailSB.Append("<startuserno>" + f_userno + "</startuserno>");
+                    xmlRelatedEmailSB.Append("<starttime>" + DateTime.Now.ToString() + " </starttime>");
+                    xmlRelatedEmailSB.Append("<guid>" + (Guid.NewGuid()).ToString() + "</guid>");
+                    xmlRelatedEmailSB.Append("<pkid>" + id + "</pkid>");
+                    xmlRelatedEmailSB.Append("<companyno>" + f_companyno + "</companyno>");
+                    xmlRelatedEmailSB.Append("<managementsystem>" + f_managementsystem + "</managementsystem>");
+                    xmlRelatedEmailSB.Append("<header>");
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             DataRow dr = dt.Rows[i];
-                            xmlRalatedEmailSB.Append("<settlement_id>" + dr["settlement_id"].ToString() + "</settlement_id>");
-                            xmlRalatedEmailSB.Append("<settlement_display_id>" + dr["settlement_display_id"].ToString() + "</settlement_display_id>");
-                            xmlRalatedEmailSB.Append("<obj_id>" + dr["obj_id"].ToString() + "</obj_id>");
-                            xmlRalatedEmailSB.Append("<obj_display_id>" + dr["obj_display_id"].ToString() + "</obj_display_id>");
-                            xmlRalatedEmailSB.Append("<obj_name>" + dr["obj_name"].ToString() + "</obj_name>");
-                            xmlRalatedEmailSB.Append("<contract_id>" + dr["contract_id"].ToString() + "</contract_id>");
-                            xmlRalatedEmailSB.Append("<contract_display_id>" + dr["contract_display_id"].ToString() + "</contract_display_id>");
-                            xmlRalatedEmailSB.Append("<contract_name>" + dr["contract_name"].ToString() + "</contract_name>");
-                            xmlRalatedEmailSB.Append("<contract_type>" + dr["contract_type_name"].ToString() + "</contract_type>");
+                            xmlRelatedEmailSB.Append("<settlement_id>" + dr["settlement_id"].ToString() + "</settlement_id>");
+                            xmlRelatedEmailSB.Append("<settlement_display_id>" + dr["settlement_display_id"].ToString() + "</settlement_display_id>");
+                            xmlRelatedEmailSB.Append("<obj_id>" + dr["obj_id"].ToString() + "</obj_id>");
+                            xmlRelatedEmailSB.Append("<obj_display_id>" + dr["obj_display_id"].ToString() + "</obj_display_id>");
+                            xmlRelatedEmailSB.Append("<obj_name>" + dr["obj_name"].ToString() + "</obj_name>");
+                            xmlRelatedEmailSB.Append("<contract_id>" + dr["contract_id"].ToString() + "</contract_id>");
+                            xmlRelatedEmailSB.Append("<contract_display_id>" + dr["contract_display_id"].ToString() + "</contract_display_id>");
+                            xmlRelatedEmailSB.Append("<contract_name>" + dr["contract_name"].ToString() + "</contract_name>");
+                            xmlRelatedEmailSB.Append("<contract_type>" + dr["contract_type_name"].ToString() + "</contract_type>");
                             string a = dr["contract_nature"].ToString();
                             switch (a)
                             {
@@ -409,7 +409,7 @@ namespace CostSys.BusinessService
                                     a = "";
                                     break;
                             }
-                            xmlRalatedEmailSB.Append("<contract_nature>" + a + "</contract_nature>");
+                            xmlRelatedEmailSB.Append("<contract_nature>" + a + "</contract_nature>");
                             String AA = dr["HTJS_TYPE"].ToString();
                             if (AA != "")
                             {
@@ -417,68 +417,68 @@ namespace CostSys.BusinessService
                                 {
                                     String htjs_type_id = AA.Substring(0, AA.IndexOf("|"));
                                     String htjs_type_name = AA.Substring(AA.IndexOf("|") + 1, AA.Length - AA.IndexOf("|") - 1);
-                                    xmlRalatedEmailSB.Append("<htjs_type_id>" + htjs_type_id + "</htjs_type_id>");
-                                    xmlRalatedEmailSB.Append("<htjs_type_name>" + htjs_type_name + "</htjs_type_name>");
+                                    xmlRelatedEmailSB.Append("<htjs_type_id>" + htjs_type_id + "</htjs_type_id>");
+                                    xmlRelatedEmailSB.Append("<htjs_type_name>" + htjs_type_name + "</htjs_type_name>");
                                 }
                                 catch (Exception)
                                 {
-                                    xmlRalatedEmailSB.Append("<htjs_type_id>" + "" + "</htjs_type_id>");
-                                    xmlRalatedEmailSB.Append("<htjs_type_name>" + "" + "</htjs_type_name>");
+                                    xmlRelatedEmailSB.Append("<htjs_type_id>" + "" + "</htjs_type_id>");
+                                    xmlRelatedEmailSB.Append("<htjs_type_name>" + "" + "</htjs_type_name>");
                                 }
 
 
                             }
                             else
                             {
-                                xmlRalatedEmailSB.Append("<htjs_type_id>" + "" + "</htjs_type_id>");
-                                xmlRalatedEmailSB.Append("<htjs_type_name>" + "" + "</htjs_type_name>");
+                                xmlRelatedEmailSB.Append("<htjs_type_id>" + "" + "</htjs_type_id>");
+                                xmlRelatedEmailSB.Append("<htjs_type_name>" + "" + "</htjs_type_name>");
                             }
-                            xmlRalatedEmailSB.Append("<partnera_unit>" + dr["partnera_unit"].ToString() + "</partnera_unit>");
-                            xmlRalatedEmailSB.Append("<partnerb_unit>" + dr["partnerb_unit"].ToString() + "</partnerb_unit>");
-                            xmlRalatedEmailSB.Append("<partnerc_unit>" + dr["partnerc_unit"].ToString() + "</partnerc_unit>");
-                            xmlRalatedEmailSB.Append("<contract_sum>" + dr["contract_sum"].ToString() + "</contract_sum>");
-                            xmlRalatedEmailSB.Append("<nocost_sum>" + dr["nocost_sum"].ToString() + "</nocost_sum>");
-                            xmlRalatedEmailSB.Append("<usable_sum>" + dr["usable_sum"].ToString() + "</usable_sum>");
-                            xmlRalatedEmailSB.Append("<change_declear_sum>" + dr["change_declear_sum"].ToString() + "</change_declear_sum>");
-                            xmlRalatedEmailSB.Append("<apply_sum>" + dr["apply_sum"].ToString() + "</apply_sum>");
-                            xmlRalatedEmailSB.Append("<withhold_sum>" + dr["withhold_sum"].ToString() + "</withhold_sum>");
-                            xmlRalatedEmailSB.Append("<real_sum>" + dr["real_sum"].ToString() + "</real_sum>");
-                            xmlRalatedEmailSB.Append("<requestpay_sum>" + dr["requestpay_sum"].ToString() + "</requestpay_sum>");
-                            xmlRalatedEmailSB.Append("<nopay_sum>" + dr["nopay_sum"].ToString() + "</nopay_sum>");
-                            xmlRalatedEmailSB.Append("<noapply_sum_adjust>" + dr["noapply_sum_adjust"].ToString() + "</noapply_sum_adjust>");
-                            xmlRalatedEmailSB.Append("<send_sum>" + dr["send_sum"].ToString() + "</send_sum>");
-                            xmlRalatedEmailSB.Append("<authorize_sum>" + dr["authorize_sum"].ToString() + "</authorize_sum>");
-                            xmlRalatedEmailSB.Append("<remark>" + dr["remark"].ToString() + "</remark>");
+                            xmlRelatedEmailSB.Append("<partnera_unit>" + dr["partnera_unit"].ToString() + "</partnera_unit>");
+                            xmlRelatedEmailSB.Append("<partnerb_unit>" + dr["partnerb_unit"].ToString() + "</partnerb_unit>");
+                            xmlRelatedEmailSB.Append("<partnerc_unit>" + dr["partnerc_unit"].ToString() + "</partnerc_unit>");
+                            xmlRelatedEmailSB.Append("<contract_sum>" + dr["contract_sum"].ToString() + "</contract_sum>");
+                            xmlRelatedEmailSB.Append("<nocost_sum>" + dr["nocost_sum"].ToString() + "</nocost_sum>");
+                            xmlRelatedEmailSB.Append("<usable_sum>" + dr["usable_sum"].ToString() + "</usable_sum>");
+                            xmlRelatedEmailSB.Append("<change_declear_sum>" + dr["change_declear_sum"].ToString() + "</change_declear_sum>");
+                            xmlRelatedEmailSB.Append("<apply_sum>" + dr["apply_sum"].ToString() + "</apply_sum>");
+                            xmlRelatedEmailSB.Append("<withhold_sum>" + dr["withhold_sum"].ToString() + "</withhold_sum>");
+                            xmlRelatedEmailSB.Append("<real_sum>" + dr["real_sum"].ToString() + "</real_sum>");
+                            xmlRelatedEmailSB.Append("<requestpay_sum>" + dr["requestpay_sum"].ToString() + "</requestpay_sum>");
+                            xmlRelatedEmailSB.Append("<nopay_sum>" + dr["nopay_sum"].ToString() + "</nopay_sum>");
+                            xmlRelatedEmailSB.Append("<noapply_sum_adjust>" + dr["noapply_sum_adjust"].ToString() + "</noapply_sum_adjust>");
+                            xmlRelatedEmailSB.Append("<send_sum>" + dr["send_sum"].ToString() + "</send_sum>");
+                            xmlRelatedEmailSB.Append("<authorize_sum>" + dr["authorize_sum"].ToString() + "</authorize_sum>");
+                            xmlRelatedEmailSB.Append("<remark>" + dr["remark"].ToString() + "</remark>");
                         }
                     }
-                    xmlRalatedEmailSB.Append("</header>");
-                    xmlRalatedEmailSB.Append("<items>");
+                    xmlRelatedEmailSB.Append("</header>");
+                    xmlRelatedEmailSB.Append("<items>");
                     if (dt3 != null && dt3.Rows.Count > 0)
                     {
                         for (int i = 0; i < dt3.Rows.Count; i++)
                         {
                             DataRow dr = dt3.Rows[i];
-                            xmlRalatedEmailSB.Append("<item1>");
-                            xmlRalatedEmailSB.Append("<contractdetail_id>" + dr["contractdetail_id"].ToString() + "</contractdetail_id>");
-                            xmlRalatedEmailSB.Append("<settlement_id>" + dr["settlement_id"].ToString() + "</settlement_id>");
-                            xmlRalatedEmailSB.Append("<contract_id>" + dr["contract_id"].ToString() + "</contract_id>");
-                            xmlRalatedEmailSB.Append("<contract_display_id>" + dr["contract_display_id"].ToString() + "</contract_display_id>");
-                            xmlRalatedEmailSB.Append("<contract_name>" + dr["contract_name"].ToString() + "</contract_name>");
-                            xmlRalatedEmailSB.Append("<is_main>" + dr["is_main"].ToString() + "</is_main>");
-                            xmlRalatedEmailSB.Append("<contract_sum>" + dr["contract_sum"].ToString() + "</contract_sum>");
-                            xmlRalatedEmailSB.Append("<usable_sum>" + dr["usable_sum"].ToString() + "</usable_sum>");
-                            xmlRalatedEmailSB.Append("<change_declear_sum>" + dr["change_declear_sum"].ToString() + "</change_declear_sum>");
-                            xmlRalatedEmailSB.Append("<withhold_sum>" + dr["withhold_sum"].ToString() + "</withhold_sum>");
-                            xmlRalatedEmailSB.Append("<real_sum>" + dr["real_sum"].ToString() + "</real_sum>");
-                            xmlRalatedEmailSB.Append("<requestpay_sum>" + dr["requestpay_sum"].ToString() + "</requestpay_sum>");
-                            xmlRalatedEmailSB.Append("<send_sum>" + dr["send_sum"].ToString() + "</send_sum>");
-                            xmlRalatedEmailSB.Append("<authorize_sum>" + dr["authorize_sum"].ToString() + "</authorize_sum>");
-                            xmlRalatedEmailSB.Append("</item1>");
+                            xmlRelatedEmailSB.Append("<item1>");
+                            xmlRelatedEmailSB.Append("<contractdetail_id>" + dr["contractdetail_id"].ToString() + "</contractdetail_id>");
+                            xmlRelatedEmailSB.Append("<settlement_id>" + dr["settlement_id"].ToString() + "</settlement_id>");
+                            xmlRelatedEmailSB.Append("<contract_id>" + dr["contract_id"].ToString() + "</contract_id>");
+                            xmlRelatedEmailSB.Append("<contract_display_id>" + dr["contract_display_id"].ToString() + "</contract_display_id>");
+                            xmlRelatedEmailSB.Append("<contract_name>" + dr["contract_name"].ToString() + "</contract_name>");
+                            xmlRelatedEmailSB.Append("<is_main>" + dr["is_main"].ToString() + "</is_main>");
+                            xmlRelatedEmailSB.Append("<contract_sum>" + dr["contract_sum"].ToString() + "</contract_sum>");
+                            xmlRelatedEmailSB.Append("<usable_sum>" + dr["usable_sum"].ToString() + "</usable_sum>");
+                            xmlRelatedEmailSB.Append("<change_declear_sum>" + dr["change_declear_sum"].ToString() + "</change_declear_sum>");
+                            xmlRelatedEmailSB.Append("<withhold_sum>" + dr["withhold_sum"].ToString() + "</withhold_sum>");
+                            xmlRelatedEmailSB.Append("<real_sum>" + dr["real_sum"].ToString() + "</real_sum>");
+                            xmlRelatedEmailSB.Append("<requestpay_sum>" + dr["requestpay_sum"].ToString() + "</requestpay_sum>");
+                            xmlRelatedEmailSB.Append("<send_sum>" + dr["send_sum"].ToString() + "</send_sum>");
+                            xmlRelatedEmailSB.Append("<authorize_sum>" + dr["authorize_sum"].ToString() + "</authorize_sum>");
+                            xmlRelatedEmailSB.Append("</item1>");
                         }
                     }
-                    xmlRalatedEmailSB.Append("</items>");
-                    xmlRalatedEmailSB.Append("</document>");
-                    string result = this.K2CostService.CostEntranceService("IFS_Cost_K2_14", xmlRalatedEmailSB.ToString());
+                    xmlRelatedEmailSB.Append("</items>");
+                    xmlRelatedEmailSB.Append("</document>");
+                    string result = this.K2CostService.CostEntranceService("IFS_Cost_K2_14", xmlRelatedEmailSB.ToString());
                     if (result.Equals("0"))
                     {
                         Settlementbll.ApprovalSETTLEMENTByID(id, "0", "");

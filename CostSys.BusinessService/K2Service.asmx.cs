@@ -387,72 +387,72 @@ namespace CostSys.BusinessService
             try
             {
                 string url = System.Configuration.ConfigurationManager.AppSettings["NccConnect"].ToString();
-                REQUESTPAYParentJson old_requstpayentity = new REQUESTPAYBLL().GetNCCREQUESTINFOBYID(requestpay_id);
+                REQUESTPAYParentJson old_requestpayentity = new REQUESTPAYBLL().GetNCCREQUESTINFOBYID(requestpay_id);
                 List<REQUESTPAY_PAYTYPEEntity> paytypelist = new REQUESTPAY_PAYTYPEBLL().GetREQUESTPAY_PAYTYPEByRID(requestpay_id);
                 List<REQUESTPAY_PAYDETAILEntity> paydetaillist = new REQUESTPAY_PAYDETAILBLL().GetREQUESTPAY_PAYDETAILByRID(requestpay_id);
 
-                string display_id = old_requstpayentity.vbillno;
-                if (old_requstpayentity.ncc_count != 0)
+                string display_id = old_requestpayentity.vbillno;
+                if (old_requestpayentity.ncc_count != 0)
                 {
-                    display_id += old_requstpayentity.ncc_count.ToString("D3");
+                    display_id += old_requestpayentity.ncc_count.ToString("D3");
                 }
                 else
                 {
-                    old_requstpayentity.vbillno = "";
+                    old_requestpayentity.vbillno = "";
                 }
 
                 REQUESTPAYParentJson parent = new REQUESTPAYParentJson()
                 {
-                    Vdef42 = old_requstpayentity.Vdef42,
-                    pk_org = old_requstpayentity.pk_org,
-                    pk_acceptorg = old_requstpayentity.pk_org,
+                    Vdef42 = old_requestpayentity.Vdef42,
+                    pk_org = old_requestpayentity.pk_org,
+                    pk_acceptorg = old_requestpayentity.pk_org,
                     applydate = DateTime.Now.ToString("yyyy-MM-dd"),
                     vbillno = display_id,
                     pk_busitype = "",
                     pk_trantypeid = "",
                     pk_currtype = "CNY",
-                    pk_supplier = old_requstpayentity.Vdef9,
+                    pk_supplier = old_requestpayentity.Vdef9,
                     customer = "",
-                    applysum = old_requstpayentity.applysum,
+                    applysum = old_requestpayentity.applysum,
                     pk_resuser = "",
                     pk_decidedept = "",
                     pk_bankacc_p = "",
-                    pk_bankacc_r = old_requstpayentity.pk_bankacc_r,
-                    remark = old_requstpayentity.remark,
-                    Vdef1 = old_requstpayentity.Vdef1,
-                    Vdef3 = old_requstpayentity.Vdef3,
-                    Vdef7 = old_requstpayentity.vbillno,
-                    Vdef9 = old_requstpayentity.Vdef9,
+                    pk_bankacc_r = old_requestpayentity.pk_bankacc_r,
+                    remark = old_requestpayentity.remark,
+                    Vdef1 = old_requestpayentity.Vdef1,
+                    Vdef3 = old_requestpayentity.Vdef3,
+                    Vdef7 = old_requestpayentity.vbillno,
+                    Vdef9 = old_requestpayentity.Vdef9,
                     Vdef11 = "",
-                    Vdef12 = !string.IsNullOrEmpty(old_requstpayentity.Vdef12)?old_requstpayentity.Vdef12.Split(' ')[0]:"",
-                    Vdef13 = !string.IsNullOrEmpty(old_requstpayentity.Vdef13) ? old_requstpayentity.Vdef13.Split('|')[0]:"",
-                    Vdef14 = old_requstpayentity.Vdef14,
-                    Vdef15 = old_requstpayentity.Vdef15,
-                    Vdef16 = old_requstpayentity.Vdef16,
-                    Vdef17 = old_requstpayentity.Vdef17,
-                    Vdef18 = old_requstpayentity.Vdef18,
-                    Vdef19 = old_requstpayentity.Vdef19,
-                    Vdef20 = old_requstpayentity.Vdef20,
-                    Vdef21 = old_requstpayentity.Vdef21,
-                    Vdef22 = old_requstpayentity.Vdef22,
-                    Vdef23 = old_requstpayentity.Vdef23,
-                    Vdef24 = old_requstpayentity.Vdef24,
-                    Vdef25 = old_requstpayentity.Vdef25,
-                    Vdef26 = old_requstpayentity.Vdef26,
-                    Vdef27 = old_requstpayentity.Vdef27,
-                    Vdef28 = old_requstpayentity.Vdef28,
-                    Vdef29 = old_requstpayentity.Vdef29,
-                    Vdef30 = old_requstpayentity.Vdef30,
-                    Vdef31 = old_requstpayentity.Vdef31,
-                    Vdef32 = old_requstpayentity.Vdef32,
-                    Vdef33 = old_requstpayentity.Vdef33,
-                    Vdef34 = old_requstpayentity.Vdef34,
+                    Vdef12 = !string.IsNullOrEmpty(old_requestpayentity.Vdef12)?old_requestpayentity.Vdef12.Split(' ')[0]:"",
+                    Vdef13 = !string.IsNullOrEmpty(old_requestpayentity.Vdef13) ? old_requestpayentity.Vdef13.Split('|')[0]:"",
+                    Vdef14 = old_requestpayentity.Vdef14,
+                    Vdef15 = old_requestpayentity.Vdef15,
+                    Vdef16 = old_requestpayentity.Vdef16,
+                    Vdef17 = old_requestpayentity.Vdef17,
+                    Vdef18 = old_requestpayentity.Vdef18,
+                    Vdef19 = old_requestpayentity.Vdef19,
+                    Vdef20 = old_requestpayentity.Vdef20,
+                    Vdef21 = old_requestpayentity.Vdef21,
+                    Vdef22 = old_requestpayentity.Vdef22,
+                    Vdef23 = old_requestpayentity.Vdef23,
+                    Vdef24 = old_requestpayentity.Vdef24,
+                    Vdef25 = old_requestpayentity.Vdef25,
+                    Vdef26 = old_requestpayentity.Vdef26,
+                    Vdef27 = old_requestpayentity.Vdef27,
+                    Vdef28 = old_requestpayentity.Vdef28,
+                    Vdef29 = old_requestpayentity.Vdef29,
+                    Vdef30 = old_requestpayentity.Vdef30,
+                    Vdef31 = old_requestpayentity.Vdef31,
+                    Vdef32 = old_requestpayentity.Vdef32,
+                    Vdef33 = old_requestpayentity.Vdef33,
+                    Vdef34 = old_requestpayentity.Vdef34,
                     Vdef35 = "",
-                    Vdef36 = old_requstpayentity.Vdef36,
+                    Vdef36 = old_requestpayentity.Vdef36,
                     Vdef37 = "",
-                    Vdef38 = old_requstpayentity.Vdef38,
-                    Vdef39 = old_requstpayentity.Vdef39,
-                    Vdef41 = old_requstpayentity.Vdef41
+                    Vdef38 = old_requestpayentity.Vdef38,
+                    Vdef39 = old_requestpayentity.Vdef39,
+                    Vdef41 = old_requestpayentity.Vdef41
                 };
 
                 List<REQUESTPAYChildrens1Json> childrens1 = new List<REQUESTPAYChildrens1Json>();
@@ -462,9 +462,9 @@ namespace CostSys.BusinessService
                     {
                         REQUESTPAYChildrens1Json child1 = new REQUESTPAYChildrens1Json()
                         {
-                            pk_receiveunit = old_requstpayentity.detail_pk_receiveunit,
-                            Vdef3 = old_requstpayentity.detail_Vdef3,
-                            pk_bankacc_r = old_requstpayentity.pk_bankacc_r,
+                            pk_receiveunit = old_requestpayentity.detail_pk_receiveunit,
+                            Vdef3 = old_requestpayentity.detail_Vdef3,
+                            pk_bankacc_r = old_requestpayentity.pk_bankacc_r,
                             pk_balatype = GetPayTypeCode(x.PAYMENT_TYPE_NAME),
                             summary = "",
                             Vdef5 = x.APPLY_SUM.ToString("f2"),
@@ -476,7 +476,7 @@ namespace CostSys.BusinessService
                 else
                 {
                     string 付款方式 = "";
-                    switch (old_requstpayentity.payment_type)
+                    switch (old_requestpayentity.payment_type)
                     {
                         case 0:
                             付款方式 = "网银";
@@ -521,13 +521,13 @@ namespace CostSys.BusinessService
 
                     REQUESTPAYChildrens1Json child1 = new REQUESTPAYChildrens1Json()
                     {
-                        pk_receiveunit = old_requstpayentity.detail_pk_receiveunit,
-                        Vdef3 = old_requstpayentity.detail_Vdef3,
-                        pk_bankacc_r = old_requstpayentity.pk_bankacc_r,
+                        pk_receiveunit = old_requestpayentity.detail_pk_receiveunit,
+                        Vdef3 = old_requestpayentity.detail_Vdef3,
+                        pk_bankacc_r = old_requestpayentity.pk_bankacc_r,
                         pk_balatype = GetPayTypeCode(付款方式),
                         summary = "",
-                        Vdef5 = (double.Parse(old_requstpayentity.Vdef30) - double.Parse(old_requstpayentity.Vdef32)).ToString("f2"),
-                        applymny = (double.Parse(old_requstpayentity.Vdef30) - double.Parse(old_requstpayentity.Vdef32)).ToString("f2"),
+                        Vdef5 = (double.Parse(old_requestpayentity.Vdef30) - double.Parse(old_requestpayentity.Vdef32)).ToString("f2"),
+                        applymny = (double.Parse(old_requestpayentity.Vdef30) - double.Parse(old_requestpayentity.Vdef32)).ToString("f2"),
                     };
                     childrens1.Add(child1);
                 }
@@ -537,13 +537,13 @@ namespace CostSys.BusinessService
                 {
                     childrens2.Add(new REQUESTPAYChildrens2Json()
                     {
-                        contcode = old_requstpayentity.Vdef14,
-                        contname = old_requstpayentity.Vdef15,
+                        contcode = old_requestpayentity.Vdef14,
+                        contname = old_requestpayentity.Vdef15,
                         isupplement = "否",
                         paycond = "",
-                        paymoney = old_requstpayentity.Vdef30,
-                        Vdef1 = old_requstpayentity.Vdef9,
-                        Vdef2 = old_requstpayentity.sz_name,
+                        paymoney = old_requestpayentity.Vdef30,
+                        Vdef1 = old_requestpayentity.Vdef9,
+                        Vdef2 = old_requestpayentity.sz_name,
                         Vdef3 = "",
                         Vdef4 = ""
                     });
@@ -552,13 +552,13 @@ namespace CostSys.BusinessService
                 {
                     childrens2.Add(new REQUESTPAYChildrens2Json()
                     {
-                        contcode = old_requstpayentity.Vdef14,
-                        contname = old_requstpayentity.Vdef15,
+                        contcode = old_requestpayentity.Vdef14,
+                        contname = old_requestpayentity.Vdef15,
                         isupplement = "否",
                         paycond = "",
-                        paymoney = (double.Parse(old_requstpayentity.Vdef30) - double.Parse(old_requstpayentity.Vdef32)).ToString("f2"),
-                        Vdef1 = old_requstpayentity.Vdef9,
-                        Vdef2 = old_requstpayentity.sz_name,
+                        paymoney = (double.Parse(old_requestpayentity.Vdef30) - double.Parse(old_requestpayentity.Vdef32)).ToString("f2"),
+                        Vdef1 = old_requestpayentity.Vdef9,
+                        Vdef2 = old_requestpayentity.sz_name,
                         Vdef3 = "",
                         Vdef4 = ""
                     });
@@ -584,12 +584,12 @@ namespace CostSys.BusinessService
                 NccReturnEntity nccentity = Newtonsoft.Json.JsonConvert.DeserializeObject<NccReturnEntity>(r);
                 if (nccentity.success)
                 {
-                    new REQUESTPAYBLL().UpdateREQUESTPAYNccStatus(old_requstpayentity.Vdef42, "1", old_requstpayentity.ncc_count + 1);
+                    new REQUESTPAYBLL().UpdateREQUESTPAYNccStatus(old_requestpayentity.Vdef42, "1", old_requestpayentity.ncc_count + 1);
                     result.resultCode = "1";
                     result.resultMsg = "【用友付款申请单】生成成功！";
                     return result;
                 }
-                new REQUESTPAYBLL().UpdateREQUESTPAYNccStatus(old_requstpayentity.Vdef42, "2", old_requstpayentity.ncc_count + 1);
+                new REQUESTPAYBLL().UpdateREQUESTPAYNccStatus(old_requestpayentity.Vdef42, "2", old_requestpayentity.ncc_count + 1);
                 result.resultCode = "-1";
                 result.resultMsg = "【用友付款申请单】生成失败！返回信息：" + Newtonsoft.Json.JsonConvert.SerializeObject(nccentity.data);
                 return result;

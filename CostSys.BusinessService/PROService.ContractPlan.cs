@@ -171,7 +171,7 @@ namespace CostSys.BusinessService
         {
             var resultEntity = new Business.Entities.PRO.CONTRACT_PLANQuery();
             var blObj = new CONTRACT_PLANBLL();
-            var objBloj = new OBJBLL();
+            var objBll = new OBJBLL();
             int resId = 0;
             try
             {
@@ -184,7 +184,7 @@ namespace CostSys.BusinessService
                     return resultEntity;
                 }
                 LogHelper.WriteLog(typeof(PROService), "调用UpdateCONTRACT_PLAN:传入参数PLAN_ID=" + entity.PLAN_ID.ToString());
-                if (objBloj.GetOBJByID(entity.OBJ_ID).K2_FLAG != "2")
+                if (objBll.GetOBJByID(entity.OBJ_ID).K2_FLAG != "2")
                 {
                     resultEntity.resultMsg = "该核算对象请先审核再导入。";
                     resultEntity.resultCode = "0";
@@ -527,7 +527,7 @@ namespace CostSys.BusinessService
             var resultEntity = new Business.Entities.PRO.CONTRACT_PLAN_ACCOUNTQuery();
             var blObj = new CONTRACT_PLAN_ACCOUNTBLL();
             var ytAccountBLL = new Common.BLL.BAS.YT_ACCOUNTBLL();
-            var objBloj = new OBJBLL();
+            var objBll = new OBJBLL();
             int resId = 0;
             try
             {

@@ -145,12 +145,12 @@ namespace CostSys.BusinessService
         {
             var _SUMARYDATABLL = new SUMARYDATABLL();
             List<OBJEntity2> lstData = _SUMARYDATABLL.GetObjByHouses();
-            var _restult = "";
+            var _result = "";
             if (lstData != null)
             {
-                 _restult = JsonConvert.SerializeObject(lstData);
+                 _result = JsonConvert.SerializeObject(lstData);
             }
-            return _restult;
+            return _result;
         }
 
         /// <summary>
@@ -163,12 +163,12 @@ namespace CostSys.BusinessService
         {
             var _SUMARYDATABLL = new SUMARYDATABLL();
             List<HOUSESEntity> lstData = _SUMARYDATABLL.GetHOUSESListByOID(obj_id);
-            var _restult = "";
+            var _result = "";
             if (lstData != null)
             {
-                _restult = JsonConvert.SerializeObject(lstData);
+                _result = JsonConvert.SerializeObject(lstData);
             }
-            return _restult;
+            return _result;
         }
 
         /// <summary>
@@ -181,12 +181,12 @@ namespace CostSys.BusinessService
         {
             var _SUMARYDATABLL = new SUMARYDATABLL();
             List<HOUSESEntity_Report> lstData = _SUMARYDATABLL.GetSALES_REPORTByOID(obj_id);
-            var _restult = "";
+            var _result = "";
             if (lstData != null)
             {
-                _restult = JsonConvert.SerializeObject(lstData);
+                _result = JsonConvert.SerializeObject(lstData);
             }
-            return _restult;
+            return _result;
         }
 
         /// <summary>
