@@ -536,10 +536,10 @@ namespace CostSys.BusinessService
                     query = ApprovalFeeConfirmFlow_BFJ(strID, user_id, menu_type);
                     break;
                 case "HJFYSP":
-                    query = ApprovalFeeApprvoalFlow_HYGH(strID, user_id, menu_type);
+                    query = ApprovalFeeApprovalFlow_HYGH(strID, user_id, menu_type);
                     break;
                 case "HJFYSP_BFJ":
-                    query = ApprovalFeeApprvoalFlow_BFJ(strID, user_id, menu_type);
+                    query = ApprovalFeeApprovalFlow_BFJ(strID, user_id, menu_type);
                     break;
                 default:
                     query.resultCode = "-1";
@@ -1328,7 +1328,7 @@ namespace CostSys.BusinessService
         /// <param name="user_id"></param>
         /// <param name="menu_type"></param>
         /// <returns></returns>
-        private REQUESTQuery ApprovalFeeApprvoalFlow_HYGH(int fee_approval_id, int user_id, string menu_type)
+        private REQUESTQuery ApprovalFeeApprovalFlow_HYGH(int fee_approval_id, int user_id, string menu_type)
         {
             REQUESTQuery query = new REQUESTQuery();
             REQUESTBLL reqBLL = new REQUESTBLL();
@@ -1484,7 +1484,7 @@ namespace CostSys.BusinessService
         /// <param name="user_id"></param>
         /// <param name="menu_type"></param>
         /// <returns></returns>
-        private REQUESTQuery ApprovalFeeApprvoalFlow_BFJ(int fee_approval_id, int user_id, string menu_type)
+        private REQUESTQuery ApprovalFeeApprovalFlow_BFJ(int fee_approval_id, int user_id, string menu_type)
         {
             REQUESTQuery query = new REQUESTQuery();
             REQUESTBLL reqBLL = new REQUESTBLL();
