@@ -261,8 +261,8 @@ namespace CostSys.BusinessService
                         res.resultCode = "-2";
                         return res;
                     }
-                    List<MenuEntity> hw = new List<MenuEntity>();
-                    hw = new USERBLL().GetUserLoginMenu(username, password);
+                    List<MenuEntity> menulist = new List<MenuEntity>();
+                    menulist = new USERBLL().GetUserLoginMenu(username, password);
                     List<CompanyEntity> companylist = new List<CompanyEntity>();
                     companylist = new COMPANYBLL().GetUserLoginCompany(username, password);
                     List<MANAGEMENTSYSTEMEntity> MANAGEMENTSYSTEMList = new List<MANAGEMENTSYSTEMEntity>();
@@ -286,7 +286,7 @@ namespace CostSys.BusinessService
                     USER_DEFAULTOBJEntity defaultobj = new USER_DEFAULTOBJEntity();
                     defaultobj = new USER_DEFAULTOBJBLL().GetUSER_DEFAULTOBJByID(entity.USER_ID);
                     UserLoginEntity userlogin = new UserLoginEntity();
-                    userlogin.MenuList = hw;
+                    userlogin.MenuList = menulist;
                     userlogin.CompanyList = companylist;
                     userlogin.MANAGEMENTSYSTEMList = MANAGEMENTSYSTEMList;
                     userlogin.HANDING_TYPEList = HANDING_TYPEList;
@@ -352,14 +352,14 @@ namespace CostSys.BusinessService
                         res.resultCode = "-2";
                         return res;
                     }
-                    List<MenuEntity> hw = new List<MenuEntity>();
-                    hw = new USERBLL().GetUserMenu(entity.USER_ID).Where(p=>p.web_menu!=null).ToList();
+                    List<MenuEntity> menulist = new List<MenuEntity>();
+                    menulist = new USERBLL().GetUserMenu(entity.USER_ID).Where(p=>p.web_menu!=null).ToList();
                     List<CompanyEntity> companylist = new List<CompanyEntity>();
                     companylist = new COMPANYBLL().GetUserCompany(entity.USER_ID);
                     USER_DEFAULTOBJEntity defaultobj = new USER_DEFAULTOBJEntity();
                     defaultobj = new USER_DEFAULTOBJBLL().GetUSER_DEFAULTOBJByID(entity.USER_ID);
                     UserLoginEntity userlogin = new UserLoginEntity();
-                    userlogin.MenuList = hw;
+                    userlogin.MenuList = menulist;
                     userlogin.CompanyList = companylist;
                     userlogin.user_id = entity.USER_ID;
                     userlogin.user_name = entity.USER_NAME;
