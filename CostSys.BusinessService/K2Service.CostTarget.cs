@@ -117,8 +117,7 @@ namespace CostSys.BusinessService
                 return null;
             }
 
-            DataSet ds = K2CostService.GetdsFolioStatus(type, id);
-            return ds;
+            return K2CostService.GetdsFolioStatus(type, id);
         }
 
 
