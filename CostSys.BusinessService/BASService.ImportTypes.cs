@@ -451,7 +451,7 @@ namespace CostSys.BusinessService
             {
                 LogHelper.WriteLog(typeof(BASService), ex);
                 query.resultCode = "-1";
-                query.resultMsg = ex.Message.ToString();
+                query.resultMsg = ex.Message;
             }
             return query;
         }

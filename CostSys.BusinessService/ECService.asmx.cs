@@ -2399,7 +2399,7 @@ namespace CostSys.BusinessService
                 LogHelper.WriteLog(typeof(K2Service), ex);
                 sETTLEMENTBLL.ApprovalSETTLEMENTByID(item.pkid, "0", "");
                 query.resultCode = "-1";
-                query.resultMsg = ex.Message.ToString();
+                query.resultMsg = ex.Message;
             }
             return query;
         }
@@ -2465,10 +2465,10 @@ namespace CostSys.BusinessService
             }
             catch (Exception ex)
             {
-                LogHelper.WriteLog(typeof(K2Service), ex.Message.ToString());
+                LogHelper.WriteLog(typeof(K2Service), ex.Message);
                 wITHHOLDBLL.ApprovalWITHHOLDByID(item.pkid, "0", "");
                 query.resultCode = "-1";
-                query.resultMsg = ex.Message.ToString();
+                query.resultMsg = ex.Message;
             }
             return query;
         }
@@ -2613,7 +2613,7 @@ namespace CostSys.BusinessService
                 //处理请款对应合同扣款单
                 new WITHHOLDBLL().ApprovalWITHHOLDByCID(reqModel.CONTRACT_ID, "0", DateTime.Now.ToString("yyyyMMddHHmmss"));
                 query.resultCode = "-1";
-                query.resultMsg = ex.Message.ToString();
+                query.resultMsg = ex.Message;
             }
             return query;
         }
@@ -3401,7 +3401,7 @@ namespace CostSys.BusinessService
                 LogHelper.WriteLog(typeof(K2Service), ex);
                 pAYBLL.ApprovalPAYByID(item.pkid, "0", "");
                 query.resultCode = "-1";
-                query.resultMsg = ex.Message.ToString();
+                query.resultMsg = ex.Message;
             }
             return query;
         }
@@ -3697,7 +3697,7 @@ namespace CostSys.BusinessService
             }
             catch (Exception ex)
             {
-                query.msg = "【同步招采】失败，错误原因：" + ex.Message.ToString();
+                query.msg = "【同步招采】失败，错误原因：" + ex.Message;
                 LogHelper.WriteLog(typeof(BASService), query.msg);
                 query.code = -1;
                 return query;
@@ -3756,7 +3756,7 @@ namespace CostSys.BusinessService
             }
             catch (Exception ex)
             {
-                query.msg = "【同步合同—招采】失败，错误原因：" + ex.Message.ToString();
+                query.msg = "【同步合同—招采】失败，错误原因：" + ex.Message;
                 LogHelper.WriteLog(typeof(BASService), query.msg);
                 query.code = -1;
                 return query;

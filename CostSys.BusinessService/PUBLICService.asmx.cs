@@ -110,8 +110,8 @@ namespace CostSys.BusinessService
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(PUBLICService), ex);
-                SaveError("50201", "处理异常，原因：" + ex.Message.ToString(), str_JSON);
-                strR = "{\"code\":-1,\"msg\":\"Error:" + ex.Message.ToString() + "\"}";
+                SaveError("50201", "处理异常，原因：" + ex.Message, str_JSON);
+                strR = "{\"code\":-1,\"msg\":\"Error:" + ex.Message + "\"}";
             }
             return strR;
         }
@@ -170,7 +170,7 @@ namespace CostSys.BusinessService
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(CONTRACTService), ex);
-                return "{\"error_code\":-1,\"error_msg\":\"查询异常，原因：" + ex.Message.ToString() + "\",\"data\":\"\"}";
+                return "{\"error_code\":-1,\"error_msg\":\"查询异常，原因：" + ex.Message + "\",\"data\":\"\"}";
             }
         }
 
@@ -199,7 +199,7 @@ namespace CostSys.BusinessService
             }
             catch (Exception ex)
             {
-                return "{\"error_code\":-1,\"error_msg\":\"删除失败,错误原因：" + ex.Message.ToString() + "\"}";
+                return "{\"error_code\":-1,\"error_msg\":\"删除失败,错误原因：" + ex.Message + "\"}";
             }
         }
 
@@ -230,7 +230,7 @@ namespace CostSys.BusinessService
                             {
                                 value = value.ToString().Replace("\n", "");
                             }
-                            Json.Append("\"" + pis[j].Name.ToString() + "\":" + JsonConvert.ToString(value==null ? "":value.ToString()));
+                            Json.Append("\"" + pis[j].Name + "\":" + JsonConvert.ToString(value==null ? "":value.ToString()));
                             if (j < pis.Length - 1)
                             {
                                 Json.Append(",");
@@ -323,7 +323,7 @@ namespace CostSys.BusinessService
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(PUBLICService), ex);
-                strR = "{\"code\":-1,\"msg\":\"处理异常，原因：" + ex.Message.ToString() + "\",\"data\":\"\"}";
+                strR = "{\"code\":-1,\"msg\":\"处理异常，原因：" + ex.Message + "\",\"data\":\"\"}";
             }
             return strR;
         }
@@ -355,7 +355,7 @@ namespace CostSys.BusinessService
             catch (Exception ex)
             {
                 LogHelper.WriteLog(typeof(CONTRACTService), ex);
-                return "{\"code\":-1,\"msg\":\"Error:查询错误，错误原因：" + ex.Message.ToString() + "\",\"data\":\"\"}";
+                return "{\"code\":-1,\"msg\":\"Error:查询错误，错误原因：" + ex.Message + "\",\"data\":\"\"}";
             }
         }
 
