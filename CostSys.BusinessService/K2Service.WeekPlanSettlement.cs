@@ -200,25 +200,25 @@ namespace CostSys.BusinessService
                             xmlRelatedEmailSB.Append("<lastweek_paid>" + dr["lastweek_paid"].ToString() + "</lastweek_paid>");
                             xmlRelatedEmailSB.Append("<plan_balance>" + dr["plan_balance"].ToString() + "</plan_balance>");
                             xmlRelatedEmailSB.Append("<remark>" + dr["remark"].ToString() + "</remark>");
-                            string a = dr["weekplan_type"].ToString();
-                            string b = "";
-                            switch (a)
+                            string weekplan_type = dr["weekplan_type"].ToString();
+                            string weekplan_type_name = "";
+                            switch (weekplan_type)
                             {
                                 case "01":
-                                    b = "项目经办";
+                                    weekplan_type_name = "项目经办";
                                     break;
                                 case "02":
-                                    b = "集团经办";
+                                    weekplan_type_name = "集团经办";
                                     break;
                                 case "03":
-                                    b = "展泰经办";
+                                    weekplan_type_name = "展泰经办";
                                     break;
                                 case "04":
-                                    b = "金工建经办";
+                                    weekplan_type_name = "金工建经办";
                                     break;
                             }
-                            xmlRelatedEmailSB.Append("<weekplan_type>" + a + "</weekplan_type>");
-                            xmlRelatedEmailSB.Append("<weekplan_type_name>" + b + "</weekplan_type_name>");
+                            xmlRelatedEmailSB.Append("<weekplan_type>" + weekplan_type + "</weekplan_type>");
+                            xmlRelatedEmailSB.Append("<weekplan_type_name>" + weekplan_type_name + "</weekplan_type_name>");
                         }
                     }
                     #endregion
@@ -390,33 +390,33 @@ namespace CostSys.BusinessService
                             xmlRelatedEmailSB.Append("<contract_display_id>" + dr["contract_display_id"].ToString() + "</contract_display_id>");
                             xmlRelatedEmailSB.Append("<contract_name>" + dr["contract_name"].ToString() + "</contract_name>");
                             xmlRelatedEmailSB.Append("<contract_type>" + dr["contract_type_name"].ToString() + "</contract_type>");
-                            string a = dr["contract_nature"].ToString();
-                            switch (a)
+                            string contract_nature = dr["contract_nature"].ToString();
+                            switch (contract_nature)
                             {
                                 case "0":
-                                    a = "直接合同";
+                                    contract_nature = "直接合同";
                                     break;
                                 case "1":
-                                    a = "三方合同";
+                                    contract_nature = "三方合同";
                                     break;
                                 case "2":
-                                    a = "补充合同";
+                                    contract_nature = "补充合同";
                                     break;
                                 case "3":
-                                    a = "备案合同";
+                                    contract_nature = "备案合同";
                                     break;
                                 default:
-                                    a = "";
+                                    contract_nature = "";
                                     break;
                             }
-                            xmlRelatedEmailSB.Append("<contract_nature>" + a + "</contract_nature>");
-                            String AA = dr["HTJS_TYPE"].ToString();
-                            if (AA != "")
+                            xmlRelatedEmailSB.Append("<contract_nature>" + contract_nature + "</contract_nature>");
+                            String htjs_type = dr["HTJS_TYPE"].ToString();
+                            if (htjs_type != "")
                             {
                                 try
                                 {
-                                    String htjs_type_id = AA.Substring(0, AA.IndexOf("|"));
-                                    String htjs_type_name = AA.Substring(AA.IndexOf("|") + 1, AA.Length - AA.IndexOf("|") - 1);
+                                    String htjs_type_id = htjs_type.Substring(0, htjs_type.IndexOf("|"));
+                                    String htjs_type_name = htjs_type.Substring(htjs_type.IndexOf("|") + 1, htjs_type.Length - htjs_type.IndexOf("|") - 1);
                                     xmlRelatedEmailSB.Append("<htjs_type_id>" + htjs_type_id + "</htjs_type_id>");
                                     xmlRelatedEmailSB.Append("<htjs_type_name>" + htjs_type_name + "</htjs_type_name>");
                                 }
