@@ -16,8 +16,8 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>List<NO_CONTRACT_TYPEEntity></returns>
         public List<NO_CONTRACT_TYPEEntity> GetAllNO_CONTRACT_TYPEList()
         {
-            NO_CONTRACT_TYPEDAL nO_CONTRACT_TYPEBll = new NO_CONTRACT_TYPEDAL();
-            IList<NO_CONTRACT_TYPE> nO_CONTRACT_TYPEEntityList = nO_CONTRACT_TYPEBll.GetAllNO_CONTRACT_TYPEList();
+            NO_CONTRACT_TYPEDAL nO_CONTRACT_TYPEDAL = new NO_CONTRACT_TYPEDAL();
+            IList<NO_CONTRACT_TYPE> nO_CONTRACT_TYPEEntityList = nO_CONTRACT_TYPEDAL.GetAllNO_CONTRACT_TYPEList();
             if (nO_CONTRACT_TYPEEntityList != null)
             {
                 return nO_CONTRACT_TYPEEntityList.Select(n => DataAccessToBussiness(n)).ToList();
@@ -35,8 +35,8 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>List<NO_CONTRACT_TYPEEntity></returns>
         public List<NO_CONTRACT_TYPEEntity> GetAllNO_CONTRACT_TYPEList(int user_id)
         {
-            NO_CONTRACT_TYPEDAL nO_CONTRACT_TYPEBll = new NO_CONTRACT_TYPEDAL();
-            System.Data.DataTable nO_CONTRACT_TYPEEntityList = nO_CONTRACT_TYPEBll.GetAllNO_CONTRACT_TYPEList(user_id);
+            NO_CONTRACT_TYPEDAL nO_CONTRACT_TYPEDAL = new NO_CONTRACT_TYPEDAL();
+            System.Data.DataTable nO_CONTRACT_TYPEEntityList = nO_CONTRACT_TYPEDAL.GetAllNO_CONTRACT_TYPEList(user_id);
             if (nO_CONTRACT_TYPEEntityList != null)
             {
                 return CommonFunction.DataTableToEntity<NO_CONTRACT_TYPEEntity>(nO_CONTRACT_TYPEEntityList);

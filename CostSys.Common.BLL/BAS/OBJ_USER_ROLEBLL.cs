@@ -15,8 +15,8 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>List<OBJ_USER_ROLEEntity></returns>
         public List<OBJ_USER_ROLEEntity> GetAllOBJ_USER_ROLEList()
         {
-            OBJ_USER_ROLEDAL obj_user_roleBll = new OBJ_USER_ROLEDAL();
-            IList<OBJ_USER_ROLE> obj_user_roleEntityList = obj_user_roleBll.GetAllOBJ_USER_ROLEList();
+            OBJ_USER_ROLEDAL obj_user_roleDAL = new OBJ_USER_ROLEDAL();
+            IList<OBJ_USER_ROLE> obj_user_roleEntityList = obj_user_roleDAL.GetAllOBJ_USER_ROLEList();
             if (obj_user_roleEntityList != null)
             {
                 return obj_user_roleEntityList.Select(n => DataAccessToBussiness(n)).ToList();

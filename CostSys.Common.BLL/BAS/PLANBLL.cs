@@ -15,8 +15,8 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>List<PLANEntity></returns>
         public List<PLANEntity> GetAllPLANList()
         {
-            PLANDAL planBll = new PLANDAL();
-            IList<PLAN> planEntityList = planBll.GetAllPLANList();
+            PLANDAL planDAL = new PLANDAL();
+            IList<PLAN> planEntityList = planDAL.GetAllPLANList();
             if (planEntityList != null)
             {
                 return planEntityList.Select(n => DataAccessToBussiness(n)).ToList();
@@ -53,8 +53,8 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>List<PLANEntity></returns>
         public List<PLANEntity> GetPLANByAID(int account_id)
         {
-            PLANDAL planbll = new PLANDAL();
-            IList<PLAN> planEntity = planbll.GetPLANByAID(account_id);
+            PLANDAL planDAL = new PLANDAL();
+            IList<PLAN> planEntity = planDAL.GetPLANByAID(account_id);
             if (planEntity != null)
             {
                 return planEntity.Select(n => DataAccessToBussiness(n)).ToList();
@@ -124,7 +124,7 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>裃影响的行数</returns>
         public int RemovePLAN(List<string> plan_idList)
         {
-            PLANDAL planBll = new PLANDAL();
+            PLANDAL planDAL = new PLANDAL();
             var plan_idListArr = plan_idList.ToArray();
 
             int i = 0;
@@ -138,7 +138,7 @@ namespace CostSys.Common.BLL.BAS
             }
             if (freeIdList.Count > 0)
             {
-                i = planBll.RemovePLAN(freeIdList);
+                i = planDAL.RemovePLAN(freeIdList);
             }
             return i;
         }

@@ -15,8 +15,8 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>List<QK_SUB_TYPEEntity></returns>
         public List<QK_SUB_TYPEEntity> GetAllQK_SUB_TYPEList()
         {
-            QK_SUB_TYPEDAL qK_SUB_TYPEBll = new QK_SUB_TYPEDAL();
-            IList<QK_SUB_TYPE> qK_SUB_TYPEEntityList = qK_SUB_TYPEBll.GetAllQK_SUB_TYPEList();
+            QK_SUB_TYPEDAL qK_SUB_TYPEDAL = new QK_SUB_TYPEDAL();
+            IList<QK_SUB_TYPE> qK_SUB_TYPEEntityList = qK_SUB_TYPEDAL.GetAllQK_SUB_TYPEList();
             if (qK_SUB_TYPEEntityList != null)
             {
                 return qK_SUB_TYPEEntityList.Select(n => DataAccessToBussiness(n)).ToList();

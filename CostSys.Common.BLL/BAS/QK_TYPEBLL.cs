@@ -16,8 +16,8 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>List<QK_TYPEEntity></returns>
         public List<QK_TYPEEntity> GetAllQK_TYPEList()
         {
-            QK_TYPEDAL qK_TYPEBll = new QK_TYPEDAL();
-            IList<QK_TYPE> qK_TYPEEntityList = qK_TYPEBll.GetAllQK_TYPEList();
+            QK_TYPEDAL qK_TYPEDAL = new QK_TYPEDAL();
+            IList<QK_TYPE> qK_TYPEEntityList = qK_TYPEDAL.GetAllQK_TYPEList();
             if (qK_TYPEEntityList != null)
             {
                 return qK_TYPEEntityList.Select(n => DataAccessToBussiness(n)).ToList();

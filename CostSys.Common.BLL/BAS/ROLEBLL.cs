@@ -14,8 +14,8 @@ namespace CostSys.Common.BLL.BAS
         /// <returns>List<ROLEEntity></returns>
         public List<ROLEEntity> GetAllROLEList()
         {
-            ROLEDAL roleBll = new ROLEDAL();
-            IList<ROLE> roleEntityList = roleBll.GetAllROLEList();
+            ROLEDAL roleDAL = new ROLEDAL();
+            IList<ROLE> roleEntityList = roleDAL.GetAllROLEList();
             if (roleEntityList != null)
             {
                 return roleEntityList.Select(n => DataAccessToBussiness(n)).ToList();
