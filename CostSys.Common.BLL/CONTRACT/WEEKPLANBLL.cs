@@ -83,7 +83,7 @@ namespace CostSys.Common.BLL.CONTRACT
         public int UpdateWEEKPLAN(WEEKPLANEntity weekplanEntity, List<WEEKPLAN_BANKEntity> bankList, List<WEEKPLAN_INCOMEEntity> incomeList, List<WEEKPLAN_OUTCOMEEntity> outcomeList, List<WEEKPLAN_URGENTEntity> urgentList)
         {
             var dal = new WEEKPLANDAL();
-            var wurgentadl = new WEEKPLAN_URGENTDAL();
+            var wurgentdal = new WEEKPLAN_URGENTDAL();
             var woutdal = new WEEKPLAN_OUTCOMEDAL();
             var windal = new WEEKPLAN_INCOMEDAL();
             var wbdal = new WEEKPLAN_BANKDAL();
@@ -105,7 +105,7 @@ namespace CostSys.Common.BLL.CONTRACT
             {
                 iWType = weekplanEntity.WEEKPLAN_ID;
                 iRCount = dal.UpdateWEEKPLAN(BussinessToDataAccess(weekplanEntity));
-                wurgentadl.RemoveWEEKPLAN_URGENTByRID(weekplanEntity.WEEKPLAN_ID);
+                wurgentdal.RemoveWEEKPLAN_URGENTByRID(weekplanEntity.WEEKPLAN_ID);
                 woutdal.RemoveWEEKPLAN_OUTCOMEByRID(weekplanEntity.WEEKPLAN_ID);
                 windal.RemoveWEEKPLAN_INCOMEByRID(weekplanEntity.WEEKPLAN_ID);
                 wbdal.RemoveWEEKPLAN_BANKByRID(weekplanEntity.WEEKPLAN_ID);
@@ -152,7 +152,7 @@ namespace CostSys.Common.BLL.CONTRACT
             {
                 if (u.GLIDE_NO != 0)
                 {
-                    wurgentadl.UpdateeWEEKPLAN_URGENTByGN(u.GLIDE_NO);
+                    wurgentdal.UpdateeWEEKPLAN_URGENTByGN(u.GLIDE_NO);
                 }
                 else
                 {
@@ -202,13 +202,13 @@ namespace CostSys.Common.BLL.CONTRACT
         {
             if (weekplan_idList != null && weekplan_idList.Count > 0)
             {
-                var wurgentadl = new WEEKPLAN_URGENTDAL();
+                var wurgentdal = new WEEKPLAN_URGENTDAL();
                 var woutdal = new WEEKPLAN_OUTCOMEDAL();
                 var windal = new WEEKPLAN_INCOMEDAL();
                 var wbdal = new WEEKPLAN_BANKDAL();
                 foreach (string weekplan_id in weekplan_idList)
                 {
-                    wurgentadl.RemoveWEEKPLAN_URGENTByRID(int.Parse(weekplan_id));
+                    wurgentdal.RemoveWEEKPLAN_URGENTByRID(int.Parse(weekplan_id));
                     woutdal.RemoveWEEKPLAN_OUTCOMEByRID(int.Parse(weekplan_id));
                     windal.RemoveWEEKPLAN_INCOMEByRID(int.Parse(weekplan_id));
                     wbdal.RemoveWEEKPLAN_BANKByRID(int.Parse(weekplan_id));
