@@ -93,17 +93,17 @@ namespace CostSys.Common.BLL.CONTRACT
             var wbBLL = new WEEKPLAN_BANKBLL();
             int iRCount = 0;
             int iRCount2 = 0;
-            int iWType = 0;
+            int iWeekplanId = 0;
 
             if (weekplanEntity.WEEKPLAN_ID == 0)
             {
                 weekplanEntity.WEEKPLAN_ID = new WEEKPLANDAL().GetSequence();
-                iWType = weekplanEntity.WEEKPLAN_ID;
+                iWeekplanId = weekplanEntity.WEEKPLAN_ID;
                 iRCount = dal.CreateWEEKPLAN(BussinessToDataAccess(weekplanEntity));
             }
             else
             {
-                iWType = weekplanEntity.WEEKPLAN_ID;
+                iWeekplanId = weekplanEntity.WEEKPLAN_ID;
                 iRCount = dal.UpdateWEEKPLAN(BussinessToDataAccess(weekplanEntity));
                 wurgentdal.RemoveWEEKPLAN_URGENTByRID(weekplanEntity.WEEKPLAN_ID);
                 woutdal.RemoveWEEKPLAN_OUTCOMEByRID(weekplanEntity.WEEKPLAN_ID);
@@ -119,7 +119,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 }
                 else
                 {
-                    b.WEEKPLAN_ID = iWType;
+                    b.WEEKPLAN_ID = iWeekplanId;
                 }
                 wbBLL.UpdateWEEKPLAN_BANK(b, ref iRCount2);
             }
@@ -131,7 +131,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 }
                 else
                 {
-                    i.WEEKPLAN_ID = iWType;
+                    i.WEEKPLAN_ID = iWeekplanId;
                 }
                 wiBLL.UpdateWEEKPLAN_INCOME(i, out iRCount2);
             }
@@ -143,9 +143,9 @@ namespace CostSys.Common.BLL.CONTRACT
                 }
                 else
                 {
-                    o.WEEKPLAN_ID = iWType;
+                    o.WEEKPLAN_ID = iWeekplanId;
                 }
-                LogHelper.WriteLog(typeof(WEEKPLANBLL), "调用UpdateWEEKPLAN:传入参数weekplan_id=" + iWType + "&requestpay_id=" + o.REQUESTPAY_ID + "&requestpay_display_id=" + o.REQUESTPAY_DISPLAY_ID);
+                LogHelper.WriteLog(typeof(WEEKPLANBLL), "调用UpdateWEEKPLAN:传入参数weekplan_id=" + iWeekplanId + "&requestpay_id=" + o.REQUESTPAY_ID + "&requestpay_display_id=" + o.REQUESTPAY_DISPLAY_ID);
                 woBLL.UpdateWEEKPLAN_OUTCOME(o, out iRCount2);
             }
             foreach (WEEKPLAN_URGENTEntity u in urgentList)
@@ -156,7 +156,7 @@ namespace CostSys.Common.BLL.CONTRACT
                 }
                 else
                 {
-                    u.WEEKPLAN_ID = iWType;
+                    u.WEEKPLAN_ID = iWeekplanId;
                 }
                 if(u.PAY_REMARK != null && u.PAY_REMARK.Length > 500)
                 {
