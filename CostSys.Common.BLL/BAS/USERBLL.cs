@@ -557,9 +557,9 @@ namespace CostSys.Common.BLL.BAS
         /// <param name="keyname"></param>
         /// <param name="keyvalue"></param>
         /// <returns></returns>
-        public DataTable GetOPER_IDByID(string tablenam, string keyname, string keyvalue)
+        public DataTable GetOPER_IDByID(string tablename, string keyname, string keyvalue)
         {
-            return new USERDAL().GetOPER_IDByID(tablenam, keyname, keyvalue);
+            return new USERDAL().GetOPER_IDByID(tablename, keyname, keyvalue);
         }
         /// <summary>
         /// 获取创建人

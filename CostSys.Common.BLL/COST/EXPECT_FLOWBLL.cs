@@ -81,11 +81,11 @@ namespace CostSys.Common.BLL.COST
 
             if (expect_flowEntity.IN_FLAG.Equals("2"))
             {
-                CONTRACT_PLAN_ACCOUNT contract_plan_ancount = contract_plan_accountdal.GetCONTRACT_PLAN_ACCOUNTByID(expect_flowEntity.PRJ_PLAN_ID);
-                contract_plan_ancount.EXCEPT_SUM = contract_plan_ancount.EXCEPT_SUM + expect_flowEntity.CURR_SUM;
-                contract_plan_ancount.PLAN_SUM = contract_plan_ancount.PLAN_SUM - expect_flowEntity.CURR_SUM;
-                contract_plan_accountdal.UpdateCONTRACT_PLAN_ACCOUNT(contract_plan_ancount);
-                COST_PLAN cost_plan = cost_plandal.GetCOST_PLANByYTID(contract_plan_ancount.ACCOUNT_ID);
+                CONTRACT_PLAN_ACCOUNT contract_plan_account = contract_plan_accountdal.GetCONTRACT_PLAN_ACCOUNTByID(expect_flowEntity.PRJ_PLAN_ID);
+                contract_plan_account.EXCEPT_SUM = contract_plan_account.EXCEPT_SUM + expect_flowEntity.CURR_SUM;
+                contract_plan_account.PLAN_SUM = contract_plan_account.PLAN_SUM - expect_flowEntity.CURR_SUM;
+                contract_plan_accountdal.UpdateCONTRACT_PLAN_ACCOUNT(contract_plan_account);
+                COST_PLAN cost_plan = cost_plandal.GetCOST_PLANByYTID(contract_plan_account.ACCOUNT_ID);
                 cost_plan.EXPECT_SUM = cost_plan.EXPECT_SUM + expect_flowEntity.CURR_SUM;
                 cost_plan.PLAN_SUM = cost_plan.PLAN_SUM - expect_flowEntity.CURR_SUM;
                 cost_plandal.UpdateCOST_PLAN2(cost_plan);
@@ -93,11 +93,11 @@ namespace CostSys.Common.BLL.COST
             }
             else
             {
-                CONTRACT_PLAN_ACCOUNT contract_plan_ancount = contract_plan_accountdal.GetCONTRACT_PLAN_ACCOUNTByID(expect_flowEntity.PRJ_PLAN_ID);
-                contract_plan_ancount.EXCEPT_SUM = contract_plan_ancount.EXCEPT_SUM - expect_flowEntity.CURR_SUM;
-                contract_plan_ancount.PLAN_SUM = contract_plan_ancount.PLAN_SUM + expect_flowEntity.CURR_SUM;
-                contract_plan_accountdal.UpdateCONTRACT_PLAN_ACCOUNT(contract_plan_ancount);
-                COST_PLAN cost_plan = cost_plandal.GetCOST_PLANByYTID(contract_plan_ancount.ACCOUNT_ID);
+                CONTRACT_PLAN_ACCOUNT contract_plan_account = contract_plan_accountdal.GetCONTRACT_PLAN_ACCOUNTByID(expect_flowEntity.PRJ_PLAN_ID);
+                contract_plan_account.EXCEPT_SUM = contract_plan_account.EXCEPT_SUM - expect_flowEntity.CURR_SUM;
+                contract_plan_account.PLAN_SUM = contract_plan_account.PLAN_SUM + expect_flowEntity.CURR_SUM;
+                contract_plan_accountdal.UpdateCONTRACT_PLAN_ACCOUNT(contract_plan_account);
+                COST_PLAN cost_plan = cost_plandal.GetCOST_PLANByYTID(contract_plan_account.ACCOUNT_ID);
                 cost_plan.EXPECT_SUM = cost_plan.EXPECT_SUM - expect_flowEntity.CURR_SUM;
                 cost_plan.PLAN_SUM = cost_plan.PLAN_SUM + expect_flowEntity.CURR_SUM;
                 cost_plandal.UpdateCOST_PLAN2(cost_plan);

@@ -146,7 +146,7 @@ namespace CostSys.Common.BLL.PRO
         /// <returns></returns>
         private CONTRACT_PLANEntity DataAccessToBussiness(CONTRACT_PLAN contract_plan)
         {
-            CONTRACT_PLANEntity enity = new CONTRACT_PLANEntity
+            CONTRACT_PLANEntity entity = new CONTRACT_PLANEntity
             {
                 PCP_ID = contract_plan.PCP_ID,
                 OBJ_ID = contract_plan.OBJ_ID,
@@ -157,7 +157,7 @@ namespace CostSys.Common.BLL.PRO
                
             };
 
-            return enity;
+            return entity;
         }
 
         /// <summary>

@@ -224,7 +224,7 @@ namespace CostSys.Common.BLL.PRO
         /// <returns></returns>
         private CONTRACT_PLAN_ACCOUNTEntity DataAccessToBussiness(CONTRACT_PLAN_ACCOUNT contract_plan_account)
         {
-            CONTRACT_PLAN_ACCOUNTEntity enity = new CONTRACT_PLAN_ACCOUNTEntity
+            CONTRACT_PLAN_ACCOUNTEntity entity = new CONTRACT_PLAN_ACCOUNTEntity
             {
                 ID = contract_plan_account.ID,
                 PCP_ID = contract_plan_account.PCP_ID,
@@ -241,7 +241,7 @@ namespace CostSys.Common.BLL.PRO
 
             };
 
-            return enity;
+            return entity;
         }
 
         /// <summary>
