@@ -56,7 +56,7 @@ namespace CostSys.Common.BLL.ECCONNECT
                 long nowTicks = DateTimeOffset.Now.ToLocalTime().Ticks;
                 //时间戳每天一总秒数
                 DateTime startTime = new DateTime(1970, 01, 01, 00, 00, 00, 000).ToLocalTime();
-                timestampChar = ((nowTicks - startTime.Ticks) / 10000000).ToString();
+                timestampChar = ((nowTicks - startTime.Ticks) / TimeSpan.TicksPerSecond).ToString();
                 //加密串首部
                 md5Char = ConfigurationManager.AppSettings["md5Char"].ToString();
                 //md5加密
@@ -171,7 +171,7 @@ namespace CostSys.Common.BLL.ECCONNECT
                 long nowTicks = DateTimeOffset.Now.ToLocalTime().Ticks;
                 //时间戳每天一总秒数
                 DateTime startTime = new DateTime(1970, 01, 01, 00, 00, 00, 000).ToLocalTime();
-                timestampChar = ((nowTicks - startTime.Ticks) / 10000000).ToString();
+                timestampChar = ((nowTicks - startTime.Ticks) / TimeSpan.TicksPerSecond).ToString();
                 //加密串首部
                 md5Char = ConfigurationManager.AppSettings["md5Char"].ToString();
                 //md5加密
@@ -256,7 +256,7 @@ namespace CostSys.Common.BLL.ECCONNECT
                 long nowTicks = DateTimeOffset.Now.ToLocalTime().Ticks;
                 //时间戳每天一总秒数
                 DateTime startTime = new DateTime(1970, 01, 01, 00, 00, 00, 000).ToLocalTime();
-                timestampChar = ((nowTicks - startTime.Ticks) / 10000000).ToString();
+                timestampChar = ((nowTicks - startTime.Ticks) / TimeSpan.TicksPerSecond).ToString();
                 //加密串首部
                 md5Char = ConfigurationManager.AppSettings["md5Char"].ToString();
                 //md5加密
