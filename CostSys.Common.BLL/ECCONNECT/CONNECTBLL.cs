@@ -13,16 +13,16 @@ namespace CostSys.Common.BLL.ECCONNECT
         /// <summary>
         /// EC路径变量
         /// </summary>
-        private string EcConnctURI = string.Empty;
+        private string EcConnectURI = string.Empty;
         /// <summary>
         /// EC查询路径变量
         /// </summary>
-        string EcConnctSearchURI = string.Empty;
+        string EcConnectSearchURI = string.Empty;
         #endregion
         public CONNECTBLL()
         {
-            EcConnctURI = ConfigurationManager.AppSettings["ECConnect"].ToString();
-            EcConnctSearchURI = ConfigurationManager.AppSettings["ECConnectSearch"].ToString();
+            EcConnectURI = ConfigurationManager.AppSettings["ECConnect"].ToString();
+            EcConnectSearchURI = ConfigurationManager.AppSettings["ECConnectSearch"].ToString();
         }
 
 
@@ -106,7 +106,7 @@ namespace CostSys.Common.BLL.ECCONNECT
 
                 #endregion
 
-                string rtnMsg = HttpClientHelper.HttpPostRequestAsync(EcConnctURI, outsidekvList, quryStringList, "application/x-www-form-urlencoded");
+                string rtnMsg = HttpClientHelper.HttpPostRequestAsync(EcConnectURI, outsidekvList, quryStringList, "application/x-www-form-urlencoded");
 
                 if (string.IsNullOrEmpty(rtnMsg))
                 {
@@ -200,7 +200,7 @@ namespace CostSys.Common.BLL.ECCONNECT
                 quryStringList.Add(ProcessInfo);
                 #endregion
 
-                string strResult = HttpClientHelper.HttpPostRequestAsync(EcConnctSearchURI, outsidekvList, quryStringList, "application/x-www-form-urlencoded");
+                string strResult = HttpClientHelper.HttpPostRequestAsync(EcConnectSearchURI, outsidekvList, quryStringList, "application/x-www-form-urlencoded");
 
                 if(string.IsNullOrEmpty(strResult))
                 {
@@ -290,7 +290,7 @@ namespace CostSys.Common.BLL.ECCONNECT
                 quryStringList.Add(ServiceCodeInfo);
                 quryStringList.Add(ProcessInfo);
                 #endregion
-                string strResult = HttpClientHelper.HttpPostRequestAsync(EcConnctSearchURI, outsidekvList, quryStringList, "application/x-www-form-urlencoded");
+                string strResult = HttpClientHelper.HttpPostRequestAsync(EcConnectSearchURI, outsidekvList, quryStringList, "application/x-www-form-urlencoded");
                 if (string.IsNullOrEmpty(strResult))
                 {
                     return result_Ec;
