@@ -88,8 +88,7 @@ namespace CostSys.Common.BLL.BAS
         public int RemoveCONTROL_ACCOUNT(List<string> control_idList)
         {
             CONTROL_ACCOUNTDAL CONTROL_ACCOUNT_DAL = new CONTROL_ACCOUNTDAL();
-            int i = CONTROL_ACCOUNT_DAL.RemoveCONTROL_ACCOUNT(control_idList);
-            return i;
+            return CONTROL_ACCOUNT_DAL.RemoveCONTROL_ACCOUNT(control_idList);
         }
         #region 转换实体类结构
         /// <summary>

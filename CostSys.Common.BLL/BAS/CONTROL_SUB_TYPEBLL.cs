@@ -67,8 +67,7 @@ namespace CostSys.Common.BLL.BAS
         {
             CONTROL_SUB_TYPEDAL CONTROL_SUB_TYPE_DAL = new CONTROL_SUB_TYPEDAL();
             Entity.USABLE_FLAG = "0";
-            int i = CONTROL_SUB_TYPE_DAL.UpdateCONTROL_SUB_TYPE(BussinessToDataAccess(Entity));
-            return i;
+            return CONTROL_SUB_TYPE_DAL.UpdateCONTROL_SUB_TYPE(BussinessToDataAccess(Entity));
         }
         #region 转换实体类结构
         /// <summary>

@@ -129,8 +129,7 @@ namespace CostSys.Common.BLL.BAS
         public int RemoveCOST_ACCOUNT(int account_id)
         {
             COST_ACCOUNTDAL COST_ACCOUNTDAL = new COST_ACCOUNTDAL();
-            int i = COST_ACCOUNTDAL.RemoveCOST_ACCOUNT(account_id);
-            return i;
+            return COST_ACCOUNTDAL.RemoveCOST_ACCOUNT(account_id);
         }
         #region 转换实体类结构
         /// <summary>

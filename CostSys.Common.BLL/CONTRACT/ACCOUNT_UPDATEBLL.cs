@@ -13,8 +13,7 @@ namespace CostSys.Common.BLL.CONTRACT
         public int GetACCOUNT_UPDATECount(int obj_id,string requestpay_display_id,string au_display_id)
         {
             ACCOUNT_UPDATEDAL account_updateDAL = new ACCOUNT_UPDATEDAL();
-            int user = account_updateDAL.GetACCOUNT_UPDATECount(obj_id, requestpay_display_id, au_display_id);
-            return user;
+            return account_updateDAL.GetACCOUNT_UPDATECount(obj_id, requestpay_display_id, au_display_id);
         }
         public List<ACCOUNT_UPDATEEntity> GetACCOUNT_UPDATEList(int obj_id, string au_display_id, string requestpay_display_id, int pageindex, int pagesize)
         {

@@ -70,8 +70,7 @@ namespace CostSys.Common.BLL.CONTRACT
         public int GetCONFIRM_FLOWByCID_COUNT(int obj_id, string contract_change_display_id, string contact_display_id, string partnerb_unit, string contract_display_id, string confrim_display_id, string wf_state, string user_id)
         {
             CONFIRM_FLOWDAL confirm_flowDal = new CONFIRM_FLOWDAL();
-            int rs = confirm_flowDal.GetCONFIRM_FLOWByCID_COUNT(obj_id, contract_change_display_id, contact_display_id, partnerb_unit, contract_display_id, confrim_display_id, wf_state, user_id);
-            return rs;
+            return confirm_flowDal.GetCONFIRM_FLOWByCID_COUNT(obj_id, contract_change_display_id, contact_display_id, partnerb_unit, contract_display_id, confrim_display_id, wf_state, user_id);
         }
 
         #endregion

@@ -271,8 +271,7 @@ namespace CostSys.Common.BLL.CONTRACT
         public int GetAllINFOListByID2_Count(string obj_id, string company_id, string contract_name, string contract_display_id, string contract_type, string contract_sub_type, string contract_nature, string ismain, string main_contract_id, string contract_date_start, string contract_date_end, string wf_state, string user_id, string contract_flag, string k2_flag, string qk_flag, string partnerB, string operName, string js_flag)
         {
             INFODAL dal = new INFODAL();
-            var list = dal.GetAllINFOListByID2_Count(obj_id, company_id, contract_name, contract_display_id, contract_type, contract_sub_type, contract_nature, ismain, main_contract_id, contract_date_start, contract_date_end, wf_state, user_id, contract_flag, k2_flag, qk_flag, partnerB, operName, js_flag);
-            return list;
+            return dal.GetAllINFOListByID2_Count(obj_id, company_id, contract_name, contract_display_id, contract_type, contract_sub_type, contract_nature, ismain, main_contract_id, contract_date_start, contract_date_end, wf_state, user_id, contract_flag, k2_flag, qk_flag, partnerB, operName, js_flag);
         }
 
         /// <summary>
@@ -391,8 +390,7 @@ namespace CostSys.Common.BLL.CONTRACT
         public int GetAllINFOListByPARTNERA_UNIT_COUNT(string partnera_unit, string contract_name, string contract_display_id, string contract_type, string contract_sub_type, string contract_nature, string ismain, string main_contract_id, string contract_date_start, string contract_date_end, string wf_state, string user_id, string contract_flag, string k2_flag, string qk_flag, string partnerB, string operName, string js_flag)
         {
             INFODAL dal = new INFODAL();
-            var list = dal.GetAllINFOListByPARTNERA_UNIT_COUNT(partnera_unit, contract_name, contract_display_id, contract_type, contract_sub_type, contract_nature, ismain, main_contract_id, contract_date_start, contract_date_end, wf_state, user_id, contract_flag, k2_flag, qk_flag, partnerB, operName, js_flag);
-            return list;
+            return dal.GetAllINFOListByPARTNERA_UNIT_COUNT(partnera_unit, contract_name, contract_display_id, contract_type, contract_sub_type, contract_nature, ismain, main_contract_id, contract_date_start, contract_date_end, wf_state, user_id, contract_flag, k2_flag, qk_flag, partnerB, operName, js_flag);
         }
 
         /// <summary>

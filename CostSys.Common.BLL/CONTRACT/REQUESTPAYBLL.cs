@@ -519,8 +519,7 @@ namespace CostSys.Common.BLL.CONTRACT
             var resultDt = new REQUESTPAYDAL().GetREQUESTINFOBYID(requestpay_id);
             if (resultDt != null)
             {
-                var m1 = CommonFunction.DataTableToEntity<REQUESTPAYEntity3>(resultDt).FirstOrDefault();
-                return m1;
+                return CommonFunction.DataTableToEntity<REQUESTPAYEntity3>(resultDt).FirstOrDefault();
             }
             else
             {
@@ -556,8 +555,7 @@ namespace CostSys.Common.BLL.CONTRACT
             var resultDt = new REQUESTPAYDAL().GetNCCREQUESTINFOBYID(requestpay_id);
             if (resultDt != null)
             {
-                var m1 = CommonFunction.DataTableToEntity<REQUESTPAYParentJson>(resultDt).FirstOrDefault();
-                return m1;
+                return CommonFunction.DataTableToEntity<REQUESTPAYParentJson>(resultDt).FirstOrDefault();
             }
             else
             {

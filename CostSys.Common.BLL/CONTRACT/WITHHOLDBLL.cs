@@ -82,8 +82,7 @@ namespace CostSys.Common.BLL.CONTRACT
         public int GetWITHHOLDByOID_COUNT(int obj_id, string withhold_display_id, string contract_display_id, double withhold_sum_start, double withhold_sum_end)
         {
             WITHHOLDDAL oDAL = new WITHHOLDDAL();
-            int dt = oDAL.GetWITHHOLDByOID_COUNT(obj_id, withhold_display_id, contract_display_id, withhold_sum_start, withhold_sum_end);
-            return dt;
+            return oDAL.GetWITHHOLDByOID_COUNT(obj_id, withhold_display_id, contract_display_id, withhold_sum_start, withhold_sum_end);
         }
 
         /// <summary>
@@ -131,8 +130,7 @@ namespace CostSys.Common.BLL.CONTRACT
         public int GetWITHHOLDByPARTNERA_UNIT_COUNT(string partnera_unit, string withhold_display_id, string contract_display_id, double withhold_sum_start, double withhold_sum_end)
         {
             WITHHOLDDAL oDAL = new WITHHOLDDAL();
-            int dt = oDAL.GetWITHHOLDByPARTNERA_UNIT_COUNT(partnera_unit, withhold_display_id, contract_display_id, withhold_sum_start, withhold_sum_end);
-            return dt;
+            return oDAL.GetWITHHOLDByPARTNERA_UNIT_COUNT(partnera_unit, withhold_display_id, contract_display_id, withhold_sum_start, withhold_sum_end);
         }
 
         /// <summary>
