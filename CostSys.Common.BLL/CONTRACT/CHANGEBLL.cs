@@ -356,7 +356,7 @@ namespace CostSys.Common.BLL.CONTRACT
             }
             catch (Exception ex)
             {
-                LogHelper.WriteLog(typeof(CHANGEBLL), ex.Message.ToString());
+                LogHelper.WriteLog(typeof(CHANGEBLL), ex.Message);
                 return -1;
             }
         }

@@ -389,7 +389,7 @@ namespace CostSys.Common.BLL.CONTRACT
             }
             catch (Exception ex)
             {
-                msg = "处理异常，原因："+ex.Message.ToString();
+                msg = "处理异常，原因："+ex.Message;
                 return -1;
             }
 

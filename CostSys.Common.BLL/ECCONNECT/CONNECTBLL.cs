@@ -133,7 +133,7 @@ namespace CostSys.Common.BLL.ECCONNECT
             }
             catch (Exception ex)
             {
-                result.resultMsg = "【发起EC流程】" + item.methodCode + "生成失败，错误原因：" + ex.Message.ToString();
+                result.resultMsg = "【发起EC流程】" + item.methodCode + "生成失败，错误原因：" + ex.Message;
                 result.resultCode = -1;
                 LogHelper.WriteLog(typeof(CONNECTBLL), result.resultMsg);
                 return result;

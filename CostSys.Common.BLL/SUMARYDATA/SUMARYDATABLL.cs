@@ -188,7 +188,7 @@ namespace CostSys.Common.BLL.SUMARYDATA
                     string s2 = dt_YT.Rows[i][1].ToString();
                     if (!string.IsNullOrEmpty(s2) && s2.Contains('|'))
                     {
-                        s2 = s2.Split('|')[1].ToString();
+                        s2 = s2.Split('|')[1];
                     }
                     
                     string s3 = dt_YT.Rows[i][2].ToString();
