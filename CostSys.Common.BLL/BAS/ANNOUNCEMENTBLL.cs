@@ -40,15 +40,15 @@ namespace CostSys.Common.BLL.BAS
 
         public int CreateANNOUNCEMENT(ANNOUNCEMENTEntity announcementEntity)
         {
-            ANNOUNCEMENTDAL nntdal = new ANNOUNCEMENTDAL();
-            announcementEntity.ANNOUNCEMENT_ID = nntdal.GetSequence();
-            return nntdal.CreateANNOUNCEMENT(this.BussinessToDataAccess(announcementEntity));
+            ANNOUNCEMENTDAL dal = new ANNOUNCEMENTDAL();
+            announcementEntity.ANNOUNCEMENT_ID = dal.GetSequence();
+            return dal.CreateANNOUNCEMENT(this.BussinessToDataAccess(announcementEntity));
         }
 
         public List<ANNOUNCEMENTEntity> GetAllANNOUNCEMENTList()
         {
-            ANNOUNCEMENTDAL nntdal = new ANNOUNCEMENTDAL();
-            var announcementList = nntdal.GetAllANNOUNCEMENTList();
+            ANNOUNCEMENTDAL dal = new ANNOUNCEMENTDAL();
+            var announcementList = dal.GetAllANNOUNCEMENTList();
             if (announcementList != null)
             {
                 return announcementList.Select(DataAccessToBussiness).ToList();
@@ -58,8 +58,8 @@ namespace CostSys.Common.BLL.BAS
 
         public ANNOUNCEMENTEntity GetANNOUNCEMENTByID(int id)
         {
-            ANNOUNCEMENTDAL nntdal = new ANNOUNCEMENTDAL();
-            var announcement = nntdal.GetANNOUNCEMENTByID(id);
+            ANNOUNCEMENTDAL dal = new ANNOUNCEMENTDAL();
+            var announcement = dal.GetANNOUNCEMENTByID(id);
             if (announcement != null)
             {
                 return this.DataAccessToBussiness(announcement);
@@ -74,15 +74,15 @@ namespace CostSys.Common.BLL.BAS
 
         public int UpdateANNOUNCEMENT(ANNOUNCEMENTEntity announcement)
         {
-            ANNOUNCEMENTDAL nntdal = new ANNOUNCEMENTDAL();
+            ANNOUNCEMENTDAL dal = new ANNOUNCEMENTDAL();
             int row = 0;
            
             if (announcement.ANNOUNCEMENT_ID == 0)
             {
-                announcement.ANNOUNCEMENT_ID = nntdal.GetSequence();
-                row += nntdal.CreateANNOUNCEMENT(this.BussinessToDataAccess(announcement));
+                announcement.ANNOUNCEMENT_ID = dal.GetSequence();
+                row += dal.CreateANNOUNCEMENT(this.BussinessToDataAccess(announcement));
             }
-            row += nntdal.UpdateANNOUNCEMENT(this.BussinessToDataAccess(announcement));
+            row += dal.UpdateANNOUNCEMENT(this.BussinessToDataAccess(announcement));
             return row;
         }
     }

@@ -36,8 +36,8 @@ namespace CostSys.Common.BLL.BAS
 
         public List<ASSESSEntity> GetAllASSESSList()
         {
-            ASSESSDAL nntdal = new ASSESSDAL();
-            var assessList = nntdal.GetAllASSESSList();
+            ASSESSDAL dal = new ASSESSDAL();
+            var assessList = dal.GetAllASSESSList();
             if (assessList != null)
             {
                 return assessList.Select(DataAccessToBussiness).ToList();
@@ -47,51 +47,51 @@ namespace CostSys.Common.BLL.BAS
 
         public ASSESSEntity GetASSESSByID(int assess_id)
         {
-            ASSESSDAL nntdal = new ASSESSDAL();
-            var assess = nntdal.GetASSESSByID(assess_id);
+            ASSESSDAL dal = new ASSESSDAL();
+            var assess = dal.GetASSESSByID(assess_id);
             if (assess != null)
             {
-                return this.DataAccessToBussiness(nntdal.GetASSESSByID(assess_id));
+                return this.DataAccessToBussiness(dal.GetASSESSByID(assess_id));
             }
             return null;
         }
 
         public ASSESSEntity GetASSESSByID(string assess_display_id)
         {
-            ASSESSDAL nntdal = new ASSESSDAL();
-            var assess = nntdal.GetASSESSByDID(assess_display_id);
+            ASSESSDAL dal = new ASSESSDAL();
+            var assess = dal.GetASSESSByDID(assess_display_id);
             if (assess != null)
             {
-                return this.DataAccessToBussiness(nntdal.GetASSESSByDID(assess_display_id));
+                return this.DataAccessToBussiness(dal.GetASSESSByDID(assess_display_id));
             }
             return null;
         }
 
         public int RemoveASSESS(List<string> assess_idList)
         {
-            ASSESSDAL nntdal = new ASSESSDAL();
+            ASSESSDAL dal = new ASSESSDAL();
             string[] idList = assess_idList.ToArray();
             int row = 0;
             for (int i = 0; i < idList.Length; i++)
             {
-                row = nntdal.RemoveASSESS(assess_idList);
+                row = dal.RemoveASSESS(assess_idList);
             }
             return row;
         }
 
         public int UpdateASSESS(ASSESSEntity assessEntity, out int id)
         {
-            ASSESSDAL nntdal = new ASSESSDAL();
+            ASSESSDAL dal = new ASSESSDAL();
             if (assessEntity.ASSESS_ID == 0)
             {
                 assessEntity.ASSESS_ID = new ASSESSDAL().GetSequence();
                 id = assessEntity.ASSESS_ID;
-                return nntdal.CreateASSESS(this.BussinessToDataAccess(assessEntity));
+                return dal.CreateASSESS(this.BussinessToDataAccess(assessEntity));
             }
             else
             {
                 id = assessEntity.ASSESS_ID;
-                return nntdal.UpdateASSESS(this.BussinessToDataAccess(assessEntity));
+                return dal.UpdateASSESS(this.BussinessToDataAccess(assessEntity));
             }
         }
 
@@ -104,10 +104,10 @@ namespace CostSys.Common.BLL.BAS
 
         public List<IMPORTASSESSEntity> ExportAssess()
         {
-            ASSESSDAL nntdal = new ASSESSDAL();
-            if (nntdal.ExportAssess() != null)
+            ASSESSDAL dal = new ASSESSDAL();
+            if (dal.ExportAssess() != null)
             {
-                return CommonFunction.DataTableToEntity<IMPORTASSESSEntity>(nntdal.ExportAssess());
+                return CommonFunction.DataTableToEntity<IMPORTASSESSEntity>(dal.ExportAssess());
             }
             return null;
         }

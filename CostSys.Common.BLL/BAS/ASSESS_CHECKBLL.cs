@@ -39,8 +39,8 @@ namespace CostSys.Common.BLL.BAS
 
         public List<ASSESS_CHECKEntity> GetASSESS_CHECKList()
         {
-            ASSESS_CHECKDAL nntdal = new ASSESS_CHECKDAL();
-            var assess_checkList = nntdal.GetASSESS_CHECKList();
+            ASSESS_CHECKDAL dal = new ASSESS_CHECKDAL();
+            var assess_checkList = dal.GetASSESS_CHECKList();
             if (assess_checkList != null)
             {
                 return assess_checkList.Select(DataAccessToBussiness).ToList();
@@ -50,36 +50,36 @@ namespace CostSys.Common.BLL.BAS
 
         public ASSESS_CHECKEntity GetASSESS_CHECKByID(int id)
         {
-            ASSESS_CHECKDAL nntdal = new ASSESS_CHECKDAL();
-            var assess_check = nntdal.GetASSESS_CHECKByID(id);
+            ASSESS_CHECKDAL dal = new ASSESS_CHECKDAL();
+            var assess_check = dal.GetASSESS_CHECKByID(id);
             if (assess_check != null)
             {
-                return this.DataAccessToBussiness(nntdal.GetASSESS_CHECKByID(id));
+                return this.DataAccessToBussiness(dal.GetASSESS_CHECKByID(id));
             }
             return null;
         }
         public ASSESS_CHECKEntity GetASSESS_CHECKByDisplayID(string displayid)
         {
-            ASSESS_CHECKDAL nntdal = new ASSESS_CHECKDAL();
-            var assess_check = nntdal.GetASSESS_CHECKByDisplayID(displayid);
+            ASSESS_CHECKDAL dal = new ASSESS_CHECKDAL();
+            var assess_check = dal.GetASSESS_CHECKByDisplayID(displayid);
             if (assess_check != null)
             {
-                return this.DataAccessToBussiness(nntdal.GetASSESS_CHECKByDisplayID(displayid));
+                return this.DataAccessToBussiness(dal.GetASSESS_CHECKByDisplayID(displayid));
             }
             return null;
         }
 
         public List<ASSESS_CHECKEntity> GetASSESS_CHECKListByType(string type)
         {
-            ASSESS_CHECKDAL nntdal = new ASSESS_CHECKDAL();
+            ASSESS_CHECKDAL dal = new ASSESS_CHECKDAL();
             IList<ASSESS_CHECK> assess_checkList = new List<ASSESS_CHECK>();
             if (string.IsNullOrEmpty(type))
             {
-                assess_checkList = nntdal.GetASSESS_CHECKList();
+                assess_checkList = dal.GetASSESS_CHECKList();
             }
             else
             {
-                assess_checkList = nntdal.GetASSESS_CHECKListByType(type);
+                assess_checkList = dal.GetASSESS_CHECKListByType(type);
             }
             if (assess_checkList != null)
             {
@@ -90,29 +90,29 @@ namespace CostSys.Common.BLL.BAS
 
         public int RemoveASSESS_CHECK(List<string> idList)
         {
-            ASSESS_CHECKDAL nntdal = new ASSESS_CHECKDAL();
-            string[] idlta = idList.ToArray();
+            ASSESS_CHECKDAL dal = new ASSESS_CHECKDAL();
+            string[] idArray = idList.ToArray();
             int row = 0;
-            for (int i = 0; i < idlta.Length; i++)
+            for (int i = 0; i < idArray.Length; i++)
             {
-                row = nntdal.RemoveASSESS_CHECK(idList);
+                row = dal.RemoveASSESS_CHECK(idList);
             }
             return row;
         }
 
         public int UpdateASSESS_CHECK(ASSESS_CHECKEntity assess_checkEntity, out int id)
         {
-            ASSESS_CHECKDAL nntdal = new ASSESS_CHECKDAL();
+            ASSESS_CHECKDAL dal = new ASSESS_CHECKDAL();
             if (assess_checkEntity.ASSESS_CHECK_ID == 0)
             {
                 assess_checkEntity.ASSESS_CHECK_ID = new ASSESS_CHECKDAL().GetSequence();
                 id = assess_checkEntity.ASSESS_CHECK_ID;
-                return nntdal.CreateASSESS_CHECK(this.BussinessToDataAccess(assess_checkEntity));
+                return dal.CreateASSESS_CHECK(this.BussinessToDataAccess(assess_checkEntity));
             }
             else
             {
                 id = assess_checkEntity.ASSESS_CHECK_ID;
-                return nntdal.UpdateASSESS_CHECK(this.BussinessToDataAccess(assess_checkEntity));
+                return dal.UpdateASSESS_CHECK(this.BussinessToDataAccess(assess_checkEntity));
             }
         }
     }

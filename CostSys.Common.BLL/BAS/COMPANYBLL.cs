@@ -40,8 +40,8 @@ namespace CostSys.Common.BLL.BAS
 
         public List<COMPANYEntity> GetAllCOMPANYList()
         {
-            COMPANYDAL nntdal = new COMPANYDAL();
-            var companyList = nntdal.GetAllCOMPANYList();
+            COMPANYDAL dal = new COMPANYDAL();
+            var companyList = dal.GetAllCOMPANYList();
             if (companyList != null)
             {
                 return companyList.Select(DataAccessToBussiness).ToList();
@@ -51,8 +51,8 @@ namespace CostSys.Common.BLL.BAS
 
         public List<COMPANYEntity> GetAllCOMPANYList2()
         {
-            COMPANYDAL nntdal = new COMPANYDAL();
-            var companyList = nntdal.GetAllCOMPANYList2();
+            COMPANYDAL dal = new COMPANYDAL();
+            var companyList = dal.GetAllCOMPANYList2();
             if (companyList != null)
             {
                 return CommonFunction.DataTableToEntity<COMPANYEntity>(companyList);
@@ -62,22 +62,22 @@ namespace CostSys.Common.BLL.BAS
 
         public COMPANYEntity GetCOMPANYByID(int company_id)
         {
-            COMPANYDAL nntdal = new COMPANYDAL();
-            var company = nntdal.GetCOMPANYByID(company_id);
+            COMPANYDAL dal = new COMPANYDAL();
+            var company = dal.GetCOMPANYByID(company_id);
             if (company != null)
             {
-                return this.DataAccessToBussiness(nntdal.GetCOMPANYByID(company_id));
+                return this.DataAccessToBussiness(dal.GetCOMPANYByID(company_id));
             }
             return null;
         }
 
         public COMPANYEntity GetCOMPANYByID(string company_display_id)
         {
-            COMPANYDAL nntdal = new COMPANYDAL();
-            var company = nntdal.GetCOMPANYByID(company_display_id);
+            COMPANYDAL dal = new COMPANYDAL();
+            var company = dal.GetCOMPANYByID(company_display_id);
             if (company != null)
             {
-                return this.DataAccessToBussiness(nntdal.GetCOMPANYByID(company_display_id));
+                return this.DataAccessToBussiness(dal.GetCOMPANYByID(company_display_id));
             }
             return null;
         }
@@ -99,31 +99,31 @@ namespace CostSys.Common.BLL.BAS
 
         public int UpdateCOMPANY(COMPANYEntity companyEntity, out int id)
         {
-            COMPANYDAL nntdal = new COMPANYDAL();
+            COMPANYDAL dal = new COMPANYDAL();
             if (companyEntity.COMPANY_ID == 0)
             {
                 companyEntity.COMPANY_ID = new COMPANYDAL().GetSequence();
                 id = companyEntity.COMPANY_ID;
-                return nntdal.CreateCOMPANY(this.BussinessToDataAccess(companyEntity));
+                return dal.CreateCOMPANY(this.BussinessToDataAccess(companyEntity));
             }
             else
             {
                 id = companyEntity.COMPANY_ID;
-                return nntdal.UpdateCOMPANY(this.BussinessToDataAccess(companyEntity));
+                return dal.UpdateCOMPANY(this.BussinessToDataAccess(companyEntity));
             }
         }
 
         public int CreateCOMPANY(COMPANYEntity companyEntity)
         {
-            COMPANYDAL nntdal = new COMPANYDAL();
+            COMPANYDAL dal = new COMPANYDAL();
             companyEntity.COMPANY_ID = new COMPANYDAL().GetSequence();
-            return nntdal.CreateCOMPANY(this.BussinessToDataAccess(companyEntity));
+            return dal.CreateCOMPANY(this.BussinessToDataAccess(companyEntity));
         }
 
         public List<CompanyEntity> GetUserLoginCompany(string username, string password)
         {
-            COMPANYDAL nntdal = new COMPANYDAL();
-            var companyList = nntdal.GetUserLoginCompany(username, password);
+            COMPANYDAL dal = new COMPANYDAL();
+            var companyList = dal.GetUserLoginCompany(username, password);
             if (companyList != null)
             {
                 return CommonFunction.DataTableToEntity<CompanyEntity>(companyList);
@@ -133,8 +133,8 @@ namespace CostSys.Common.BLL.BAS
 
         public List<CompanyEntity> GetUserCompany(int user_id)
         {
-            COMPANYDAL nntdal = new COMPANYDAL();
-            var companyList = nntdal.GetUserCompany(user_id);
+            COMPANYDAL dal = new COMPANYDAL();
+            var companyList = dal.GetUserCompany(user_id);
             if (companyList != null)
             {
                 return CommonFunction.DataTableToEntity<CompanyEntity>(companyList);

@@ -36,8 +36,8 @@ namespace CostSys.Common.BLL.BAS
 
         public List<CONTRACT_PLANEntity> GetAllCONTRACT_PLANList()
         {
-            CONTRACT_PLANDAL nntdal = new CONTRACT_PLANDAL();
-            var contract_planList = nntdal.GetAllCONTRACT_PLANList();
+            CONTRACT_PLANDAL dal = new CONTRACT_PLANDAL();
+            var contract_planList = dal.GetAllCONTRACT_PLANList();
             if (contract_planList != null)
             {
                 return contract_planList.Select(DataAccessToBussiness).ToList();
@@ -47,28 +47,28 @@ namespace CostSys.Common.BLL.BAS
 
         public List<CONTRACT_PLANEntity> GetAllCONTRACT_PLANListByParams(string name)
         {
-            CONTRACT_PLANDAL nntdal = new CONTRACT_PLANDAL();
-            if (nntdal.GetAllCONTRACT_PLANListByParams(name) != null)
+            CONTRACT_PLANDAL dal = new CONTRACT_PLANDAL();
+            if (dal.GetAllCONTRACT_PLANListByParams(name) != null)
             {
-                return CommonFunction.DataTableToEntity<CONTRACT_PLANEntity>(nntdal.GetAllCONTRACT_PLANListByParams(name));
+                return CommonFunction.DataTableToEntity<CONTRACT_PLANEntity>(dal.GetAllCONTRACT_PLANListByParams(name));
             }
             return null;
         }
 
         public List<CONTRACT_PLANEntity> GetAllCONTRACT_PLANListByNAME(string name)
         {
-            CONTRACT_PLANDAL nntdal = new CONTRACT_PLANDAL();
-            if (nntdal.GetAllCONTRACT_PLANListByNAME(name) != null)
+            CONTRACT_PLANDAL dal = new CONTRACT_PLANDAL();
+            if (dal.GetAllCONTRACT_PLANListByNAME(name) != null)
             {
-                return CommonFunction.DataTableToEntity<CONTRACT_PLANEntity>(nntdal.GetAllCONTRACT_PLANListByNAME(name));
+                return CommonFunction.DataTableToEntity<CONTRACT_PLANEntity>(dal.GetAllCONTRACT_PLANListByNAME(name));
             }
             return null;
         }
 
         public CONTRACT_PLANEntity GetCONTRACT_PLANByID(int plan_id)
         {
-            CONTRACT_PLANDAL nntdal = new CONTRACT_PLANDAL();
-            var contract_plan = nntdal.GetCONTRACT_PLANByID(plan_id);
+            CONTRACT_PLANDAL dal = new CONTRACT_PLANDAL();
+            var contract_plan = dal.GetCONTRACT_PLANByID(plan_id);
             if (contract_plan != null)
             {
                 return this.DataAccessToBussiness(contract_plan);
@@ -78,8 +78,8 @@ namespace CostSys.Common.BLL.BAS
 
         public CONTRACT_PLANEntity GetCONTRACT_PLANByDIS_ID(string display_id)
         {
-            CONTRACT_PLANDAL nntdal = new CONTRACT_PLANDAL();
-            var contract_plan = nntdal.GetCONTRACT_PLANByDIS_ID(display_id);
+            CONTRACT_PLANDAL dal = new CONTRACT_PLANDAL();
+            var contract_plan = dal.GetCONTRACT_PLANByDIS_ID(display_id);
             if (contract_plan != null)
             {
                 return this.DataAccessToBussiness(contract_plan);
@@ -99,25 +99,25 @@ namespace CostSys.Common.BLL.BAS
 
         public int UpdateCONTRACT_PLAN(CONTRACT_PLANEntity contract_planEntity, out int id)
         {
-            CONTRACT_PLANDAL nntdal = new CONTRACT_PLANDAL();
+            CONTRACT_PLANDAL dal = new CONTRACT_PLANDAL();
             if (contract_planEntity.PLAN_ID == 0)
             {
                 contract_planEntity.PLAN_ID = new CONTRACT_PLANDAL().GetSequence();
                 id = contract_planEntity.PLAN_ID;
-                return nntdal.CreateCONTRACT_PLAN(this.BussinessToDataAccess(contract_planEntity));
+                return dal.CreateCONTRACT_PLAN(this.BussinessToDataAccess(contract_planEntity));
             }
             else
             {
                 id = contract_planEntity.PLAN_ID;
-                return nntdal.UpdateCONTRACT_PLAN(this.BussinessToDataAccess(contract_planEntity));
+                return dal.UpdateCONTRACT_PLAN(this.BussinessToDataAccess(contract_planEntity));
             }
         }
 
         public int CreateCONTRACT_PLAN(CONTRACT_PLANEntity contract_planEntity)
         {
-            CONTRACT_PLANDAL nntdal = new CONTRACT_PLANDAL();
+            CONTRACT_PLANDAL dal = new CONTRACT_PLANDAL();
             contract_planEntity.PLAN_ID = new CONTRACT_PLANDAL().GetSequence();
-            return nntdal.CreateCONTRACT_PLAN(this.BussinessToDataAccess(contract_planEntity));
+            return dal.CreateCONTRACT_PLAN(this.BussinessToDataAccess(contract_planEntity));
         }
     }
 }

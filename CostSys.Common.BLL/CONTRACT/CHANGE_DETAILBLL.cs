@@ -15,8 +15,8 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         public List<CHANGE_DETAILEntity> GetAllCHANGE_DETAILList()
         {
-            CHANGE_DETAILDAL dall = new CHANGE_DETAILDAL();
-            IList<CHANGE_DETAIL> change_detailList = dall.GetAllCHANGE_DETAILList();
+            CHANGE_DETAILDAL dal = new CHANGE_DETAILDAL();
+            IList<CHANGE_DETAIL> change_detailList = dal.GetAllCHANGE_DETAILList();
             if (change_detailList != null)
             {
                 return change_detailList.Select(this.DataAccessToBussiness).ToList();
@@ -30,10 +30,10 @@ namespace CostSys.Common.BLL.CONTRACT
         /// <param name="glide_no">ID</param>
         public CHANGE_DETAILEntity GetCHANGE_DETAILByID(int glide_no)
         {
-            CHANGE_DETAILDAL dall = new CHANGE_DETAILDAL();
-            if (dall.GetCHANGE_DETAILByID(glide_no) != null)
+            CHANGE_DETAILDAL dal = new CHANGE_DETAILDAL();
+            if (dal.GetCHANGE_DETAILByID(glide_no) != null)
             {
-                return this.DataAccessToBussiness(dall.GetCHANGE_DETAILByID(glide_no));
+                return this.DataAccessToBussiness(dal.GetCHANGE_DETAILByID(glide_no));
             }
             return null;
         }
@@ -44,10 +44,10 @@ namespace CostSys.Common.BLL.CONTRACT
         /// <param name="contract_change_id">ID</param>
         public List<CHANGE_DETAILEntity2> GetCHANGE_DETAILByCID(int contract_change_id)
         {
-            CHANGE_DETAILDAL dall = new CHANGE_DETAILDAL();
-            if (dall.GetCHANGE_DETAILByCID(contract_change_id) != null)
+            CHANGE_DETAILDAL dal = new CHANGE_DETAILDAL();
+            if (dal.GetCHANGE_DETAILByCID(contract_change_id) != null)
             {
-                return CommonFunction.DataTableToEntity<CHANGE_DETAILEntity2>(dall.GetCHANGE_DETAILByCID(contract_change_id));
+                return CommonFunction.DataTableToEntity<CHANGE_DETAILEntity2>(dal.GetCHANGE_DETAILByCID(contract_change_id));
             }
             return null;
         }
@@ -55,15 +55,15 @@ namespace CostSys.Common.BLL.CONTRACT
 
         public System.Data.DataTable GetCHANGE_DETAIL_ECByID(int id)
         {
-            CHANGE_DETAILDAL dall = new CHANGE_DETAILDAL();
-            return dall.GetCHANGE_DETAIL_ECByID(id);
+            CHANGE_DETAILDAL dal = new CHANGE_DETAILDAL();
+            return dal.GetCHANGE_DETAIL_ECByID(id);
         }
         #endregion
 
         public int UpdateGenerateByContactIds(string ids)
         {
-            CHANGE_DETAILDAL dall = new CHANGE_DETAILDAL();
-            return dall.UpdateGenerateByContactIds(ids);
+            CHANGE_DETAILDAL dal = new CHANGE_DETAILDAL();
+            return dal.UpdateGenerateByContactIds(ids);
         }
 
 
@@ -73,17 +73,17 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         public int UpdateCHANGE_DETAIL(CHANGE_DETAILEntity change_detailEntity, ref int id)
         {
-            CHANGE_DETAILDAL dall = new CHANGE_DETAILDAL();
+            CHANGE_DETAILDAL dal = new CHANGE_DETAILDAL();
             if (change_detailEntity.GLIDE_NO == 0)
             {
                 change_detailEntity.GLIDE_NO = new CHANGE_DETAILDAL().GetSequence();
                 id = change_detailEntity.GLIDE_NO;
-                return dall.CreateCHANGE_DETAIL(this.BussinessToDataAccess(change_detailEntity));
+                return dal.CreateCHANGE_DETAIL(this.BussinessToDataAccess(change_detailEntity));
             }
             else
             {
                 id = change_detailEntity.GLIDE_NO;
-                return dall.UpdateCHANGE_DETAIL(this.BussinessToDataAccess(change_detailEntity));
+                return dal.UpdateCHANGE_DETAIL(this.BussinessToDataAccess(change_detailEntity));
             }
         }
         /// <summary>
@@ -91,9 +91,9 @@ namespace CostSys.Common.BLL.CONTRACT
         /// </summary>
         public int CreateCHANGE_DETAIL(CHANGE_DETAILEntity change_detailEntity)
         {
-            CHANGE_DETAILDAL dall = new CHANGE_DETAILDAL();
+            CHANGE_DETAILDAL dal = new CHANGE_DETAILDAL();
             change_detailEntity.GLIDE_NO = new CHANGE_DETAILDAL().GetSequence();
-            return dall.CreateCHANGE_DETAIL(this.BussinessToDataAccess(change_detailEntity));
+            return dal.CreateCHANGE_DETAIL(this.BussinessToDataAccess(change_detailEntity));
         }
         #endregion
 
