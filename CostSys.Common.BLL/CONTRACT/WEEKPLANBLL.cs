@@ -264,54 +264,54 @@ namespace CostSys.Common.BLL.CONTRACT
                 foreach (var item in requestpayList)
                 {
                     var condition = wkdetailList.Where(p => p.OBJ_ID == item.OBJ_ID).ToList();
-                    WEEKPLAN_CONDITION_DETAILEntity condiceEntity = new WEEKPLAN_CONDITION_DETAILEntity();
-                    condiceEntity = condition.Where(p => p.CONDITION_KEY == "JS_TYPE").FirstOrDefault();
-                    if (condiceEntity == null)
+                    WEEKPLAN_CONDITION_DETAILEntity conditionEntity = new WEEKPLAN_CONDITION_DETAILEntity();
+                    conditionEntity = condition.Where(p => p.CONDITION_KEY == "JS_TYPE").FirstOrDefault();
+                    if (conditionEntity == null)
                     {
                         msg = "【结算方式】未配置，请先维护自动生成规则";
                         return 0;
                     }
-                    string JS_TYPE = condiceEntity.CONDITION_VALUE;
+                    string JS_TYPE = conditionEntity.CONDITION_VALUE;
 
-                    condiceEntity = condition.Where(p => p.CONDITION_KEY == "PARTNER_UNIT").FirstOrDefault();
-                    if (condiceEntity == null)
+                    conditionEntity = condition.Where(p => p.CONDITION_KEY == "PARTNER_UNIT").FirstOrDefault();
+                    if (conditionEntity == null)
                     {
                         msg = "【实际付款单位】未配置，请先维护自动生成规则";
                         return 0;
                     }
-                    string PARTNER_UNIT = condiceEntity.CONDITION_VALUE;
+                    string PARTNER_UNIT = conditionEntity.CONDITION_VALUE;
 
-                    condiceEntity = condition.Where(p => p.CONDITION_KEY == "PARTNER_UNIT_CODE").FirstOrDefault();
-                    if (condiceEntity == null)
+                    conditionEntity = condition.Where(p => p.CONDITION_KEY == "PARTNER_UNIT_CODE").FirstOrDefault();
+                    if (conditionEntity == null)
                     {
                         msg = "【实际付款单位组织编码】未配置，请先维护自动生成规则";
                         return 0;
                     }
-                    string PARTNER_UNIT_CODE = condiceEntity.CONDITION_VALUE;
+                    string PARTNER_UNIT_CODE = conditionEntity.CONDITION_VALUE;
 
-                    condiceEntity = condition.Where(p => p.CONDITION_KEY == "BANK_ACCOUNT").FirstOrDefault();
-                    if (condiceEntity == null)
+                    conditionEntity = condition.Where(p => p.CONDITION_KEY == "BANK_ACCOUNT").FirstOrDefault();
+                    if (conditionEntity == null)
                     {
                         msg = "【本方开户银行】未配置，请先维护自动生成规则";
                         return 0;
                     }
-                    string BANK_ACCOUNT = condiceEntity.CONDITION_VALUE;
+                    string BANK_ACCOUNT = conditionEntity.CONDITION_VALUE;
 
-                    condiceEntity = condition.Where(p => p.CONDITION_KEY == "PARTNER_CARD_NO").FirstOrDefault();
-                    if (condiceEntity == null)
+                    conditionEntity = condition.Where(p => p.CONDITION_KEY == "PARTNER_CARD_NO").FirstOrDefault();
+                    if (conditionEntity == null)
                     {
                         msg = "【本方银行账户】未配置，请先维护自动生成规则";
                         return 0;
                     }
-                    string PARTNER_CARD_NO = condiceEntity.CONDITION_VALUE;
+                    string PARTNER_CARD_NO = conditionEntity.CONDITION_VALUE;
 
-                    condiceEntity = condition.Where(p => p.CONDITION_KEY == "FUND_TYPE").FirstOrDefault();
-                    if (condiceEntity == null)
+                    conditionEntity = condition.Where(p => p.CONDITION_KEY == "FUND_TYPE").FirstOrDefault();
+                    if (conditionEntity == null)
                     {
                         msg = "【资金类型】未配置，请先维护自动生成规则";
                         return 0;
                     }
-                    string FUND_TYPE = condiceEntity.CONDITION_VALUE;
+                    string FUND_TYPE = conditionEntity.CONDITION_VALUE;
 
                     REQUESTPAYEntity reqentity = requestpaylist.Where(p => p.REQUESTPAY_ID == int.Parse(item.REQUEST_ID)).FirstOrDefault();
                     if (string.IsNullOrEmpty(reqentity.SUPPLY_SAP_ID))
