@@ -26,9 +26,9 @@ namespace CostSys.Common.DAL.PRO
         /// </summary>
         public int GetSequence()
         {
-            string squl = "select S_PRO_COST_TARGET_CHANGE_HORT.NEXTVAL from dual";
+            string sql = "select S_PRO_COST_TARGET_CHANGE_HORT.NEXTVAL from dual";
             CommonDAL _CommonDAL = new CommonDAL();
-            return int.Parse(_CommonDAL.QueryResult<decimal>(squl).ToString());
+            return int.Parse(_CommonDAL.QueryResult<decimal>(sql).ToString());
         }
 
         /// <summary>
