@@ -73,7 +73,7 @@ namespace CostSys.Common.DAL.BAS
                 strTemp = "select company_id, company_display_id, company_name, parent_id\r\n                           from bas_company where delete_flag = '0' and dept_flag = '0'\r\n                           order by company_display_id";
             else
             {
-                int v_compnay_id = exp.ListFirst<CostSys.DataAccess.Entities.BAS.USER>().COMPANY_ID;
+                int v_company_id = exp.ListFirst<CostSys.DataAccess.Entities.BAS.USER>().COMPANY_ID;
                 int v_user_id = exp.ListFirst<CostSys.DataAccess.Entities.BAS.USER>().USER_ID;
                 strTemp = string.Format(@"select company_id,company_display_id, company_name, parent_id 
                            from bas_company where company_id={0} and delete_flag='0' and dept_flag='0'
@@ -82,7 +82,7 @@ namespace CostSys.Common.DAL.BAS
                            where exists(select 1 from bas_obj_user_role a, cost_obj b 
                                         where a.obj_id=b.obj_id 
                                           and  a.user_id={1} and a.delete_flag ='0' and b.delete_flag='0' and b.company_id=c.company_id)
-                           order by company_display_id", v_compnay_id, v_user_id);
+                           order by company_display_id", v_company_id, v_user_id);
             }
             return (new CommonDAL()).GetDataSet(strTemp).Tables[0];
 
@@ -107,7 +107,7 @@ namespace CostSys.Common.DAL.BAS
                 strTemp = "select company_id, company_display_id, company_name, parent_id\r\n                           from bas_company where delete_flag = '0' and dept_flag = '0'\r\n                           order by company_display_id";
             else
             {
-                int v_compnay_id = exp.ListFirst<CostSys.DataAccess.Entities.BAS.USER>().COMPANY_ID;
+                int v_company_id = exp.ListFirst<CostSys.DataAccess.Entities.BAS.USER>().COMPANY_ID;
                 strTemp = string.Format(@"select company_id,company_display_id, company_name, parent_id 
                            from bas_company where company_id={0} and delete_flag='0' and dept_flag='0'
                            union 
@@ -115,7 +115,7 @@ namespace CostSys.Common.DAL.BAS
                            where exists(select 1 from bas_obj_user_role a, cost_obj b 
                                         where a.obj_id=b.obj_id 
                                           and  a.user_id={1} and a.delete_flag ='0' and b.delete_flag='0' and b.company_id=c.company_id)
-                           order by company_display_id", v_compnay_id, user_id);
+                           order by company_display_id", v_company_id, user_id);
             }
             return (new CommonDAL()).GetDataSet(strTemp).Tables[0];
 

@@ -198,8 +198,8 @@ namespace CostSys.Common.DAL.PRO
 
             sSQLupdate.Append("commit;");
             sSQLupdate.Append("EXCEPTION  WHEN OTHERS THEN ROLLBACK; RAISE;END;");
-            var reslut = new CommonDAL().QueryResult<decimal>(sSQLupdate.ToString());
-            return Int32.Parse(reslut.ToString());
+            var result = new CommonDAL().QueryResult<decimal>(sSQLupdate.ToString());
+            return Int32.Parse(result.ToString());
         }
 
         /// <summary>
