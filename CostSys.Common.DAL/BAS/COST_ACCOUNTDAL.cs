@@ -208,8 +208,8 @@ namespace CostSys.Common.DAL.BAS
             sb.Append("COMMIT; EXCEPTION  WHEN OTHERS THEN ROLLBACK; RAISE;END;");
             CommonDAL dal_1 = new CommonDAL();
 
-            decimal vrr = dal_1.QueryResult<decimal>(sb.ToString());
-            return int.Parse(vrr.ToString());
+            decimal result = dal_1.QueryResult<decimal>(sb.ToString());
+            return int.Parse(result.ToString());
         }
 
         /// <summary>
