@@ -210,19 +210,19 @@ namespace CostSys.Common.DAL.PRO
         public int ImportCOST_TARGET_YT(CostSys.Business.Entities.PRO.TARGETEntity entity)
         {
             OracleOperator oracleOperator = new OracleOperator();
-            string getValue = "";
+            string errMsg = "";
             int counts = 0;
             try
             {
                 oracleOperator.BeginTransaction();
                 string strUpd = string.Format(@"update pro_cost_target set delete_flag=1 where version_type='{0}' and obj_id='{1}'", EscapeSql(entity.VERSION_TYPE), entity.OBJ_ID);
-                OracleOperator.ExecuteNonQuery(oracleOperator, strUpd, ref getValue);
-                if (string.IsNullOrEmpty(getValue)) counts++;
+                OracleOperator.ExecuteNonQuery(oracleOperator, strUpd, ref errMsg);
+                if (string.IsNullOrEmpty(errMsg)) counts++;
 
                 int newId = GetSequence();
                 string strIns = string.Format(@"insert into pro_cost_target (TARGET_ID,DELETE_FLAG,OBJ_ID,VERSION_TYPE,K2_FLAG,K2_TIME,OPER_ID,OPER_TIME) values ({0},'{1}',{2},'{3}','{4}','{5}',{6},'{7}')", newId, 0, entity.OBJ_ID, EscapeSql(entity.VERSION_TYPE), EscapeSql(entity.K2_FLAG), EscapeSql(entity.K2_TIME), entity.OPER_ID, EscapeSql(entity.OPER_TIME));
-                OracleOperator.ExecuteNonQuery(oracleOperator, strIns, ref getValue);
-                if (string.IsNullOrEmpty(getValue)) counts++;
+                OracleOperator.ExecuteNonQuery(oracleOperator, strIns, ref errMsg);
+                if (string.IsNullOrEmpty(errMsg)) counts++;
 
                 //循环明细数据
                 foreach (var item in entity.list)
@@ -237,8 +237,8 @@ namespace CostSys.Common.DAL.PRO
                                                     where t1.account_id = t2.account_id and t2.obj_id='{2}' and t1.account_display_id='{6}'  
                                                     and t1.delete_flag=0 and t2.delete_flag=0)
                                                     ,{3},{4},'{5}')", detailId, newId, entity.OBJ_ID, item.COST_SUM, item.CHANGE_SUM, EscapeSql(item.REMARK), EscapeSql(item.ACCOUNT_DISPLAY_ID));
-                        OracleOperator.ExecuteNonQuery(oracleOperator, strIns1, ref getValue);
-                        if (string.IsNullOrEmpty(getValue)) counts++;
+                        OracleOperator.ExecuteNonQuery(oracleOperator, strIns1, ref errMsg);
+                        if (string.IsNullOrEmpty(errMsg)) counts++;
                     }
                     else
                     {
@@ -251,8 +251,8 @@ namespace CostSys.Common.DAL.PRO
                             {
                                 sSQLupdate.AppendFormat("update pro_cost_plan set plan_sum={0},remark='{1}' where delete_flag=0 and plan_id={2} and obj_id={3}", item.COST_SUM, EscapeSql(item.REMARK), plan.PLAN_ID, entity.OBJ_ID);
 
-                                OracleOperator.ExecuteNonQuery(oracleOperator, sSQLupdate.ToString(), ref getValue);
-                                if (string.IsNullOrEmpty(getValue)) counts++;
+                                OracleOperator.ExecuteNonQuery(oracleOperator, sSQLupdate.ToString(), ref errMsg);
+                                if (string.IsNullOrEmpty(errMsg)) counts++;
                             }
                         }
                     }
@@ -261,14 +261,14 @@ namespace CostSys.Common.DAL.PRO
                 if (entity.VERSION_TYPE == "3")
                 {
                     string strUP = string.Format(@"update pro_cost_plan set target_id={0} where delete_flag=0 and obj_id={1}", newId, entity.OBJ_ID);
-                    OracleOperator.ExecuteNonQuery(oracleOperator, strUP, ref getValue);
-                    if (string.IsNullOrEmpty(getValue)) counts++;
+                    OracleOperator.ExecuteNonQuery(oracleOperator, strUP, ref errMsg);
+                    if (string.IsNullOrEmpty(errMsg)) counts++;
                 }
 
                 //导入目标成本时，同时清除之前节点的数据
                 string strDel = string.Format(@"update BAS_YT_ACCOUNT set delete_flag = 1 where obj_id = {0}", entity.OBJ_ID);
-                OracleOperator.ExecuteNonQuery(oracleOperator, strDel, ref getValue);
-                if (string.IsNullOrEmpty(getValue)) counts++;
+                OracleOperator.ExecuteNonQuery(oracleOperator, strDel, ref errMsg);
+                if (string.IsNullOrEmpty(errMsg)) counts++;
                 foreach (var item in entity.list)
                 {
                     foreach (var itemyt in item.YT_ACCOUNTLst)
@@ -278,8 +278,8 @@ namespace CostSys.Common.DAL.PRO
                                                               (yt_id, delete_flag, yt_display_id, yt_name, account_id, oper_id, oper_time, obj_id, cost_sum, change_sum, remark)
                                                             values
                                                               ({0}, '{1}', '{2}', '{3}', {4}, {5}, '{6}', {7}, {8}, {9}, '{10}')", yt_id, EscapeSql(itemyt.DELETE_FLAG), EscapeSql(itemyt.YT_DISPLAY_ID), EscapeSql(itemyt.YT_NAME), itemyt.ACCOUNT_ID, itemyt.OPER_ID, EscapeSql(itemyt.OPER_TIME), itemyt.OBJ_ID, itemyt.COST_SUM, itemyt.CHANGE_SUM, EscapeSql(itemyt.REMARK));
-                        OracleOperator.ExecuteNonQuery(oracleOperator, strIns3, ref getValue);
-                        if (string.IsNullOrEmpty(getValue)) counts++;
+                        OracleOperator.ExecuteNonQuery(oracleOperator, strIns3, ref errMsg);
+                        if (string.IsNullOrEmpty(errMsg)) counts++;
                     }
                 }
 
@@ -287,12 +287,12 @@ namespace CostSys.Common.DAL.PRO
             }
             catch (Exception ex)
             {
-                getValue = ex.Message;
+                errMsg = ex.Message;
                 return 0;
             }
             finally
             {
-                if (string.IsNullOrEmpty(getValue))
+                if (string.IsNullOrEmpty(errMsg))
                 {
                     oracleOperator.CommitTransaction();
                 }
