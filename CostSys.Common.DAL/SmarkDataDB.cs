@@ -156,7 +156,7 @@ namespace CostSys.Common.DAL
         /// <returns></returns>
         public T ExecProcToObject<T>(object paraMeter) where T : new()
         {
-            return (T)DBContext.ExecProcToObject<T>(paraMeter);
+            return DBContext.ExecProcToObject<T>(paraMeter);
         }
 
         public void Execute(object procPara)

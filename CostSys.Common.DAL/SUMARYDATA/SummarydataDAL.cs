@@ -123,7 +123,7 @@ namespace CostSys.Common.DAL.SUMARYDATA
                 {
                     var strSql = string.Format(@"insert into t_dtcb_summary
                                           (obj_id, cost_sum, cost_change_sum, cost_use, account_name)
-                                        values ({0}, {1}, {2}, {3}, '{4}')", obj_id, item.DTCB_COST_SUM, item.DTCB_COST_CHANGE_SUM, item.DTCB_COST_USE, (Convert.ToString(item.DTCB_ACCOUNT_NAME) ?? string.Empty).Replace("'", "''"));
+                                        values ({0}, {1}, {2}, {3}, '{4}')", obj_id, item.DTCB_COST_SUM, item.DTCB_COST_CHANGE_SUM, item.DTCB_COST_USE, (item.DTCB_ACCOUNT_NAME ?? string.Empty).Replace("'", "''"));
                     OracleOperator.ExecuteNonQuery(ora, strSql,ref ErrMsg);
                     if (!string.IsNullOrEmpty(ErrMsg)) return;
                 }
