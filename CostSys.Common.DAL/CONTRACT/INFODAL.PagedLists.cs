@@ -632,7 +632,7 @@ namespace CostSys.Common.DAL.CONTRACT
         public DataTable GetContractByMainContractID(string mcid)
         {
             string sql = string.Format("select * From contract_info where main_contract_id = '{0}' and delete_flag = 0",EscapeSqlLiteral(mcid));
-            return new CommonDAL().GetDataSet(sql.ToString()).Tables[0];
+            return new CommonDAL().GetDataSet(sql).Tables[0];
         }
     }
 }
