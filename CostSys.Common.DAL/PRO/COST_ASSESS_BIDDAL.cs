@@ -63,13 +63,13 @@ namespace CostSys.Common.DAL.PRO
                 {
                     foreach (COST_BID bid in bidList)
                     {
-                        int searID = GetSequence();
+                        int newId = GetSequence();
                         string strSql = string.Format(
                     @"insert into pro_cost_assess_bid
                                     (id, check_id, bid_id, delete_flag, score, score_desc, status, img_src, file_src)
                                   values
                                     ({0}, {1}, {2}, '{3}', {4}, '{5}', '{6}', '{7}', '{8}')", 
-                    searID,assess.ID,bid.BID_ID,"0",0,"","","","");
+                    newId,assess.ID,bid.BID_ID,"0",0,"","","","");
                         OracleOperator.ExecuteNonQuery(middleDataBase, strSql, ref msg);
                         if (string.IsNullOrEmpty(msg))
                             rowsEffected++;
