@@ -322,7 +322,7 @@ public class BasOrganisationTests
         Assert.NotNull(Item(Bas("GetAllSYS_PARAMSList"), "SYS_PARAMSEntity", "PARAM_ID", 4));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.MSG.SYSNOTICEDAL (GetSysNotice) through BASService.GetSysNotice.
+    // Reaches CostSys.Common.DAL.MSG.SYSNOTICEDAL (GetSysNotice) through BASService.GetSysNotice.
     [Fact]
     public void J10_Publish_announcements_and_the_home_page_notice()
     {
@@ -349,7 +349,7 @@ public class BasOrganisationTests
         Assert.Equal("N" + u, Bas("GetSysNotice").Text("SYS_TITLE"));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.MSG.CENTERDAL (GetSequence, CreateCENTER, UpdateCENTER, GetCENTERListByUID) through BASService.UpdateCENTER / GetCENTERListByUID / UpdateCENTERLst.
+    // Reaches CostSys.Common.DAL.MSG.CENTERDAL (GetSequence, CreateCENTER, UpdateCENTER, GetCENTERListByUID) through BASService.UpdateCENTER / GetCENTERListByUID / UpdateCENTERLst.
     [Fact]
     public void J11_User_inbox()
     {

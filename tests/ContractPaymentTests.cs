@@ -513,7 +513,7 @@ public class ContractPaymentTests
         F(("DDH", ddh), ("DDRQ", "20260102"), ("GYS", "供应商" + ddh), ("CGY", "采购员"), ("ZJE", total), ("FPJE", invoiced), ("FPWSQ", invoiced), ("DDWSQ", total),
             ("DDBCQKJE", asked), ("DDBCKKJE", deducted));
 
-    // Issue 8: reaches CostSys.Common.DAL.CONTRACT.JGJ_PAY_INFODAL (GetAllJGJ_PAYINFO) through CONTRACTService.GetJGJ_PAYINFOLIST.
+    // Reaches CostSys.Common.DAL.CONTRACT.JGJ_PAY_INFODAL (GetAllJGJ_PAYINFO) through CONTRACTService.GetJGJ_PAYINFOLIST.
     [Fact]
     public void J53_Look_up_purchase_orders_and_JGJ_payment_info()
     {
@@ -578,7 +578,7 @@ public class ContractPaymentTests
         F(("CONTRACT_DETAIL_ID", 0), ("CONTRACT_ID", contract), ("OBJ_ID", obj), ("COMPANY_ID", Base.Value.Company), ("PARTNER_UNIT", unit), ("PARTNER_CARD_NO", "62" + unit),
             ("BANK_ACCOUNT", "建行"), ("USABLE_SUM", sum), ("PAY_DATE", "20260125"), ("REMARK", "工资" + unit), ("OPER_ID", Base.Value.User)), more);
 
-    // Issue 8: reaches CostSys.Common.DAL.CONTRACT.INFO_HRDAL (CreateINFO_HR, UpdateINFO_HR, GetINFO_HRListByParams, GetINFO_HRByOBJ, GetINFO_HRByID, CreateDETAIL_HR, UpdateDETAIL_HR, GetDETAIL_HRByID, GetDETAIL_HRListByID, CopyInfo_HR, RemoveDETAIL_HR, RemoveINFO_HR) through CONTRACTService.UpdateINFO_HR / GetINFO_HRList / GetINFO_HRByOBJ / GetINFO_HRByID / UpdateDETAIL_HR / GetDETAIL_HRByID / GetDETAIL_HRList / CopyINFO_HR / RemoveDETAIL_HR / RemoveINFO_HR.
+    // Reaches CostSys.Common.DAL.CONTRACT.INFO_HRDAL (CreateINFO_HR, UpdateINFO_HR, GetINFO_HRListByParams, GetINFO_HRByOBJ, GetINFO_HRByID, CreateDETAIL_HR, UpdateDETAIL_HR, GetDETAIL_HRByID, GetDETAIL_HRListByID, CopyInfo_HR, RemoveDETAIL_HR, RemoveINFO_HR) through CONTRACTService.UpdateINFO_HR / GetINFO_HRList / GetINFO_HRByOBJ / GetINFO_HRByID / UpdateDETAIL_HR / GetDETAIL_HRByID / GetDETAIL_HRList / CopyINFO_HR / RemoveDETAIL_HR / RemoveINFO_HR.
     [Fact]
     public void J55_Manage_HR_contracts_and_their_lines()
     {

@@ -73,7 +73,7 @@ public class CostReportTests
         Soap.Call("PROService", "UpdateEXPECT_FLOW", ("entity", new (string, object)[] {
             ("IN_FLAG", inFlag), ("CURR_SUM", sum), ("REMARK", remark), ("OBJ_ID", obj), ("PRJ_PLAN_ID", plan) }));
 
-    // Issue 8: reaches CostSys.Common.DAL.COST.OBJDAL (CreateOBJ, UpdateOBJ, GetOBJByID, GetOBJByCID2, GetObjByID, GetOBJByOID, GetAllOBJList, GetAllOBJList2, RemoveOBJ) through COSTService.UpdateOBJ / GetOBJByCID / GetObjByID / GetOBJByID / GetAllOBJList / GetAllOBJList2 / RemoveOBJ.
+    // Reaches CostSys.Common.DAL.COST.OBJDAL (CreateOBJ, UpdateOBJ, GetOBJByID, GetOBJByCID2, GetObjByID, GetOBJByOID, GetAllOBJList, GetAllOBJList2, RemoveOBJ) through COSTService.UpdateOBJ / GetOBJByCID / GetObjByID / GetOBJByID / GetAllOBJList / GetAllOBJList2 / RemoveOBJ.
     [Fact]
     public void J89_Maintain_projects()
     {
@@ -189,7 +189,7 @@ public class CostReportTests
     static (string, object)[] Details(params (int plan, double fee)[] lines) => lines.Select(l => ("FEE_TRANSFER_DETAILEntity",
         (object)new (string, object)[] { ("MID_ACCOUNT_ID", 0), ("YT_ID", l.plan), ("TRANSFER_FEE", l.fee) })).ToArray();
 
-    // Issue 8: reaches CostSys.Common.DAL.COST.FEE_TRANSFERDAL (CreateFEE_TRANSFER, GetFEE_TRANSFERByID, GetAllFEE_TRANSFERList, GetFEE_TRANSFERListByParams, GetFEE_TRANSFER_DETAILListBYFID/BYFID1, UpdateFEE_TRANSFER, DeleteFEE_TRANSFER) through COSTService.CreateFEE_TRANSFER / GetFEE_TRANSFERByID / GetFEE_TRANSFERList / GetFEE_TRANSFERListByParams / GetFEE_TRANSFER_DETAILListBYFID / GetFEE_TRANSFER_DETAILListBYFID1 / UpdateFEE_TRANSFER / DeleteFEE_TRANSFER.
+    // Reaches CostSys.Common.DAL.COST.FEE_TRANSFERDAL (CreateFEE_TRANSFER, GetFEE_TRANSFERByID, GetAllFEE_TRANSFERList, GetFEE_TRANSFERListByParams, GetFEE_TRANSFER_DETAILListBYFID/BYFID1, UpdateFEE_TRANSFER, DeleteFEE_TRANSFER) through COSTService.CreateFEE_TRANSFER / GetFEE_TRANSFERByID / GetFEE_TRANSFERList / GetFEE_TRANSFERListByParams / GetFEE_TRANSFER_DETAILListBYFID / GetFEE_TRANSFER_DETAILListBYFID1 / UpdateFEE_TRANSFER / DeleteFEE_TRANSFER.
     [Fact]
     public void J92_Manage_fee_transfers()
     {
@@ -231,7 +231,7 @@ public class CostReportTests
         Assert.Empty(Items(Soap.Call("COSTService", "GetFEE_TRANSFERListByParams", ("display_id", "FT" + u), ("in_obj_id", ""), ("out_obj_id", ""), ("des", "")), "FEE_TRANSFEREntity"));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.COST.EXPECT_FLOWDAL (GetEXPECT_FLOWByPID, CreateEXPECT_FLOW, GetEXPECT_FLOWListByOID) through PROService.UpdateEXPECT_FLOW / COSTService.GetEXPECT_FLOWListByOID.
+    // Reaches CostSys.Common.DAL.COST.EXPECT_FLOWDAL (GetEXPECT_FLOWByPID, CreateEXPECT_FLOW, GetEXPECT_FLOWListByOID) through PROService.UpdateEXPECT_FLOW / COSTService.GetEXPECT_FLOWListByOID.
     [Fact]
     public void J93_List_period_adjustment_flows()
     {

@@ -67,8 +67,8 @@ public class HousesSalesTests
         ("SIGN_ID", id), ("HOUSES_ID", house), ("PAY_TYPE", "按揭"), ("SIGN_DATE", date), ("CONTRACT_DISPLAY_ID", no),
         ("SIGN_DISCOUNT", 0.97), ("SIGN_TOTAL", total), ("OPER_ID", user) };
 
-    // Issue 8: reaches CostSys.Common.DAL.HOUSES.BALCONYDAL (CreateBALCONY, UpdateBALCONY, GetBALCONYByID, GetAllBALCONYListByOID, GetBALCONY_ELEMENT, RemoveBALCONY) through HOUSESService.UpdateBALCONY / GetBALCONYBYID / GetBALCONYLISTBYOID / GetBALCONY_ELEMENTList / RemoveBALCONY.
-    // Issue 8: reaches CostSys.Common.DAL.HOUSES.BALCONY_ELEMENTDAL (CreateBALCONY_ELEMENT, GetELEMENTListByOID, UpdateBALCONY_ELEMENT, GetBALCONY_ELEMENTByID) through HOUSESService.UpdateBALCONY / GetELEMENTBYOID / UpdateBALCONY_ELEMENT / GetELEMENTByID.
+    // Reaches CostSys.Common.DAL.HOUSES.BALCONYDAL (CreateBALCONY, UpdateBALCONY, GetBALCONYByID, GetAllBALCONYListByOID, GetBALCONY_ELEMENT, RemoveBALCONY) through HOUSESService.UpdateBALCONY / GetBALCONYBYID / GetBALCONYLISTBYOID / GetBALCONY_ELEMENTList / RemoveBALCONY.
+    // Reaches CostSys.Common.DAL.HOUSES.BALCONY_ELEMENTDAL (CreateBALCONY_ELEMENT, GetELEMENTListByOID, UpdateBALCONY_ELEMENT, GetBALCONY_ELEMENTByID) through HOUSESService.UpdateBALCONY / GetELEMENTBYOID / UpdateBALCONY_ELEMENT / GetELEMENTByID.
     [Fact]
     public void J82_Maintain_buildings_and_their_units()
     {
@@ -204,8 +204,8 @@ public class HousesSalesTests
         Assert.Equal(0L, Soap.Scalar($"select count(*) from houses_price where obj_id = {obj}"));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.HOUSES.SUBSCRIPTIONDAL (CreateSUBSCRIPTION, UpdateSUBSCRIPTION, GetSUBSCRIPTIONByHOUSES_ID) through HOUSESService.UpdateSUBSCRIPTION / GetSUBSCRIPTIONByHOUSES_ID.
-    // Issue 8: reaches CostSys.Common.DAL.HOUSES.SIGNDAL (CreateSIGN, UpdateSIGN, GetSIGNByHOUSES_ID) through HOUSESService.UpdateSIGN / GetSIGNByHOUSES_ID.
+    // Reaches CostSys.Common.DAL.HOUSES.SUBSCRIPTIONDAL (CreateSUBSCRIPTION, UpdateSUBSCRIPTION, GetSUBSCRIPTIONByHOUSES_ID) through HOUSESService.UpdateSUBSCRIPTION / GetSUBSCRIPTIONByHOUSES_ID.
+    // Reaches CostSys.Common.DAL.HOUSES.SIGNDAL (CreateSIGN, UpdateSIGN, GetSIGNByHOUSES_ID) through HOUSESService.UpdateSIGN / GetSIGNByHOUSES_ID.
     [Fact]
     public void J85_Record_subscriptions_and_signings()
     {
@@ -247,8 +247,8 @@ public class HousesSalesTests
         Assert.Equal("赵六", Items(Call("GetSIGNByHOUSES_ID", ("houses_id", h1)), "HOUSES_CLIENTEntity").Single().Text("NAME"));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.HOUSES.RETURNDAL (CreateRETURN, GetRETURNByHOUSES_ID) through HOUSESService.UpdateRETURN / GetRETURNByHOUSES_ID.
-    // Issue 8: reaches CostSys.Common.DAL.HOUSES.HOUSES_CHANGEDAL (CreateHOUSES_CHANGE, GetHOUSES_CHANGEByHOUSES_ID) through HOUSESService.UpdateHOUSES_CHANGE / GetCHANGEByHOUSES_ID.
+    // Reaches CostSys.Common.DAL.HOUSES.RETURNDAL (CreateRETURN, GetRETURNByHOUSES_ID) through HOUSESService.UpdateRETURN / GetRETURNByHOUSES_ID.
+    // Reaches CostSys.Common.DAL.HOUSES.HOUSES_CHANGEDAL (CreateHOUSES_CHANGE, GetHOUSES_CHANGEByHOUSES_ID) through HOUSESService.UpdateHOUSES_CHANGE / GetCHANGEByHOUSES_ID.
     [Fact]
     public void J86_Record_refunds_and_room_changes()
     {
@@ -276,7 +276,7 @@ public class HousesSalesTests
         Assert.Equal(h2.ToString(), Items(Call("GetHOUSESByCHANGE_ID", ("change_id", cid)), "HOUSESEntity").Single().Text("HOUSES_ID"));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.HOUSES.RECEIPTDAL (CreateRECEIPT, CreateRECEIPT_lst, GetReceiptByHOUSES_ID) through HOUSESService.UpdateRECEIPT / UpdateRECEIPT_LST / GetRECEIPTByHOUSES_ID.
+    // Reaches CostSys.Common.DAL.HOUSES.RECEIPTDAL (CreateRECEIPT, CreateRECEIPT_lst, GetReceiptByHOUSES_ID) through HOUSESService.UpdateRECEIPT / UpdateRECEIPT_LST / GetRECEIPTByHOUSES_ID.
     [Fact]
     public void J87_Record_receipts()
     {

@@ -220,7 +220,7 @@ public class ProCostTests
         Assert.Equal(1m, Soap.Scalar($"select curr_sum from cost_expect_flow where glide_no = {flow}"));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.PRO.COST_PLANDAL (CreateCOST_PLAN, UpdateCOST_PLAN, GetCOST_PLANByTID, GetCOST_PLANByOAID, GetCOST_PLANByID, RemoveCOST_PLAN, GetCOST_PLANByOID, UpdateCOST_PLANByID, CreateCost_planByOID) through PROService.UpdateCOST_PLAN / GetCOST_PLANByTID / GetCOST_PLANByOAID / GetCOST_PLANByID / RemoveCOST_PLAN / UpdateCOST_PLANByID / UpdateCOST_PLANByID_new.
+    // Reaches CostSys.Common.DAL.PRO.COST_PLANDAL (CreateCOST_PLAN, UpdateCOST_PLAN, GetCOST_PLANByTID, GetCOST_PLANByOAID, GetCOST_PLANByID, RemoveCOST_PLAN, GetCOST_PLANByOID, UpdateCOST_PLANByID, CreateCost_planByOID) through PROService.UpdateCOST_PLAN / GetCOST_PLANByTID / GetCOST_PLANByOAID / GetCOST_PLANByID / RemoveCOST_PLAN / UpdateCOST_PLANByID / UpdateCOST_PLANByID_new.
     [Fact]
     public void J59_Maintain_project_cost_plans()
     {
@@ -255,7 +255,7 @@ public class ProCostTests
         Assert.Equal("1", Code(Soap.Call(S, "UpdateCOST_PLANByID", ("obj_id", o.Obj))));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.PRO.COST_PLAN_CHANGE_FLOWDAL (CreateCOST_PLAN_CHANGE_FLOW, GetCOST_PLAN_CHANGE_FLOWByOID, GetCOST_PLAN_CHANGE_FLOW_NEWByID, UpdateCOST_PLAN_CHANGE_FLOW, GetCOST_PLAN_CHANGE_FLOWByID, RemoveCOST_PLAN_CHANGE_FLOW, RemoveCOST_PLAN_CHANGE_FLOWByHID) through PROService.UpdateCOST_PLAN_CHANGE_HORT / GetCOST_PLAN_CHANGE_FLOWByOID / GetCOST_PLAN_CHANGE_FLOW_NEWByID / UpdateCOST_PLAN_CHANGE_FLOW / GetCOST_PLAN_CHANGE_FLOWByID / RemoveCOST_PLAN_CHANGE_FLOW / RemoveCOST_PLAN_CHANGE_HORT.
+    // Reaches CostSys.Common.DAL.PRO.COST_PLAN_CHANGE_FLOWDAL (CreateCOST_PLAN_CHANGE_FLOW, GetCOST_PLAN_CHANGE_FLOWByOID, GetCOST_PLAN_CHANGE_FLOW_NEWByID, UpdateCOST_PLAN_CHANGE_FLOW, GetCOST_PLAN_CHANGE_FLOWByID, RemoveCOST_PLAN_CHANGE_FLOW, RemoveCOST_PLAN_CHANGE_FLOWByHID) through PROService.UpdateCOST_PLAN_CHANGE_HORT / GetCOST_PLAN_CHANGE_FLOWByOID / GetCOST_PLAN_CHANGE_FLOW_NEWByID / UpdateCOST_PLAN_CHANGE_FLOW / GetCOST_PLAN_CHANGE_FLOWByID / RemoveCOST_PLAN_CHANGE_FLOW / RemoveCOST_PLAN_CHANGE_HORT.
     [Fact]
     public void J60_Manage_cost_plan_change_requests()
     {
@@ -321,7 +321,7 @@ public class ProCostTests
         Assert.Equal(0L, Soap.Scalar($"select count(*) from pro_cost_account where obj_id = {draft.Obj}"));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.PRO.COST_CONTROLDAL (GetCOST_CONTROLByABID, CreateCOST_CONTROL, UpdateCOST_CONTROL, GetCOST_CONTROLByOID, GetCOST_CONTROLByOAID, GetCOST_CONTROLByID, RemoveCOST_CONTROL) through PROService.UpdateCOST_CONTROL / GetCOST_CONTROLByOID / GetCOST_CONTROLByOAID / GetCOST_CONTROLByID / RemoveCOST_CONTROL.
+    // Reaches CostSys.Common.DAL.PRO.COST_CONTROLDAL (GetCOST_CONTROLByABID, CreateCOST_CONTROL, UpdateCOST_CONTROL, GetCOST_CONTROLByOID, GetCOST_CONTROLByOAID, GetCOST_CONTROLByID, RemoveCOST_CONTROL) through PROService.UpdateCOST_CONTROL / GetCOST_CONTROLByOID / GetCOST_CONTROLByOAID / GetCOST_CONTROLByID / RemoveCOST_CONTROL.
     [Fact]
     public void J62_Maintain_cost_control_coefficients()
     {
@@ -388,7 +388,7 @@ public class ProCostTests
     static (string, object) Hy(string par, string id, string name, double cost, double except, string type) =>
         ("HYGHWHEntity", F(("PAR_ID", par), ("PLAN_DETAIL_ID", id), ("PLAN_DETAIL_NAME", name), ("COST_SUM", cost), ("EXCEPT_SUM", except), ("TYPE", type), ("CONTRACT_TYPE", "C1")));
 
-    // Issue 8: reaches CostSys.Common.DAL.PRO.COST_CONTRACT_PLANDAL (ImportHYGHWH, GetCOST_CONTRACT_PLAN, GetCOST_CONTRACT_PLAN_HT, GetCOST_CONTRACT_PLANByHY, GetHYGHWHByHYMC, CreateHYGHWH, UpdateHYGHWH, DeleteHYGHWH, deleteCOST_CONTRACT_PLAN, InsertCOST_CONTRACT_PLAN) through PROService.ImportHYGHWH / GetCOST_CONTRACT_PLAN / GetCOST_CONTRACT_PLAN_HT / GetCOST_CONTRACT_PLAN_HTBYKM / GetCOST_CONTRACT_PLANByHY / GetCOST_CONTRACT_PLAN_DTCB / GetCOST_CONTRACT_PLANByPID / GetCOST_CONTRACT_PLANByOID / GetHYGHWHByHYMC / UpdateHYGHWH / DeleteHYGHWH / deleteCOST_CONTRACT_PLAN / InsertCOST_CONTRACT_PLAN.
+    // Reaches CostSys.Common.DAL.PRO.COST_CONTRACT_PLANDAL (ImportHYGHWH, GetCOST_CONTRACT_PLAN, GetCOST_CONTRACT_PLAN_HT, GetCOST_CONTRACT_PLANByHY, GetHYGHWHByHYMC, CreateHYGHWH, UpdateHYGHWH, DeleteHYGHWH, deleteCOST_CONTRACT_PLAN, InsertCOST_CONTRACT_PLAN) through PROService.ImportHYGHWH / GetCOST_CONTRACT_PLAN / GetCOST_CONTRACT_PLAN_HT / GetCOST_CONTRACT_PLAN_HTBYKM / GetCOST_CONTRACT_PLANByHY / GetCOST_CONTRACT_PLAN_DTCB / GetCOST_CONTRACT_PLANByPID / GetCOST_CONTRACT_PLANByOID / GetHYGHWHByHYMC / UpdateHYGHWH / DeleteHYGHWH / deleteCOST_CONTRACT_PLAN / InsertCOST_CONTRACT_PLAN.
     [Fact]
     public void J64_Maintain_the_contract_planning_division()
     {
@@ -426,8 +426,8 @@ public class ProCostTests
         Assert.Equal(new[] { "11", "22" }, Values(Soap.Call(S, "GetCOST_CONTRACT_PLAN_HT", ("obj_id", p.Obj)), "PLAN_FEE"));
     }
 
-    // Issue 8: reaches CostSys.Common.DAL.PRO.COST_C_PLAN_CHANGEDAL (InsertCOST_C_PLAN_CHANGE, GetPLAN_CHANGEByID, GetPLAN_CHANGELstByParam) through PROService.SavePLAN_CHANGE / GetPLAN_CHANGEByID / GetPLAN_CHANGELstByParam.
-    // Issue 8: reaches CostSys.Common.DAL.PRO.COST_C_PLAN_CHANGE_DETAIL_DAL (GetPLAN_CHANGEDETAILLst, GetPLAN_CHANGEDETAILByID) through PROService.GetPLAN_CHANGE_DETAILLst / GetPLAN_CHANGEByID.
+    // Reaches CostSys.Common.DAL.PRO.COST_C_PLAN_CHANGEDAL (InsertCOST_C_PLAN_CHANGE, GetPLAN_CHANGEByID, GetPLAN_CHANGELstByParam) through PROService.SavePLAN_CHANGE / GetPLAN_CHANGEByID / GetPLAN_CHANGELstByParam.
+    // Reaches CostSys.Common.DAL.PRO.COST_C_PLAN_CHANGE_DETAIL_DAL (GetPLAN_CHANGEDETAILLst, GetPLAN_CHANGEDETAILByID) through PROService.GetPLAN_CHANGE_DETAILLst / GetPLAN_CHANGEByID.
     [Fact]
     public void J65_Manage_contract_planning_change_requests()
     {
