@@ -1,5 +1,5 @@
 // Stand-in for the Oracle client and the Oracle server, running on PostgreSQL 15 + orafce:
-// rewrites the Oracle SQL that PostgreSQL + orafce lacks (notes/sql.md sections 4 and 7) before Npgsql runs it.
+// rewrites the Oracle SQL that PostgreSQL + orafce lacks before Npgsql runs it.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -15,7 +15,7 @@ namespace Smark.Data
     /// <summary>Table, columns (public properties, name = column) and key (first property) of an entity type.</summary>
     internal class Meta
     {
-        // Entities whose FieldInfos name another table than their own (notes/sql.md 1.3, smark.md 11.4).
+        // Entities whose FieldInfos name another table than their own.
         private static readonly Dictionary<string, string> TableOverrides = new Dictionary<string, string>
         {
             { "CostSys.DataAccess.Entities.PRO.CONTRACT_PLAN_ACCOUNT", "PRO_CONTRACT_PLAN_ACCOUNT" },
