@@ -30,7 +30,7 @@ namespace CostSys.Common.Utility.Funtion
                 //设置汉字显示字体
                 iTextSharp.text.pdf.BaseFont bfChinese = BaseFont.CreateFont(@PdfFile + ",1", "Identity-H", iTextSharp.text.pdf.BaseFont.NOT_EMBEDDED);
                 iTextSharp.text.Font FontChinese = new iTextSharp.text.Font(bfChinese, 12, iTextSharp.text.Font.NORMAL);
-                pdfDoc.Add(new Paragraph(sr.ReadToEnd().ToString(), FontChinese));
+                pdfDoc.Add(new Paragraph(sr.ReadToEnd(), FontChinese));
 
                 pdfDoc.Close();
             }
