@@ -36,8 +36,7 @@ namespace CostSys.Common.Utility.Funtion
             int[] validateNums = new int[length];
             string validateNumberStr = "";
             //生成起始序列值
-            int seekSeek = (int)DateTime.Now.Ticks;
-            Random seekRand = new Random(seekSeek);
+            Random seekRand = new Random((int)DateTime.Now.Ticks);
             int beginSeek = seekRand.Next(0, Int32.MaxValue - length * 10000);
             int[] seeks = new int[length];
             for (int i = 0; i < length; i++)
@@ -74,11 +73,9 @@ namespace CostSys.Common.Utility.Funtion
 
             validateNumberStr += GetUpperLetter(seekRand).ToUpper();
 
-            int newNim = (int)DateTime.Now.Ticks;
-            Random rnd = new Random(newNim);
+            Random rnd = new Random((int)DateTime.Now.Ticks);
             validateNumberStr += GetUpperLetter(rnd).ToUpper();
-            int num2 = (int)DateTime.UtcNow.Ticks;
-            Random rnd2 = new Random(num2);
+            Random rnd2 = new Random((int)DateTime.UtcNow.Ticks);
             validateNumberStr += GetUpperLetter(rnd2).ToUpper();
 
             #endregion
