@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using static CostSys.Common.DAL.DALHelper;
 
 namespace CostSys.Common.DAL.BAS {
     public class ASSESSDAL {
@@ -37,14 +38,6 @@ namespace CostSys.Common.DAL.BAS {
         /// <summary>
         /// 导入
         /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSql(string value) {
-            return value == null ? null : value.Replace("'", "''");
-        }
-        /// <summary>
-        /// 导入
-        /// </summary>
         /// <param name="list"></param>
         /// <returns></returns>
         public int ImportAssess(List<IMPORTASSESSEntity> list) {
@@ -61,7 +54,7 @@ namespace CostSys.Common.DAL.BAS {
                     int assess_id = GetSequence();
                     sql = string.Format(@"insert into bas_assess (assess_id, delete_flag, assess_display_id, assess_name, assess_par_id, oper_id, oper_time) 
                                             values ({0},'{1}','{2}','{3}',{4},{5},'{6}')",
-                                            assess_id, '0', EscapeSql(item.ASSESS_DISPLAY_ID), EscapeSql(item.ASSESS_NAME), -1, 1, DateTime.Now.ToString("yyyyMMddHHmmss"));
+                                            assess_id, '0', EscapeSqlText(item.ASSESS_DISPLAY_ID), EscapeSqlText(item.ASSESS_NAME), -1, 1, DateTime.Now.ToString("yyyyMMddHHmmss"));
                     OracleOperator.ExecuteNonQuery(conn, sql, ref errMsg);
                     if (string.IsNullOrEmpty(errMsg))
                         count++;
@@ -69,7 +62,7 @@ namespace CostSys.Common.DAL.BAS {
                 foreach (var item in list) {
                     if (item.PAR_ID != "-1") {
                         sql = string.Format(@"update bas_assess set assess_par_id=(select t.assess_id from bas_assess t where t.assess_display_id='{0}' and t.delete_flag=0) where assess_display_id='{1}'",
-                                                EscapeSql(item.PAR_ID), EscapeSql(item.ASSESS_DISPLAY_ID));
+                                                EscapeSqlText(item.PAR_ID), EscapeSqlText(item.ASSESS_DISPLAY_ID));
                         OracleOperator.ExecuteNonQuery(conn, sql, ref errMsg);
                         if (string.IsNullOrEmpty(errMsg))
                             count++;
