@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Security.Cryptography;
 using System.Web;
 namespace CostSys.Common.Utility.Funtion
 {
@@ -36,7 +37,7 @@ namespace CostSys.Common.Utility.Funtion
             int[] validateNums = new int[length];
             string validateNumberStr = "";
             //生成起始序列值
-            Random seekRand = new Random((int)DateTime.Now.Ticks);
+            Random seekRand = new CryptoRandom();
             int beginSeek = seekRand.Next(0, Int32.MaxValue - length * 10000);
             int[] seeks = new int[length];
             for (int i = 0; i < length; i++)
@@ -48,8 +49,8 @@ namespace CostSys.Common.Utility.Funtion
             //生成随机数字
             for (int i = 0; i < length; i++)
             {
-                Random rand = new Random(seeks[i]);
-                int pwdLength = (int)Math.Pow(10, length);
+                Random rand = new CryptoRandom();
+                int pwdLength = (int)Math.Pow(10, Math.Min(length, 9));
                 randMembers[i] = rand.Next(pwdLength, Int32.MaxValue);
             }
 
@@ -58,7 +59,7 @@ namespace CostSys.Common.Utility.Funtion
             {
                 string numStr = randMembers[i].ToString();
                 int numLength = numStr.Length;
-                Random rand = new Random();
+                Random rand = new CryptoRandom();
                 int numPosition = rand.Next(0, numLength - 1);
                 validateNums[i] = Int32.Parse(numStr.Substring(numPosition, 1));
             }
@@ -73,9 +74,9 @@ namespace CostSys.Common.Utility.Funtion
 
             validateNumberStr += GetUpperLetter(seekRand).ToUpper();
 
-            Random rnd = new Random((int)DateTime.Now.Ticks);
+            Random rnd = new CryptoRandom();
             validateNumberStr += GetUpperLetter(rnd).ToUpper();
-            Random rnd2 = new Random((int)DateTime.UtcNow.Ticks);
+            Random rnd2 = new CryptoRandom();
             validateNumberStr += GetUpperLetter(rnd2).ToUpper();
 
             #endregion
@@ -164,6 +165,21 @@ namespace CostSys.Common.Utility.Funtion
         public static double GetImageHeight()
         {
             return 22.5;
+        }
+
+        /// <summary>
+        /// 取自加密随机数发生器的Random
+        /// </summary>
+        private class CryptoRandom : Random
+        {
+            private static readonly RandomNumberGenerator generator = RandomNumberGenerator.Create();
+
+            protected override double Sample()
+            {
+                byte[] bytes = new byte[4];
+                generator.GetBytes(bytes);
+                return BitConverter.ToUInt32(bytes, 0) / 4294967296.0;
+            }
         }
     }
 }
