@@ -249,6 +249,10 @@ namespace CostSys.BusinessService
         [WebMethod]
         public string GetResponseByGet(string _loginCode, string _timestamp, string _sign, string url)
         {
+            if (!url.StartsWith(System.Configuration.ConfigurationManager.AppSettings["ReportConnect"]))
+            {
+                return "";
+            }
             KeyValuePair<string, string> _kv_loginCode = new KeyValuePair<string, string>("loginCode", _loginCode);
             KeyValuePair<string, string> _kv_type = new KeyValuePair<string, string>("type", "0");
             KeyValuePair<string, string> _kv_clientId = new KeyValuePair<string, string>("clientId", "YOUR_CLIENT_ID");

@@ -266,6 +266,7 @@ public class IntegrationTests
 
         var relayed = JsonDocument.Parse(Sum("GetResponseByGet", ("_loginCode", "x"), ("_timestamp", "1"), ("_sign", "y"), ("url", Soap.Outside + "calls.ashx?system=EC"))).RootElement;
         Assert.Contains(relayed.EnumerateArray(), c => c.GetProperty("payload").TryGetProperty("requestValue", out var v) && v.GetString() == "F" + u);
+        Assert.Equal("", Sum("GetResponseByGet", ("_loginCode", "x"), ("_timestamp", "1"), ("_sign", "y"), ("url", Soap.Base + "SUMMARYService.asmx")));   // not the report server
     }
 
     static void Same(IEnumerable<string> expected, IEnumerable<string> actual) =>
