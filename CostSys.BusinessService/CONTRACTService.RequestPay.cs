@@ -33,6 +33,13 @@ namespace CostSys.BusinessService
             REQUESTPAYQuery2 resultModel = new REQUESTPAYQuery2();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTPAYByID:传入参数partnera_unit=" + partnera_unit + "&requestpay_display_id=" + requestpay_display_id + "&contract_display_id=" + contract_display_id + "&real_sum_start=" + real_sum_start + "&real_sum_end=" + real_sum_end + "&no_contract=" + no_contract + "&request_type=" + request_type + "&sub_item=" + sub_item + "&wf_state=" + wf_state + "&user_id=" + user_id);
                 int Count = new REQUESTPAYBLL().GetREQUESTPAYByPARTNERA_UNIT_COUNT(partnera_unit, requestpay_display_id, contract_display_id, real_sum_start, real_sum_end, no_contract, request_type, sub_item, wf_state, user_id, k2_flag, k2_date_b, k2_date_e, unit, qk_flag);//获取请款信息
                 if (Count > 0)
@@ -69,6 +76,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList2 resultModel = new REQUESTPAYList2();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTPAYByID:传入参数partnera_unit=" + partnera_unit + "&requestpay_display_id=" + requestpay_display_id + "&contract_display_id=" + contract_display_id + "&real_sum_start=" + real_sum_start + "&real_sum_end=" + real_sum_end + "&no_contract=" + no_contract + "&request_type=" + request_type + "&sub_item=" + sub_item + "&wf_state=" + wf_state + "&user_id=" + user_id);
                 List<REQUESTPAYEntity2> requestpay = new REQUESTPAYBLL().GetREQUESTPAYByPARTNERA_UNIT_COUNT_TZ(partnera_unit, requestpay_display_id, contract_display_id, real_sum_start, real_sum_end, no_contract, request_type, sub_item, wf_state, user_id, k2_flag, k2_date_b, k2_date_e, unit, qk_flag);//获取请款信息
                 if (requestpay != null)
@@ -99,6 +113,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList2 resultModel = new REQUESTPAYList2();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTPAYByID:传入参数company_id=" + obj_ids + "&unitb=" + unitb + "&k2_date_b=" + k2_date_b + "&k2_date_e=" + k2_date_e);
                 List<REQUESTPAYEntity2> requestpay = new REQUESTPAYBLL().GetREQUESTPAYByOID_JGJ(obj_ids, unitb, k2_date_b, k2_date_e);//获取请款信息
                 if (requestpay != null)
@@ -133,6 +154,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList4 resultModel = new REQUESTPAYList4();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetNewestTotalProductionValue:传入参数obj_id=" + obj_id + "&requestpay_id=" + requestpay_id + "&contract_id=" + contract_id);
                 REQUESTPAYEntity4 model = new REQUESTPAYBLL().GetNewestTotalProductionValue(obj_id, requestpay_id, contract_id);//获取请款信息
                 if (model != null)
@@ -160,6 +188,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList3 resultModel = new REQUESTPAYList3();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTINFOByCID:传入参数type=" + type + "&company_id=" + company_id + "&begin_date=" + begin_date + "&end_date=" + end_date);
                 List<REQUESTPAYEntity3> requestpay = new REQUESTPAYBLL().GetREQUESTINFOByCID(obj_id, type, company_id, iszt, begin_date, end_date);//获取请款信息
                 if (requestpay != null)
@@ -187,6 +222,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList3 resultModel = new REQUESTPAYList3();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTINFOByCID:传入参数type=" + type + "&company_id=" + company_id + "&begin_date=" + begin_date + "&end_date=" + end_date);
                 List<REQUESTPAYEntity3> requestpay = new REQUESTPAYBLL().GetREQUESTINFOByCID_zzjjh(obj_id, type, company_id, begin_date, end_date);//获取请款信息
                 if (requestpay != null)
@@ -214,6 +256,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList3 resultModel = new REQUESTPAYList3();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTINFOByCID:传入参数type=" + type + "&company_id=" + company_id + "&begin_date=" + begin_date + "&end_date=" + end_date);
                 List<REQUESTPAYEntity3> requestpay = new REQUESTPAYBLL().GetREQUESTINFOByCID(type, company_id, begin_date, end_date);//获取请款信息
                 if (requestpay != null)
@@ -241,6 +290,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList3 resultModel = new REQUESTPAYList3();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTINFOBYWPID:传入参数weekplan_id="+ weekplan_id);
                 List<REQUESTPAYEntity3> requestpay = new REQUESTPAYBLL().GetREQUESTINFOBYWPID(weekplan_id);//获取请款信息
                 if (requestpay != null)
@@ -268,6 +324,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList3 resultModel = new REQUESTPAYList3();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTINFOByCID:传入参数type=" + type + "&company_id=" + company_id + "&begin_date=" + begin_date + "&end_date=" + end_date);
                 List<REQUESTPAYEntity3> requestpay = new REQUESTPAYBLL().GetREQUESTINFOByCID_SKZHXG(type, company_id, begin_date, end_date);//获取请款信息
                 if (requestpay != null)
@@ -295,6 +358,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList3 resultModel = new REQUESTPAYList3();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "调用GetREQUESTINFOByCID_ZT:传入参数type=" + type + "&company_id=" + company_id + "&begin_date=" + begin_date + "&end_date=" + end_date);
                 List<REQUESTPAYEntity3> requestpay = new REQUESTPAYBLL().GetREQUESTINFOByCID_ZT(type, company_id, begin_date, end_date);//获取请款信息
                 if (requestpay != null)
@@ -331,6 +401,13 @@ namespace CostSys.BusinessService
             REQUESTPAYList3 resultModel = new REQUESTPAYList3();
             try
             {
+                string msg = "";
+                if (!costHeader.IsValid(ref msg))
+                {
+                    resultModel.resultCode = "-1";
+                    resultModel.resultMsg = msg;
+                    return resultModel;
+                }
                 LogHelper.WriteLog(typeof(BASService), "GetREQUESTINFO_NewBYCID:传入参数type=" + type + "&company_id=" + company_id + "&begin_date=" + begin_date + "&end_date=" + end_date);
                 List<REQUESTPAYEntity3> requestpay = new REQUESTPAYBLL().GetREQUESTINFO_NewBYCID(type, company_id, begin_date, end_date);//获取请款信息
                 if (requestpay != null)

@@ -279,6 +279,7 @@ public class ContractPaymentTests
         var unit = Query(("partnera_unit", Base.Value.Company + "|甲方"), ("requestpay_display_id", n));
         Assert.Equal(2, Items(Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT", unit), "REQUESTPAYEntity2").Count);
         Assert.Equal("2", Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_COUNT", unit).Text("resultData"));
+        Assert.Equal("-1", Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_COUNT", Soap.Header("costsys", "wrong"), unit).Text("resultCode"));
         Assert.Equal(2, Items(Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_COUNT_TZ", unit), "REQUESTPAYEntity2").Count);
         Assert.Single(Items(Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_FY", With(unit, ("pageIndex", 1), ("pageSize", 1))), "REQUESTPAYEntity2"));
         Assert.Single(Items(Soap.Call(S, "GetREQUESTPAYByPARTNERA_UNIT_FY", With(unit, ("pageIndex", 2), ("pageSize", 1))), "REQUESTPAYEntity2"));   // page 2 starts after page 1's row
