@@ -466,11 +466,15 @@ public class BasOrganisationTests
     public void J14_Review_contract_warnings()
     {
         string u = U();
-        int co = NewCompany("C" + u);
+        int co = NewCompany("C" + u), user = NewUser("u" + u, co), outsider = NewUser("o" + u, co), obj = NewObj(co, "P" + u);
+        // the warnings are seen by the members of the condition's receiving roles, for the companies of those roles
+        Bas("SaveWARNING_ROLE", ("entity", F(("ROLE_ID", 0), ("ROLE_NAME", "W" + u), ("OPER_ID", user))));
+        int role = int.Parse(Item(Bas("getWARNING_ROLELst"), "WARNING_ROLEEntity", "ROLE_NAME", "W" + u).Element(Soap.Ns + "ROLE_ID").Value);
+        Bas("SaveWARNING_ROLE_USER", ("id", role), ("userLst", F(("WARNING_ROLE_USEREntity", F(("ID", 0), ("ROLE_ID", role), ("USER_ID", user), ("OPER_ID", user))))));
+        Bas("SaveWARNING_ROLE_COMPANY", ("id", role), ("companyLst", F(("WARNING_ROLE_COMPANYEntity", F(("ID", 0), ("ROLE_ID", role), ("COMPANY_ID", co + 50000), ("OPER_ID", user))))));
         Bas("SaveWARNING_CONDITION", ("entity", F(("CONDITION_ID", 0), ("CONDITION_TYPE", "1"), ("MANAGEMENTSYSTEM", "01"), ("CONDITION_NAME", "K" + u), ("OPER_ID", 0))),
-            ("mxList", F(("WARNING_CONDITION_DETAILEntity", F(("CONDITION_LEVEL", "二级预警"), ("CONDITION", "合同终止日期-当前日期"), ("COMPARE", "等于"))))), ("jsList", F()));
+            ("mxList", F(("WARNING_CONDITION_DETAILEntity", F(("CONDITION_LEVEL", "二级预警"), ("CONDITION", "合同终止日期-当前日期"), ("COMPARE", "等于"))))), ("jsList", F(("WARNING_CONDITION_ROLEEntity", F(("ROLE_ID", role))))));
         int detail = Convert.ToInt32(Soap.Scalar($"select d.condition_detail_id from warning_condition_detail d join warning_condition c on c.condition_id = d.condition_id where c.condition_name = 'K{u}'"));
-        int user = NewUser("u" + u, co), obj = NewObj(co, "P" + u);
         int Contract(string no, string name, string end) => Id(Soap.Call("CONTRACTService", "UpdateINFO", ("infoEntity", F(("CONTRACT_ID", 0), ("CONTRACT_DISPLAY_ID", "HT" + u + no),
             ("CONTRACT_NAME", name), ("OBJ_ID", obj), ("COMPANY_ID", co), ("DEPT", "cost"), ("ENDDATE", end), ("NO_CONTRACT_FLAG", "0"), ("K2_FLAG", "0"), ("GH_FLAG", "0"), ("OPER_ID", user))),
             ("pay_planList", F()), ("yzlxh_lst", F())));
@@ -480,8 +484,9 @@ public class BasOrganisationTests
         Soap.Rows($"insert into warning_contract (id, contract_id, condition_detail_id, warning_content, warning_date, user_name, status, delete_flag) values " +
                   $"({w1}, {c1}, {detail}, 'ends soon', '2024-06-01', 'alice', 0, 0), ({w1 + 1}, {c2}, {detail}, 'ends later', '2024-07-01', 'bob', 0, 0) returning 1");
 
-        XElement List(int status) => Bas("getWARNING_CONTRACTByParam", ("managementsystem", "01"), ("condition_type", "1"), ("company_name", "C" + u), ("condition_level", "2"),
-            ("DateB", "2024-01-01"), ("DateE", "2024-12-31"), ("user_name", ""), ("contract_display_id", "HT" + u), ("contract_name", ""), ("status", status), ("login_user", ""));
+        XElement List(int status, int login_user = 0) => Bas("getWARNING_CONTRACTByParam", ("managementsystem", "01"), ("condition_type", "1"), ("company_name", "C" + u), ("condition_level", "2"),
+            ("DateB", "2024-01-01"), ("DateE", "2024-12-31"), ("user_name", ""), ("contract_display_id", "HT" + u), ("contract_name", ""), ("status", status), ("login_user", (login_user == 0 ? user : login_user).ToString()));
+        Assert.Empty(Items(List(0, outsider), "WARNING_CONTRACTEntity"));
         var all = Items(List(0), "WARNING_CONTRACTEntity");
         Assert.Equal(new[] { "HT" + u + "-1", "HT" + u + "-2" }, all.Select(e => e.Element(Soap.Ns + "CONTRACT_DISPLAY_ID").Value).OrderBy(x => x));
         var first = all.Single(e => e.Element(Soap.Ns + "ID").Value == w1.ToString());

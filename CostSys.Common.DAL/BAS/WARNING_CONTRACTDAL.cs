@@ -40,7 +40,11 @@ namespace CostSys.Common.DAL.BAS
                                                    t.close_description
                                             from WARNING_CONTRACT t,contract_info t1,bas_company t2,warning_condition_detail t3,warning_condition t4
                                             where t.contract_id = t1.contract_id and t1.company_id = t2.company_id and t.condition_detail_id = t3.condition_detail_id and t3.condition_id = t4.condition_id
-                                            and t.delete_flag = 0 and t1.delete_flag = 0 ", login_user);
+                                            and t.delete_flag = 0 and t1.delete_flag = 0
+                                            and exists (select 1 from warning_condition_role r, warning_role_user ru, warning_role_company rc
+                                                        where r.condition_id = t4.condition_id and ru.role_id = r.role_id and rc.role_id = r.role_id
+                                                          and r.delete_flag = 0 and ru.delete_flag = 0 and rc.delete_flag = 0
+                                                          and ru.user_id = {0} and rc.company_id - 50000 = t1.company_id) ", DALHelper.ToNumber(login_user));
             if (!string.IsNullOrEmpty(managementsystem))
             {
                 sql += string.Format(" and t2.managementsystem = '{0}'",  Quote(managementsystem));
