@@ -103,6 +103,9 @@ public class BasOrganisationTests
         int a = NewUser("a" + u, co, dept), b = NewUser("b" + u, co, dept);
         var byDept = Bas("GetUserByCID", ("company_id", 0), ("dept_id", dept));
         Assert.Equal(new[] { "a" + u, "b" + u }, Items(byDept, "USERCOMPANYEntity").Select(e => e.Element(Soap.Ns + "USER_NAME").Value).OrderBy(x => x));
+        var byBoth = Bas("GetUserByCID", ("company_id", co), ("dept_id", dept));
+        Assert.Equal(new[] { "a" + u, "b" + u }, Items(byBoth, "USERCOMPANYEntity").Select(e => e.Element(Soap.Ns + "USER_NAME").Value).OrderBy(x => x));
+        Assert.Single(Items(Bas("GetUserByCID", ("company_id", 0), ("dept_id", 0)), "USERCOMPANYEntity"), e => e.Element(Soap.Ns + "USER_ID").Value == a.ToString());
         Assert.NotNull(Item(Bas("GetAllUSERList"), "USEREntity", "USER_ID", a));
 
         Id(Bas("UpdateUSER", ("entity", F(("USER_ID", a), ("USER_NAME", "a" + u), ("COMPANY_ID", co), ("DEPT_ID", dept), ("PASSWORD", "new"), ("LOGIN_NAME", "Anna"), ("USER_NO", "E" + u)))));

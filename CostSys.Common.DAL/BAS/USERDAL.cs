@@ -331,8 +331,11 @@ order by t3.menu_id asc",userid);
 a.oper_id, a.oper_time, a.password, a.login_name,b.dept_flag
 from bas_user a, bas_company b
 where a.delete_flag = 0 and a.isleave <> 1 ");
+            if (dept_id == 0) {
+                strSql += "and (b.company_id = a.company_id   and b.dept_flag = 0) ";
+            }
             if (company_id != 0) {
-                strSql += string.Format(@"and (b.company_id = a.company_id   and b.dept_flag = 0) and a.company_id='{0}'", company_id);
+                strSql += string.Format(@"and a.company_id='{0}' ", company_id);
             }
             if (dept_id != 0) {
                 strSql += string.Format(@"and  (b.company_id = a.dept_id   and b.dept_flag = 1) and a.dept_id='{0}'", dept_id);
