@@ -36,15 +36,7 @@ namespace CostSys.Common.Utility.Funtion
             int[] randMembers = new int[length];
             int[] validateNums = new int[length];
             string validateNumberStr = "";
-            //生成起始序列值
             Random seekRand = new CryptoRandom();
-            int beginSeek = seekRand.Next(0, Int32.MaxValue - length * 10000);
-            int[] seeks = new int[length];
-            for (int i = 0; i < length; i++)
-            {
-                beginSeek += 10000;
-                seeks[i] = beginSeek;
-            }
 
             //生成随机数字
             for (int i = 0; i < length; i++)
