@@ -1,5 +1,6 @@
 using CostSys.Common.Utility.Helper;
 using System;
+using System.Linq;
 
 namespace CostSys.Common.DAL
 {
@@ -20,6 +21,14 @@ namespace CostSys.Common.DAL
         {
             int number;
             return int.TryParse(value, out number) ? number.ToString() : "0";
+        }
+
+        /// <summary>
+        /// 逗号分隔的数字列表，各项非数字按 0
+        /// </summary>
+        internal static string ToNumberList(string values)
+        {
+            return string.Join(",", values.Split(',').Select(ToNumber));
         }
     }
 

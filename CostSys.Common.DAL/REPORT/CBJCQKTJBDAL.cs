@@ -28,7 +28,7 @@ where  a.company_id in ({0})
       and a.obj_id=b.obj_id
       and a.obj_id=e.obj_id
 group by a.company_id,a.obj_id, a.obj_name
-order by a.company_id,a.obj_id", string.Join(",", company_id.Split(',').Select(DALHelper.ToNumber)));
+order by a.company_id,a.obj_id", DALHelper.ToNumberList(company_id));
 
             CostSys.Common.DAL.CommonDAL dal = new CommonDAL();
             DataSet ds = dal.GetDataSet(sqlstr);
@@ -63,7 +63,7 @@ where  a.company_id in ({0})
       and a.obj_id=b.obj_id
       and a.obj_id=e.obj_id
 group by a.company_id,a.obj_id, a.obj_name
-order by a.company_id,a.obj_id", string.Join(",", company_id.Split(',').Select(DALHelper.ToNumber)));
+order by a.company_id,a.obj_id", DALHelper.ToNumberList(company_id));
             #endregion
 
             CostSys.Common.DAL.CommonDAL dal = new CommonDAL();

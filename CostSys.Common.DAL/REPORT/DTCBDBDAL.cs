@@ -21,7 +21,7 @@ from cost_obj a, (select obj_id, sum(cost_sum+cost_change_sum) as SYDTCB_SUM fro
 where  a.company_id in ({0})
       and a.obj_id=c.obj_id and a.obj_id=b.obj_id
 group by a.company_id,a.obj_id, a.obj_name,a.building_area
-order by a.company_id,a.obj_id", string.Join(",", company_id.Split(',').Select(DALHelper.ToNumber)));
+order by a.company_id,a.obj_id", DALHelper.ToNumberList(company_id));
             #endregion
 
             CommonDAL dao = new CommonDAL();
@@ -44,7 +44,7 @@ from cost_obj a,  pro_cost_target d, pro_cost_target_detail e
 where   a.company_id in ({0})
       and a.obj_id=d.obj_id and d.obj_id=e.obj_id and d.target_id=e.target_id
 group by a.company_id,a.obj_id, a.obj_name,a.building_area
-order by a.company_id,a.obj_id", string.Join(",", company_id.Split(',').Select(DALHelper.ToNumber)));
+order by a.company_id,a.obj_id", DALHelper.ToNumberList(company_id));
             #endregion
 
             CommonDAL dao = new CommonDAL();
